@@ -1,0 +1,66 @@
+using UnityEngine;
+
+
+public class UIWaitting {
+    private const string IconName = "Download/Loading_juhua_000";
+
+    private GameObject MomentLoadObj;
+   
+    private float startTime;
+    private float lastDelatTime;
+
+    //旋转方向， 角度走表
+    private Vector3 RotateFrom = new Vector3(0, 0, 1);
+    private float RotateStep = -720;
+
+
+    private float mDeleteTime = 5.0f;
+
+    public UIWaitting() {
+    }
+
+    private static UIWaitting instance = null;
+
+    public static UIWaitting Instance {
+        get {
+            if (instance == null) {
+                instance = new UIWaitting();
+            }
+
+            return instance;
+        }
+    }
+
+    public void DestoryUI() {
+        if (MomentLoadObj != null) {
+            Object.DestroyImmediate(MomentLoadObj);
+        }
+    }
+
+    /// <summary>
+    /// Only an existing object is timed and re-shown.
+    /// </summary>
+    public void Create(float deleteTime = 5.0f) {
+        mDeleteTime = deleteTime;
+
+        if (MomentLoadObj != null) {
+            // Holds the expiry moment rather than a start: at Time.time 10 with the default 5
+            // seconds it is 15.
+            startTime = Time.time + mDeleteTime;
+            lastDelatTime = Time.time;
+            if (!MomentLoadObj.activeSelf) {
+                MomentLoadObj.SetActive(true);
+            }
+        } else {
+        }
+    }
+    
+
+    private void OnUpdate(object obj, object arg, object n) {
+        // Destroys once the expiry stored by Create has passed.
+        if (startTime < Time.time) {
+            DestoryUI();
+            return;
+        }
+    }
+}
