@@ -15,4 +15,76 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
 	/// Same null-to-default handling, here for a raid record's type.
 	/// </summary>
 	internal static object _223(object value, ProtoBuf.ProtoReader reader) { return (value == null) ? Read((SoulProtocol.HeroSoulRaidRecord.Type)Activator.CreateInstance(typeof(SoulProtocol.HeroSoulRaidRecord.Type)), reader) : Read((SoulProtocol.HeroSoulRaidRecord.Type)value, reader); }
+    private static System.Collections.Generic.Dictionary<Type, int> knownTypes;
+
+    protected override int GetKeyImpl(Type type)
+    {
+        int key;
+        return knownTypes.TryGetValue(type, out key) ? key : -1;
+    }
+
+    protected override void Serialize(int key, object value, ProtoWriter dest)
+    {
+        switch (key)
+        {
+            case 58: Write((SoulProtocol.Chip)value, dest); break;
+            case 95: Write((SoulProtocol.DoPracticeMsg)value, dest); break;
+            case 96: Write((SoulProtocol.DoPracticeMsg.Item)value, dest); break;
+            case 97: Write((SoulProtocol.DoPracticeReq)value, dest); break;
+            case 98: Write((SoulProtocol.DressInfoMsg)value, dest); break;
+            case 99: Write((SoulProtocol.DressInfoMsg.Dress)value, dest); break;
+            case 100: Write((SoulProtocol.DressInfoReq)value, dest); break;
+            case 101: Write((SoulProtocol.DropItemMsg)value, dest); break;
+            case 102: Write((SoulProtocol.EnterGameMsg)value, dest); break;
+            case 110: Write((SoulProtocol.ErrorMsg)value, dest); break;
+            case 161: Write((SoulProtocol.GetItemInfo)value, dest); break;
+            case 162: Write((SoulProtocol.GetItemMsg)value, dest); break;
+            case 265: Write((SoulProtocol.NotifyMsg)value, dest); break;
+            case 310: Write((SoulProtocol.PAvatar)value, dest); break;
+            case 341: Write((SoulProtocol.PItem)value, dest); break;
+            case 395: Write((SoulProtocol.PVector2)value, dest); break;
+        }
+    }
+
+    protected override object Deserialize(int key, object value, ProtoReader source)
+    {
+        switch (key)
+        {
+            case 58: return Read((SoulProtocol.Chip)value, source);
+            case 95: return Read((SoulProtocol.DoPracticeMsg)value, source);
+            case 96: return Read((SoulProtocol.DoPracticeMsg.Item)value, source);
+            case 97: return Read((SoulProtocol.DoPracticeReq)value, source);
+            case 98: return Read((SoulProtocol.DressInfoMsg)value, source);
+            case 99: return Read((SoulProtocol.DressInfoMsg.Dress)value, source);
+            case 100: return Read((SoulProtocol.DressInfoReq)value, source);
+            case 101: return Read((SoulProtocol.DropItemMsg)value, source);
+            case 102: return Read((SoulProtocol.EnterGameMsg)value, source);
+            case 110: return Read((SoulProtocol.ErrorMsg)value, source);
+            case 161: return Read((SoulProtocol.GetItemInfo)value, source);
+            case 162: return Read((SoulProtocol.GetItemMsg)value, source);
+            case 214: return _214(value, source);
+            case 221: return _221(value, source);
+            case 223: return _223(value, source);
+            case 265: return Read((SoulProtocol.NotifyMsg)value, source);
+            case 310: return Read((SoulProtocol.PAvatar)value, source);
+            case 341: return Read((SoulProtocol.PItem)value, source);
+            case 395: return Read((SoulProtocol.PVector2)value, source);
+        }
+        return null;
+    }
+
+    private static SoulProtocol.HeroSoulRaidActivateOrUpgradAltarResult.Error Read(SoulProtocol.HeroSoulRaidActivateOrUpgradAltarResult.Error value, ProtoReader reader)
+    {
+        return (SoulProtocol.HeroSoulRaidActivateOrUpgradAltarResult.Error)reader.ReadInt32();
+    }
+
+    private static SoulProtocol.HeroSoulRaidDoRaidStart.Error Read(SoulProtocol.HeroSoulRaidDoRaidStart.Error value, ProtoReader reader)
+    {
+        return (SoulProtocol.HeroSoulRaidDoRaidStart.Error)reader.ReadInt32();
+    }
+
+    private static SoulProtocol.HeroSoulRaidRecord.Type Read(SoulProtocol.HeroSoulRaidRecord.Type value, ProtoReader reader)
+    {
+        return (SoulProtocol.HeroSoulRaidRecord.Type)reader.ReadInt32();
+    }
 }

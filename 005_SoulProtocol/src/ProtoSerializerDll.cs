@@ -510,4 +510,297 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
         ProtoWriter.WriteUInt32(msg.vipreallevel, writer);
         ProtoWriter.AppendExtensionData(msg, writer);
     }
+    private static void Write(DoPracticeMsg msg, ProtoWriter writer)
+    {
+        if (msg.GetType() != typeof(DoPracticeMsg))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(DoPracticeMsg), msg.GetType());
+        }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(msg.level_id, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(msg.level_num, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(msg.level_max, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(msg.level_count, writer);
+        Write(5, msg.items, writer);
+        Write(6, msg.vipitems, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.gold, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.exp, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.gold_rate, writer);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.exp_rate, writer);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(msg.index, writer);
+        ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(msg.max, writer);
+        ProtoWriter.AppendExtensionData(msg, writer);
+    }
+
+    private static void Write(int field, List<DoPracticeMsg.Item> items, ProtoWriter writer)
+    {
+        if (items != null)
+        {
+            foreach (DoPracticeMsg.Item item in items)
+            {
+                ProtoWriter.WriteFieldHeader(field, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+                Write(item, writer);
+                ProtoWriter.EndSubItem(token, writer);
+            }
+        }
+    }
+
+    private static EnterGameMsg Read(EnterGameMsg msg, ProtoReader reader)
+    {
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+        {
+            if (msg == null)
+            {
+                msg = new EnterGameMsg();
+                ProtoReader.NoteObject(msg, reader);
+            }
+            SubItemToken token;
+            switch (field)
+            {
+                case 1:
+                    msg.objId = reader.ReadUInt32();
+                    break;
+                case 2:
+                    msg.nick = reader.ReadString();
+                    break;
+                case 3:
+                    msg.career = reader.ReadUInt32();
+                    break;
+                case 4:
+                    msg.level = reader.ReadUInt32();
+                    break;
+                case 5:
+                    msg.exp = reader.ReadUInt32();
+                    break;
+                case 6:
+                    msg.speed = reader.ReadUInt32();
+                    break;
+                case 7:
+                    msg.ep = reader.ReadUInt32();
+                    break;
+                case 8:
+                    msg.epmax = reader.ReadUInt32();
+                    break;
+                case 9:
+                    msg.epcount = reader.ReadUInt32();
+                    break;
+                case 10:
+                    msg.epcountmax = reader.ReadUInt32();
+                    break;
+                case 11:
+                    msg.eptotal = reader.ReadUInt32();
+                    break;
+                case 12:
+                    msg.viplevel = reader.ReadUInt32();
+                    break;
+                case 13:
+                    msg.vipbadge_lv = reader.ReadUInt32();
+                    break;
+                case 14:
+                    token = ProtoReader.StartSubItem(reader);
+                    msg.avatar = Read(msg.avatar, reader);
+                    ProtoReader.EndSubItem(token, reader);
+                    break;
+                case 15:
+                    msg.timeStamp = reader.ReadInt64();
+                    break;
+                case 16:
+                    msg.sceneId = reader.ReadUInt32();
+                    break;
+                case 17:
+                    token = ProtoReader.StartSubItem(reader);
+                    msg.curPos = Read(msg.curPos, reader);
+                    ProtoReader.EndSubItem(token, reader);
+                    break;
+                case 18:
+                    msg.vipreallevel = reader.ReadUInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(msg);
+                    break;
+            }
+        }
+        if (msg == null)
+        {
+            msg = new EnterGameMsg();
+            ProtoReader.NoteObject(msg, reader);
+        }
+        return msg;
+    }
+
+    private static void Write(Chip chip, ProtoWriter writer)
+    {
+        if (chip.GetType() != typeof(Chip))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(Chip), chip.GetType());
+        }
+        ProtoWriter.AppendExtensionData(chip, writer);
+    }
+
+    private static Chip Read(Chip chip, ProtoReader reader)
+    {
+        while (reader.ReadFieldHeader() > 0)
+        {
+            if (chip == null)
+            {
+                chip = new Chip();
+                ProtoReader.NoteObject(chip, reader);
+            }
+            reader.AppendExtensionData(chip);
+        }
+        if (chip == null)
+        {
+            chip = new Chip();
+            ProtoReader.NoteObject(chip, reader);
+        }
+        return chip;
+    }
+
+    private static void Write(PAvatar avatar, ProtoWriter writer)
+    {
+        if (avatar.GetType() != typeof(PAvatar))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(PAvatar), avatar.GetType());
+        }
+        ProtoWriter.AppendExtensionData(avatar, writer);
+    }
+
+    private static PAvatar Read(PAvatar avatar, ProtoReader reader)
+    {
+        while (reader.ReadFieldHeader() > 0)
+        {
+            if (avatar == null)
+            {
+                avatar = new PAvatar();
+                ProtoReader.NoteObject(avatar, reader);
+            }
+            reader.AppendExtensionData(avatar);
+        }
+        if (avatar == null)
+        {
+            avatar = new PAvatar();
+            ProtoReader.NoteObject(avatar, reader);
+        }
+        return avatar;
+    }
+
+    private static void Write(PVector2 pos, ProtoWriter writer)
+    {
+        if (pos.GetType() != typeof(PVector2))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(PVector2), pos.GetType());
+        }
+        ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, writer);
+        ProtoWriter.WriteSingle(pos.x, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, writer);
+        ProtoWriter.WriteSingle(pos.y, writer);
+        ProtoWriter.AppendExtensionData(pos, writer);
+    }
+
+    private static PVector2 Read(PVector2 pos, ProtoReader reader)
+    {
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+        {
+            if (pos == null)
+            {
+                pos = new PVector2();
+                ProtoReader.NoteObject(pos, reader);
+            }
+            switch (field)
+            {
+                case 1:
+                    pos.x = reader.ReadSingle();
+                    break;
+                case 2:
+                    pos.y = reader.ReadSingle();
+                    break;
+                default:
+                    reader.AppendExtensionData(pos);
+                    break;
+            }
+        }
+        if (pos == null)
+        {
+            pos = new PVector2();
+            ProtoReader.NoteObject(pos, reader);
+        }
+        return pos;
+    }
+
+    private static void Write(PItem item, ProtoWriter writer)
+    {
+        if (item.GetType() != typeof(PItem))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(PItem), item.GetType());
+        }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(item.item_id, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(item.num, writer);
+        if (item.id != 0)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteUInt32(item.id, writer);
+        }
+        PVector2 pos = item.pos;
+        if (pos != null)
+        {
+            ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(pos, writer);
+            Write(pos, writer);
+            ProtoWriter.EndSubItem(token, writer);
+        }
+        ProtoWriter.AppendExtensionData(item, writer);
+    }
+
+    private static PItem Read(PItem item, ProtoReader reader)
+    {
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+        {
+            if (item == null)
+            {
+                item = new PItem();
+                ProtoReader.NoteObject(item, reader);
+            }
+            switch (field)
+            {
+                case 1:
+                    item.item_id = reader.ReadUInt32();
+                    break;
+                case 2:
+                    item.num = reader.ReadInt32();
+                    break;
+                case 3:
+                    item.id = reader.ReadUInt32();
+                    break;
+                case 4:
+                    SubItemToken token = ProtoReader.StartSubItem(reader);
+                    item.pos = Read(item.pos, reader);
+                    ProtoReader.EndSubItem(token, reader);
+                    break;
+                default:
+                    reader.AppendExtensionData(item);
+                    break;
+            }
+        }
+        if (item == null)
+        {
+            item = new PItem();
+            ProtoReader.NoteObject(item, reader);
+        }
+        return item;
+    }
 }
