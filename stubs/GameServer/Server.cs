@@ -1,0 +1,143 @@
+// Stand-in for the game's center server (accounts, server list) and its CDN folder, served over HTTP on loopback.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using LitJson;
+
+namespace GameServer
+{
+    public class Server
+    {
+        public const int PageSize = 10;
+
+        public readonly World World = new World();
+        public string CenterUrl;
+        public readonly List<string> GameLogs = new List<string>();
+        private HttpListener listener;
+        private string cdnRoot;
+
+        public static Server Start(string root)
+        {
+            JsonData conf = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "Assets/StreamingAssets/launcher.json")));
+            Server server = new Server();
+            server.CenterUrl = conf["CenterServerlUrl"].ToString();
+            server.cdnRoot = Path.Combine(root, "stubs/GameServer/cdn");
+            Uri uri = new Uri(server.CenterUrl);
+            server.listener = new HttpListener();
+            server.listener.Prefixes.Add("http://127.0.0.1:" + uri.Port + "/");
+            server.listener.Start();
+            new Thread(server.Serve) { IsBackground = true }.Start();
+            return server;
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = listener.GetContext(); }
+                catch (Exception) { return; }
+                try { Answer(context); }
+                catch (Exception e) { Console.Error.WriteLine(e); context.Response.StatusCode = 500; }
+                context.Response.Close();
+            }
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            string path = context.Request.Url.AbsolutePath;
+            byte[] body;
+            if (path.StartsWith("/cdn/"))
+            {
+                string file = Path.GetFullPath(Path.Combine(cdnRoot, path.Substring(5)));
+                if (!file.StartsWith(Path.GetFullPath(cdnRoot)) || !File.Exists(file))
+                {
+                    context.Response.StatusCode = 404;
+                    return;
+                }
+                body = File.ReadAllBytes(file);
+            }
+            else
+            {
+                Dictionary<string, string> form = ReadForm(context.Request);
+                body = Encoding.UTF8.GetBytes(path.StartsWith("/log") ? Log(form) : Center(form).ToJson());
+            }
+            context.Response.OutputStream.Write(body, 0, body.Length);
+        }
+
+        private static Dictionary<string, string> ReadForm(HttpListenerRequest request)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            string text = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
+            foreach (string pair in text.Split('&', StringSplitOptions.RemoveEmptyEntries))
+            {
+                int eq = pair.IndexOf('=');
+                string key = WebUtility.UrlDecode(eq < 0 ? pair : pair.Substring(0, eq));
+                form[key] = eq < 0 ? "" : WebUtility.UrlDecode(pair.Substring(eq + 1));
+            }
+            return form;
+        }
+
+        private string Log(Dictionary<string, string> form)
+        {
+            lock (GameLogs)
+            {
+                GameLogs.Add(string.Join("&", form));
+            }
+            return "ok";
+        }
+
+        private JsonData Center(Dictionary<string, string> form)
+        {
+            string func;
+            form.TryGetValue("func", out func);
+            lock (World)
+            {
+                switch (func)
+                {
+                    case "serverList":
+                        return ServerList(int.Parse(form["page"]));
+                }
+            }
+            JsonData error = new JsonData();
+            error["ret"] = -1;
+            error["msg"] = "unknown func " + func;
+            return error;
+        }
+
+        private JsonData ServerList(int page)
+        {
+            JsonData reply = new JsonData();
+            reply["ret"] = 0;
+            reply["page"] = page;
+            reply["pageCount"] = (World.Servers.Count + PageSize - 1) / PageSize;
+            JsonData list = new JsonData();
+            list.SetJsonType(JsonType.Array);
+            for (int i = page * PageSize; i < World.Servers.Count && i < (page + 1) * PageSize; i++)
+            {
+                list.Add(ServerJson(World.Servers[i]));
+            }
+            reply["servers"] = list;
+            reply["recommend"] = ServerJson(World.Recommended());
+            return reply;
+        }
+
+        private static JsonData ServerJson(World.GameServerInfo info)
+        {
+            JsonData json = new JsonData();
+            json["id"] = info.Id;
+            json["merge_id"] = info.MergeId;
+            json["title"] = info.Title;
+            json["open"] = info.Open;
+            return json;
+        }
+    }
+}
