@@ -1,7 +1,8 @@
 using UnityEngine;
+using IFUI;
 
 
-public class UIWaitting {
+public class UIMomentLoad : LSingleton<UIMomentLoad> {
     private const string IconName = "Download/Loading_juhua_000";
 
     private GameObject MomentLoadObj;
@@ -16,19 +17,7 @@ public class UIWaitting {
 
     private float mDeleteTime = 5.0f;
 
-    public UIWaitting() {
-    }
-
-    private static UIWaitting instance = null;
-
-    public static UIWaitting Instance {
-        get {
-            if (instance == null) {
-                instance = new UIWaitting();
-            }
-
-            return instance;
-        }
+    public UIMomentLoad() {
     }
 
     public void DestoryUI() {
@@ -52,11 +41,14 @@ public class UIWaitting {
                 MomentLoadObj.SetActive(true);
             }
         } else {
+            MomentLoadObj = FUISprite.Create(FUITool.PanelBase, Resources.Load(IconName) as Texture).GameObj;
+            startTime = Time.time + mDeleteTime;
+            lastDelatTime = Time.time;
         }
     }
     
 
-    private void OnUpdate(object obj, object arg, object n) {
+    public void OnUpdate(object obj = null, object arg = null, object n = null) {
         // Destroys once the expiry stored by Create has passed.
         if (startTime < Time.time) {
             DestoryUI();

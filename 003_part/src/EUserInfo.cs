@@ -1,0 +1,5 @@
+public class EUserInfo
+{
+    public string uid;
+    public string token;
+}

@@ -1,0 +1,4 @@
+namespace IFUI
+{
+    public delegate void FEventHandle(object receiveObj, object arguments, object backArg);
+}

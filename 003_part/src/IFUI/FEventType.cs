@@ -1,0 +1,10 @@
+namespace IFUI
+{
+    public enum FEventType
+    {
+        OnClick,
+        OnPress,
+        OnDrag,
+        OnUpdate,
+    }
+}

@@ -1,0 +1,6 @@
+namespace IFUI
+{
+    public class FUIWidget : UIWidget
+    {
+    }
+}

@@ -1,0 +1,53 @@
+// Stand-in for NGUI's UICamera and layout parts: a click reaches a GameObject as UICamera sends it (OnPress true, OnPress false, OnClick) when it is active, has an enabled collider and its UI camera is enabled; UIPanel and UIAnchor.
+using UnityEngine;
+
+public class UICamera : MonoBehaviour
+{
+    public static void Notify(GameObject go, string funcName, object obj)
+    {
+        if (go != null)
+        {
+            go.SendMessage(funcName, obj);
+        }
+    }
+
+    public static bool Click(GameObject go)
+    {
+        if (go == null || !go.activeInHierarchy)
+        {
+            return false;
+        }
+        Collider collider = go.GetComponent<Collider>();
+        UICamera camera = go.transform.root.gameObject.GetComponentInChildren<UICamera>();
+        if (collider == null || !collider.enabled || camera == null || !camera.enabled)
+        {
+            return false;
+        }
+        Notify(go, "OnPress", true);
+        Notify(go, "OnPress", false);
+        Notify(go, "OnClick", null);
+        return true;
+    }
+}
+
+public class UIPanel : MonoBehaviour
+{
+}
+
+public class UIAnchor : MonoBehaviour
+{
+    public enum Side
+    {
+        BottomLeft,
+        Left,
+        TopLeft,
+        Top,
+        TopRight,
+        Right,
+        BottomRight,
+        Bottom,
+        Center,
+    }
+
+    public Side side = Side.Center;
+}

@@ -1,0 +1,65 @@
+// Stand-in for NGUI's input widgets: UIInput (text shown on its label, the default text while empty) and UICheckbox (toggled by a click).
+using UnityEngine;
+
+public class UIInput : MonoBehaviour
+{
+    public UILabel label;
+
+    public int maxChars;
+
+    public bool isPassword;
+
+    public string defaultText = "";
+
+    private string mText = "";
+
+    public string text
+    {
+        get { return mText; }
+        set
+        {
+            mText = value ?? "";
+            if (label != null)
+            {
+                label.text = mText.Length == 0 ? defaultText : mText;
+            }
+        }
+    }
+}
+
+public class UICheckbox : MonoBehaviour
+{
+    public delegate void OnStateChange(bool state);
+
+    public UISprite checkSprite;
+
+    public OnStateChange onStateChange;
+
+    private bool mChecked;
+
+    public bool isChecked
+    {
+        get { return mChecked; }
+        set
+        {
+            if (mChecked == value)
+            {
+                return;
+            }
+            mChecked = value;
+            if (checkSprite != null)
+            {
+                checkSprite.gameObject.SetActive(value);
+            }
+            if (onStateChange != null)
+            {
+                onStateChange(value);
+            }
+        }
+    }
+
+    void OnClick()
+    {
+        isChecked = !isChecked;
+    }
+}

@@ -1,0 +1,107 @@
+// Stand-in for the Unity engine's assets: Texture, Texture2D, TextAsset, Shader, Material (holds the values set on it) and Resources (text files from Assets/Resources as TextAsset, anything else a blank Texture2D placeholder).
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+        public int width { get; protected set; }
+
+        public int height { get; protected set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        public Texture2D(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        public TextAsset(string text)
+        {
+            this.text = text;
+        }
+
+        public string text { get; private set; }
+    }
+
+    public class Shader : Object
+    {
+        public static int globalMaximumLOD { get; set; }
+
+        public static Shader Find(string name)
+        {
+            Shader shader = new Shader();
+            shader.name = name;
+            return shader;
+        }
+    }
+
+    public class Material : Object
+    {
+        private readonly Dictionary<string, float> mFloats = new Dictionary<string, float>();
+        private readonly Dictionary<string, Vector4> mVectors = new Dictionary<string, Vector4>();
+
+        public Material(Shader shader)
+        {
+            this.shader = shader;
+        }
+
+        public Shader shader { get; set; }
+
+        public void SetFloat(string name, float value)
+        {
+            mFloats[name] = value;
+        }
+
+        public float GetFloat(string name)
+        {
+            float value;
+            mFloats.TryGetValue(name, out value);
+            return value;
+        }
+
+        public void SetVector(string name, Vector4 value)
+        {
+            mVectors[name] = value;
+        }
+
+        public Vector4 GetVector(string name)
+        {
+            Vector4 value;
+            mVectors.TryGetValue(name, out value);
+            return value;
+        }
+    }
+
+    public static class Resources
+    {
+        public static Object Load(string path)
+        {
+            string file = Path.Combine(Application.dataPath, "Resources", path);
+            string dir = Path.GetDirectoryName(file);
+            string[] found = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(file) + ".*") : new string[0];
+            Object asset;
+            if (found.Length > 0)
+            {
+                asset = new TextAsset(File.ReadAllText(found[0]));
+            }
+            else
+            {
+                asset = new Texture2D(1, 1);
+            }
+            asset.name = Path.GetFileName(path);
+            return asset;
+        }
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return Load(path) as T;
+        }
+    }
+}
