@@ -43,6 +43,8 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 310: Write((SoulProtocol.PAvatar)value, dest); break;
             case 341: Write((SoulProtocol.PItem)value, dest); break;
             case 395: Write((SoulProtocol.PVector2)value, dest); break;
+            case 206: Write((SoulProtocol.HeartBeatReq)value, dest); break;
+            case 205: Write((SoulProtocol.HeartBeatMsg)value, dest); break;
         }
     }
 
@@ -69,6 +71,8 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 310: return Read((SoulProtocol.PAvatar)value, source);
             case 341: return Read((SoulProtocol.PItem)value, source);
             case 395: return Read((SoulProtocol.PVector2)value, source);
+            case 206: return Read((SoulProtocol.HeartBeatReq)value, source);
+            case 205: return Read((SoulProtocol.HeartBeatMsg)value, source);
         }
         return null;
     }

@@ -169,8 +169,6 @@ namespace SoulProtocol
     public class GWSNotifySelfMemInfoMsg { }
     public class GWStageInfoMsg { }
     public class GWStageMemInfo { }
-    public class HeartBeatMsg { }
-    public class HeartBeatReq { }
     public class HeroSoulAltarAbsorb { }
     public class HeroSoulAltarAllState { }
     public class HeroSoulAltarRank { }

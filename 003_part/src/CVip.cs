@@ -1,0 +1,7 @@
+public class CVip : LSingleton<CVip>
+{
+    public void VipInit()
+    {
+        LSingleton<MCsv>.Instance.GetDict<ECsvVip>(null);
+    }
+}

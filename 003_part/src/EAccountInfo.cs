@@ -1,0 +1,5 @@
+public class EAccountInfo
+{
+    public string account;
+    public string password;
+}

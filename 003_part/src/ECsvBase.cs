@@ -1,0 +1,4 @@
+public class ECsvBase
+{
+    public uint id;
+}

@@ -1,0 +1,16 @@
+public class MScene : LSingleton<MScene>
+{
+    public string CurScene;
+    public ESceneType SceneType;
+
+    public bool IsBattleField
+    {
+        get { return SceneType == ESceneType.Battle; }
+    }
+
+    public void SetScene(string scene, ESceneType type)
+    {
+        CurScene = scene;
+        SceneType = type;
+    }
+}

@@ -1,0 +1,5 @@
+public class MTencentInfo : LSingleton<MTencentInfo>
+{
+    public int PlatformType;
+    public string tokenUrl;
+}

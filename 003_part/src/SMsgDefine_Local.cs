@@ -1,0 +1,5 @@
+public static class SMsgDefine_Local
+{
+    public const ushort MSG_UI_LANDING_SCENE_CREATE = 60001;
+    public const ushort MSG_HTTP_SERVER_LIST = 60101;
+}

@@ -1,0 +1,117 @@
+using System.Collections.Generic;
+using LitJson;
+using UnityEngine;
+
+public class SdkFunc : LSingleton<SdkFunc>
+{
+    public bool IsLogined;
+    public bool IsInit;
+    public Dictionary<string, string> curIdAndKey = new Dictionary<string, string>();
+
+    public void InitSdk()
+    {
+        if (SConfig.IsOfficial)
+        {
+            OnInit();
+            return;
+        }
+        JsonData sdk = AppConf.ConfJson["sdk"][SConfig.sdktype.ToString()];
+        foreach (string key in sdk.Keys)
+        {
+            curIdAndKey[key] = sdk[key].ToString();
+        }
+        LSingleton<AndroidSdk>.Instance.Init(curIdAndKey["appId"], curIdAndKey["appKey"]);
+    }
+
+    public void OnInit()
+    {
+        IsInit = true;
+    }
+
+    public void InitPartyTrack()
+    {
+        Partytrack.start(int.Parse(curIdAndKey["partytrackId"]), curIdAndKey["partytrackKey"]);
+    }
+
+    public void OnLogOut()
+    {
+        IsLogined = false;
+        UILogin.Instance.CreateUI();
+    }
+
+    public void LoginAuto()
+    {
+        LSingleton<AndroidSdk>.Instance.LoginAuto();
+    }
+
+    public void Login()
+    {
+        if (!SConfig.IsOfficial)
+        {
+            LSingleton<AndroidSdk>.Instance.Login();
+        }
+    }
+
+    public void OnLogin(bool ok, string uid, string token, string account)
+    {
+        IsLogined = ok;
+        if (ok)
+        {
+            MUserInfo.Instance.SetUserInfo(uid, token);
+        }
+    }
+
+    public bool IsSwitchAccountOff()
+    {
+        return SConfig.ChannelSwitch("switchAccountOff");
+    }
+
+    public bool IsOfficialBBSOff()
+    {
+        return SConfig.ChannelSwitch("bbsOff");
+    }
+
+    public bool IsServerListSDK()
+    {
+        return SConfig.ChannelSwitch("serverListSDK");
+    }
+
+    public int[] LogoRange()
+    {
+        return new int[] { 400, 200 };
+    }
+
+    public void VerifyUserInfo()
+    {
+        LSingleton<AndroidSdk>.Instance.VerifyUserInfo();
+    }
+
+    public void ChangeServer()
+    {
+        LSingleton<AndroidSdk>.Instance.ChangeServer();
+    }
+
+    public void SwtichAccount()
+    {
+        IsLogined = false;
+        if (!SConfig.IsOfficial)
+        {
+            LSingleton<AndroidSdk>.Instance.SwitchAccount();
+        }
+    }
+
+    public void ShowUserCenter()
+    {
+        LSingleton<AndroidSdk>.Instance.ShowBBS();
+    }
+
+    public void QuitGame()
+    {
+        LSingleton<AndroidSdk>.Instance.ShowQuit();
+    }
+
+    public void ShowPause(bool pause)
+    {
+        LSingleton<AndroidSdk>.Instance.ShowPause(pause);
+    }
+}

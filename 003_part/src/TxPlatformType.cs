@@ -1,0 +1,5 @@
+public enum TxPlatformType
+{
+    QQ = 1,
+    WX = 2,
+}

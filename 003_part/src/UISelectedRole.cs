@@ -1,0 +1,9 @@
+using IFUI;
+
+public class UISelectedRole : UISingleton<UISelectedRole>
+{
+    public bool IsDestory()
+    {
+        return !IsActive;
+    }
+}
