@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Application paths, Screen size, QualitySettings, PlayerPrefs (kept in a file under the persistent path) and Debug (log lines to standard error).
+// Stand-in for the Unity engine: Application paths, frame rate, reachability, platform and Quit, Screen size and sleep, QualitySettings, PlayerPrefs (kept in a file under the persistent path) and Debug (log lines to standard error).
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -23,6 +23,30 @@ namespace UnityEngine
 
         public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "Game");
 
+        public static string streamingAssetsPath
+        {
+            get { return Path.Combine(dataPath, "StreamingAssets"); }
+        }
+
+        public static int targetFrameRate { get; set; } = -1;
+
+        public static bool isQuitting { get; internal set; }
+
+        public static NetworkReachability internetReachability
+        {
+            get { return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable; }
+        }
+
+        public static RuntimePlatform platform
+        {
+            get { return System.OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : System.OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer; }
+        }
+
+        public static void Quit()
+        {
+            Engine.Quit();
+        }
+
         private static string FindAssets(string dir)
         {
             for (; dir != null; dir = Path.GetDirectoryName(dir))
@@ -37,8 +61,30 @@ namespace UnityEngine
         }
     }
 
+    public enum NetworkReachability
+    {
+        NotReachable,
+        ReachableViaCarrierDataNetwork,
+        ReachableViaLocalAreaNetwork,
+    }
+
+    public enum RuntimePlatform
+    {
+        OSXPlayer,
+        WindowsPlayer,
+        WindowsEditor,
+        LinuxPlayer,
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public static class Screen
     {
+        public static int sleepTimeout { get; set; }
+
         public static int width { get; set; } = 1280;
 
         public static int height { get; set; } = 720;
@@ -47,6 +93,8 @@ namespace UnityEngine
     public static class QualitySettings
     {
         private static int sLevel;
+
+        public static int masterTextureLimit { get; set; }
 
         public static void SetQualityLevel(int level)
         {

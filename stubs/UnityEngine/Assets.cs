@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's assets: Texture, Texture2D, TextAsset, Shader, Material (holds the values set on it) and Resources (text files from Assets/Resources as TextAsset, anything else a blank Texture2D placeholder).
+// Stand-in for the Unity engine's assets: Texture, Texture2D, TextAsset, Shader, Material (holds the values set on it), Font with its material and Resources (text files from Assets/Resources as TextAsset, anything else a blank Texture2D placeholder).
 using System.Collections.Generic;
 using System.IO;
 
@@ -33,6 +33,10 @@ namespace UnityEngine
     public class Shader : Object
     {
         public static int globalMaximumLOD { get; set; }
+
+        public static void WarmupAllShaders()
+        {
+        }
 
         public static Shader Find(string name)
         {
@@ -79,8 +83,17 @@ namespace UnityEngine
         }
     }
 
+    public class Font : Object
+    {
+        public Material material = new Material(null);
+    }
+
     public static class Resources
     {
+        public static void UnloadUnusedAssets()
+        {
+        }
+
         public static Object Load(string path)
         {
             string file = Path.Combine(Application.dataPath, "Resources", path);

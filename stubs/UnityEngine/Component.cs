@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Component, Transform (parent, children, local position and scale), Behaviour, MonoBehaviour with coroutines, Collider and BoxCollider.
+// Stand-in for the Unity engine: Component, Transform (parent, children, local position and scale), Behaviour, Camera (Camera.main is the one on "Main Camera"), MonoBehaviour with coroutines, Collider and BoxCollider.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -81,6 +81,18 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         public bool enabled { get; set; } = true;
+    }
+
+    public class Camera : Behaviour
+    {
+        public static Camera main
+        {
+            get
+            {
+                GameObject go = GameObject.Find("Main Camera");
+                return go == null ? null : go.GetComponent<Camera>();
+            }
+        }
     }
 
     public class MonoBehaviour : Behaviour

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: UnityEngine.Object, its name, Destroy/DestroyImmediate and the destroyed-equals-null test.
+// Stand-in for the Unity engine: UnityEngine.Object, its name, DontDestroyOnLoad (no scene is ever unloaded), Destroy/DestroyImmediate and the destroyed-equals-null test.
 namespace UnityEngine
 {
     public class Object
@@ -13,6 +13,10 @@ namespace UnityEngine
             {
                 Engine.DestroyLater(obj);
             }
+        }
+
+        public static void DontDestroyOnLoad(Object target)
+        {
         }
 
         public static void DestroyImmediate(Object obj)
