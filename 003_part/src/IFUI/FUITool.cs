@@ -6,6 +6,10 @@ namespace IFUI
     {
         public delegate void OnAnimationFinish(UITweener tween, object arg);
 
+        public delegate void OnFingerUpdate();
+
+        public static OnFingerUpdate onFingerUpdate;
+
         private const float ScreenHeight = 720f;
         private const float AnimationTime = 0.2f;
 

@@ -1,0 +1,6 @@
+public class CPush : LSingleton<CPush>
+{
+	public void UpdatePush()
+	{
+	}
+}

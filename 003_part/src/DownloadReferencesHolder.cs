@@ -1,0 +1,4 @@
+public static class DownloadReferencesHolder
+{
+	public static MainDownloadProcessBase.DownloadProcessReferences Instance;
+}

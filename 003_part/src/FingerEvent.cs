@@ -1,0 +1,6 @@
+public static class FingerEvent
+{
+	public static void EventUpdate()
+	{
+	}
+}

@@ -1,0 +1,4 @@
+public static class GlobalStates
+{
+	public static bool IsDownloaded;
+}

@@ -1,0 +1,6 @@
+public class MHerosoul : LSingleton<MHerosoul>
+{
+	public void InitConfig()
+	{
+	}
+}

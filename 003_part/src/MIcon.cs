@@ -1,0 +1,6 @@
+public class MIcon : LSingleton<MIcon>
+{
+	public void InitIconAtlas()
+	{
+	}
+}

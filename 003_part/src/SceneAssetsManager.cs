@@ -1,0 +1,9 @@
+using System.Collections;
+
+public class SceneAssetsManager : LSingleton<SceneAssetsManager>
+{
+	public IEnumerator Init()
+	{
+		yield break;
+	}
+}

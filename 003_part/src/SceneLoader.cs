@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SceneLoader : MonoBehaviour
+{
+	public void OnApplicationQuitCustom()
+	{
+	}
+}

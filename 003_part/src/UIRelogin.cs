@@ -1,0 +1,36 @@
+using IFUI;
+
+public class UIRelogin : ErrorSingleton<UIRelogin>
+{
+	public enum Why
+	{
+		DelayError,
+	}
+
+	private string mReason;
+
+	public void Relogin(bool b, Why why, string s)
+	{
+		mReason = string.IsNullOrEmpty(s) ? why.ToString() : s;
+		CreateUI();
+	}
+
+	public void ReLogin(bool changeRole)
+	{
+		mReason = "";
+		CreateUI();
+	}
+
+	protected override void OnCreateUI()
+	{
+		new FUILabel(Center, mReason, 12102315, new FVector2(0f, 40f));
+		FUIButton ok = new FUIButton(Center, 3072, "", -1);
+		ok.SetVector2Pos(0f, -60f);
+		ok.AddEvent(FEventType.OnClick, OnOk);
+	}
+
+	private void OnOk(object sender, object arg, object backArg)
+	{
+		DestoryUI();
+	}
+}

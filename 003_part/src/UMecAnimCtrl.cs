@@ -1,0 +1,6 @@
+public class UMecAnimCtrl
+{
+	public static void InitHashs()
+	{
+	}
+}
