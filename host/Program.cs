@@ -73,7 +73,6 @@ public static class Program
                 return;
             case "quit":
                 Engine.Quit();
-                Application.isQuitting = true;
                 return;
             case "open":
                 Windows[words[1]]();
@@ -102,6 +101,11 @@ public static class Program
         sClickable.Clear();
         sInputs.Clear();
         text.Append("---- screen ----\n");
+        if (LSingleton<MScene>.Instance.SceneType != ESceneType.Login)
+        {
+            EActor actor = LSingleton<MRole>.Instance.eActor;
+            text.Append("in game: ").Append(actor.nick).Append(" Lv.").Append(actor.level).Append(LSingleton<CGateServer>.Instance.IsConnected ? ", gate connected\n" : ", gate closed\n");
+        }
         GameObject root = GameObject.Find("UI Root");
         if (root != null)
         {

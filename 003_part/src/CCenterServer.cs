@@ -1,15 +1,73 @@
 using System.Collections.Generic;
 using System.Text;
+using IFUI;
 using LitJson;
 using UnityEngine;
 
 public class CCenterServer : LSingleton<CCenterServer>
 {
     private bool mShowList;
+    private bool mEnter;
+    private string mAccount;
+    private string mPassword;
 
     public void ReLoginClear()
     {
         LSingleton<CGateServer>.Instance.Close();
+    }
+
+    public void Login(string account, string password)
+    {
+        Dictionary<string, string> form = new Dictionary<string, string>();
+        form["account"] = account;
+        form["password"] = password;
+        Send(SMsgDefine_Local.MSG_HTTP_LOGIN, "login", form);
+    }
+
+    public void Regist(string account, string password, int serverId)
+    {
+        Dictionary<string, string> form = new Dictionary<string, string>();
+        form["account"] = account;
+        form["password"] = password;
+        form["serverId"] = serverId.ToString();
+        mAccount = account;
+        mPassword = password;
+        Send(SMsgDefine_Local.MSG_HTTP_REGIST, "regist", form);
+    }
+
+    public void GetServerStatus(int serverId, bool enter, object arg)
+    {
+        mEnter = enter;
+        Dictionary<string, string> form = UserForm();
+        form["serverId"] = serverId.ToString();
+        Send(SMsgDefine_Local.MSG_HTTP_SERVER_STATUS, "serverStatus", form);
+    }
+
+    public void SendIsRegist()
+    {
+        Dictionary<string, string> form = UserForm();
+        form["openId"] = MOtherCache.openId ?? "";
+        Send(0, "isRegist", form);
+    }
+
+    public void SendRoleInfo()
+    {
+        EActor actor = LSingleton<MRole>.Instance.eActor;
+        Dictionary<string, string> form = UserForm();
+        form["serverId"] = LSingleton<MCenterServer>.Instance.GetCurServerInfo().id.ToString();
+        form["roleId"] = actor.id.ToString();
+        form["nick"] = actor.nick;
+        form["level"] = actor.level.ToString();
+        Send(0, "roleInfo", form);
+    }
+
+    private Dictionary<string, string> UserForm()
+    {
+        EUserInfo user = MUserInfo.Instance.GetCenterServerUserInfo();
+        Dictionary<string, string> form = new Dictionary<string, string>();
+        form["uid"] = user.uid ?? "";
+        form["token"] = user.token ?? "";
+        return form;
     }
 
     public void GetCurServer()
@@ -38,9 +96,71 @@ public class CCenterServer : LSingleton<CCenterServer>
         LNHttpMsg.Send(replyId, AppConf.CenterServerUrl, form);
     }
 
+    public void OnLogin(byte[] data)
+    {
+        JsonData json = Parse(data);
+        if ((int)json["ret"] != 0)
+        {
+            ErrorSingleton<UIMessageBox>.Instance.CreateMessageBox(json["msg"].ToString(), OnLoginRefused);
+            return;
+        }
+        SdkFunc.Instance.OnLogin(true, json["uid"].ToString(), json["token"].ToString(), json["account"].ToString());
+    }
+
+    private void OnLoginRefused(object receiveObj, object arguments, object backArg)
+    {
+        if (!(bool)backArg)
+        {
+            ErrorSingleton<UIMessageBox>.Instance.DestoryUI();
+            UISingleton<UIRegister>.Instance.CreateUI();
+        }
+    }
+
+    public void OnRegist(byte[] data)
+    {
+        JsonData json = Parse(data);
+        if ((int)json["ret"] != 0)
+        {
+            LSingleton<UIErrorTips>.Instance.CreateMessageWindow(json["msg"].ToString(), true, 1.5f);
+            return;
+        }
+        LSingleton<MCacheInfo>.Instance.SaveUser(mAccount, mPassword);
+        SdkFunc.Instance.OnLogin(true, json["uid"].ToString(), json["token"].ToString(), mAccount);
+        UISingleton<UIRegister>.Instance.DestoryUI();
+        UILogin.Instance.CreateUI();
+    }
+
+    public void OnServerStatus(byte[] data)
+    {
+        JsonData json = Parse(data);
+        if ((int)json["ret"] != 0 || !(bool)json["open"])
+        {
+            ErrorSingleton<UIMessageBox>.Instance.CreateMessageBox(json["msg"].ToString(), OnCloseMessage);
+            return;
+        }
+        if (mEnter)
+        {
+            LSingleton<CGateServer>.Instance.Connect(json["ip"].ToString(), (int)json["port"]);
+            LSingleton<CRole>.Instance.Auth();
+        }
+    }
+
+    private void OnCloseMessage(object receiveObj, object arguments, object backArg)
+    {
+        if (!(bool)backArg)
+        {
+            ErrorSingleton<UIMessageBox>.Instance.DestoryUI();
+        }
+    }
+
+    private static JsonData Parse(byte[] data)
+    {
+        return JsonMapper.ToObject(Encoding.UTF8.GetString(data));
+    }
+
     public void OnServerList(byte[] data)
     {
-        JsonData json = JsonMapper.ToObject(Encoding.UTF8.GetString(data));
+        JsonData json = Parse(data);
         MCenterServer center = LSingleton<MCenterServer>.Instance;
         center.page = (int)json["page"];
         center.pageCount = (int)json["pageCount"];

@@ -1,3 +1,5 @@
+using IFUI;
+using Soul;
 using SoulProtocol;
 using UnityEngine;
 
@@ -11,6 +13,7 @@ public class CGameNetManager : LSingleton<CGameNetManager>
     public void Register()
     {
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_HeartBeat, OnHeartBeat);
+        LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_Error, OnError);
     }
 
     public void HeartBeat()
@@ -30,6 +33,19 @@ public class CGameNetManager : LSingleton<CGameNetManager>
     public void ReviveNet()
     {
         LSingleton<CGateServer>.Instance.Revive();
+    }
+
+    private void OnError(byte[] data)
+    {
+        ErrorSingleton<UIMessageBox>.Instance.CreateMessageBox(ProtobufNet.Deserialize<ErrorMsg>(data).errorStr, OnCloseError);
+    }
+
+    private void OnCloseError(object receiveObj, object arguments, object backArg)
+    {
+        if (!(bool)backArg)
+        {
+            ErrorSingleton<UIMessageBox>.Instance.DestoryUI();
+        }
     }
 
     private void OnHeartBeat(byte[] data)

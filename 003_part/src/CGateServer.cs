@@ -1,3 +1,4 @@
+using IFUI;
 using LNNet;
 using UnityEngine;
 

@@ -3,6 +3,10 @@ public class CHttpMsgDispatcher : LSingleton<CHttpMsgDispatcher>
     public void Init()
     {
         MessageDispatcher dispatcher = LSingleton<MessageDispatcher>.Instance;
-        dispatcher.Register(SMsgDefine_Local.MSG_HTTP_SERVER_LIST, LSingleton<CCenterServer>.Instance.OnServerList);
+        CCenterServer center = LSingleton<CCenterServer>.Instance;
+        dispatcher.Register(SMsgDefine_Local.MSG_HTTP_SERVER_LIST, center.OnServerList);
+        dispatcher.Register(SMsgDefine_Local.MSG_HTTP_LOGIN, center.OnLogin);
+        dispatcher.Register(SMsgDefine_Local.MSG_HTTP_REGIST, center.OnRegist);
+        dispatcher.Register(SMsgDefine_Local.MSG_HTTP_SERVER_STATUS, center.OnServerStatus);
     }
 }

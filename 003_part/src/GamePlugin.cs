@@ -5,8 +5,8 @@ public class GamePlugin : IGamePlugin
 {
     public override void Start(int flag)
     {
-        GameObject camera = GameObject.Find("Main Camera");
-        Main main = camera.GetComponent<Main>() ?? camera.AddComponent<Main>();
+        Main main = GameObject.Find("Main Camera").AddComponent<Main>();
+        main.font_ = new Font();
         main.StartGame(flag);
     }
 }

@@ -17,6 +17,15 @@ public static class LUtil
         Debug.Log(msg);
     }
 
+    public static void Log(string msg, LogType type, bool toScreen)
+    {
+        Debug.Log(msg);
+        if (toScreen)
+        {
+            Main.LogToScreen(msg);
+        }
+    }
+
     public static void LogWarning(string msg)
     {
         Debug.LogWarning(msg);

@@ -193,10 +193,10 @@ public class Main : MonoBehaviour
 
 		// The push URL comes from the section named by SwitchKey when it has UrlPush, otherwise
 		// from the top level UrlPush entry.
-		if(AppConf.ConfJson.Contains("SwitchKey")){
+		if(AppConf.ConfJson.ContainsKey("SwitchKey")){
 			string url_push = "";
 			JsonData data = AppConf.ConfJson[AppConf.ConfJson["SwitchKey"].ToString()];
-			if(data.Contains("UrlPush")){
+			if(data.ContainsKey("UrlPush")){
 				url_push = data["UrlPush"].ToString();
 			}else{
 				url_push = AppConf.ConfJson["UrlPush"].ToString();

@@ -10,6 +10,7 @@ public class MessageDispatcher : LSingleton<MessageDispatcher>
     {
         LSingleton<CScene>.Instance.Register();
         LSingleton<CGameNetManager>.Instance.Register();
+        LSingleton<CRole>.Instance.Register();
     }
 
     public void Register(ushort id, MsgHandler handler)

@@ -1,5 +1,13 @@
-public static class SMsgDefine
+namespace Soul
 {
-    public const ushort REQ_HeartBeat = 1005;
-    public const ushort MSG_HeartBeat = 1006;
+    public static class SMsgDefine
+    {
+        public const ushort MSG_Error = 1000;
+        public const ushort REQ_Auth = 1001;
+        public const ushort MSG_Auth = 1002;
+        public const ushort REQ_EnterGame = 1003;
+        public const ushort MSG_EnterGame = 1004;
+        public const ushort REQ_HeartBeat = 1005;
+        public const ushort MSG_HeartBeat = 1006;
+    }
 }

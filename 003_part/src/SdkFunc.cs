@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using IFUI;
 using LitJson;
 using UnityEngine;
 
@@ -49,6 +50,16 @@ public class SdkFunc : LSingleton<SdkFunc>
         if (!SConfig.IsOfficial)
         {
             LSingleton<AndroidSdk>.Instance.Login();
+            return;
+        }
+        EAccountInfo user = LSingleton<MCacheInfo>.Instance.GetUser(0);
+        if (user == null)
+        {
+            UISingleton<UIRegister>.Instance.CreateUI();
+        }
+        else
+        {
+            LSingleton<CCenterServer>.Instance.Login(user.account, user.password);
         }
     }
 
@@ -103,6 +114,14 @@ public class SdkFunc : LSingleton<SdkFunc>
     public void ShowUserCenter()
     {
         LSingleton<AndroidSdk>.Instance.ShowBBS();
+    }
+
+    public void EnterGame()
+    {
+        if (!SConfig.IsOfficial)
+        {
+            LSingleton<AndroidSdk>.Instance.EnterGame();
+        }
     }
 
     public void QuitGame()

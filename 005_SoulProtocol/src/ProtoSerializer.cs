@@ -45,6 +45,10 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 395: Write((SoulProtocol.PVector2)value, dest); break;
             case 206: Write((SoulProtocol.HeartBeatReq)value, dest); break;
             case 205: Write((SoulProtocol.HeartBeatMsg)value, dest); break;
+            case 19: Write((SoulProtocol.AuthReq)value, dest); break;
+            case 17: Write((SoulProtocol.AuthMsg)value, dest); break;
+            case 18: Write((SoulProtocol.AuthMsg.RoleList)value, dest); break;
+            case 103: Write((SoulProtocol.EnterGameReq)value, dest); break;
         }
     }
 
@@ -73,6 +77,10 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 395: return Read((SoulProtocol.PVector2)value, source);
             case 206: return Read((SoulProtocol.HeartBeatReq)value, source);
             case 205: return Read((SoulProtocol.HeartBeatMsg)value, source);
+            case 19: return Read((SoulProtocol.AuthReq)value, source);
+            case 17: return Read((SoulProtocol.AuthMsg)value, source);
+            case 18: return Read((SoulProtocol.AuthMsg.RoleList)value, source);
+            case 103: return Read((SoulProtocol.EnterGameReq)value, source);
         }
         return null;
     }

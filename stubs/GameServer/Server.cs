@@ -16,6 +16,8 @@ namespace GameServer
         public readonly World World = new World();
         public string CenterUrl;
         public readonly List<string> GameLogs = new List<string>();
+        public Gate Gate;
+        public int GatePort;
         private HttpListener listener;
         private string cdnRoot;
 
@@ -29,6 +31,8 @@ namespace GameServer
             server.listener = new HttpListener();
             server.listener.Prefixes.Add("http://127.0.0.1:" + uri.Port + "/");
             server.listener.Start();
+            server.GatePort = uri.Port + 1;
+            server.Gate = new Gate(server.World, server.GatePort);
             new Thread(server.Serve) { IsBackground = true }.Start();
             return server;
         }
@@ -36,6 +40,7 @@ namespace GameServer
         public void Stop()
         {
             listener.Close();
+            Gate.Stop();
         }
 
         private void Serve()
@@ -104,16 +109,63 @@ namespace GameServer
                 switch (func)
                 {
                     case "serverList":
-                        return ServerList(int.Parse(form["page"]));
+                        return ServerList(int.Parse(form["page"]), int.Parse(form["serverId"]));
+                    case "login":
+                        return Account(World.Login(form["account"], form["password"]), "wrong account or password");
+                    case "regist":
+                        return Account(World.Regist(form["account"], form["password"]), "account " + form["account"] + " is taken");
+                    case "serverStatus":
+                        return ServerStatus(form["token"], int.Parse(form["serverId"]));
+                    case "isRegist":
+                    case "roleInfo":
+                        if (World.FindToken(form["token"]) == null)
+                        {
+                            return Error("not logged in");
+                        }
+                        World.Reports.Add(func + " " + string.Join("&", form));
+                        return Error(null);
                 }
             }
-            JsonData error = new JsonData();
-            error["ret"] = -1;
-            error["msg"] = "unknown func " + func;
-            return error;
+            return Error("unknown func " + func);
         }
 
-        private JsonData ServerList(int page)
+        private static JsonData Error(string msg)
+        {
+            JsonData reply = new JsonData();
+            reply["ret"] = msg == null ? 0 : -1;
+            reply["msg"] = msg ?? "";
+            return reply;
+        }
+
+        private static JsonData Account(World.Account account, string refusal)
+        {
+            if (account == null)
+            {
+                return Error(refusal);
+            }
+            JsonData reply = Error(null);
+            reply["account"] = account.Name;
+            reply["uid"] = account.Uid;
+            reply["token"] = account.Token;
+            return reply;
+        }
+
+        private JsonData ServerStatus(string token, int serverId)
+        {
+            World.GameServerInfo info = World.FindServer(serverId);
+            if (World.FindToken(token) == null || info == null)
+            {
+                return Error("not logged in");
+            }
+            JsonData reply = Error(info.Open ? null : info.ClosedMessage);
+            reply["id"] = info.Id;
+            reply["open"] = info.Open;
+            reply["ip"] = "127.0.0.1";
+            reply["port"] = GatePort;
+            return reply;
+        }
+
+        private JsonData ServerList(int page, int serverId)
         {
             JsonData reply = new JsonData();
             reply["ret"] = 0;
@@ -126,7 +178,7 @@ namespace GameServer
                 list.Add(ServerJson(World.Servers[i]));
             }
             reply["servers"] = list;
-            reply["recommend"] = ServerJson(World.Recommended());
+            reply["current"] = ServerJson(World.FindServer(serverId) ?? World.Recommended());
             return reply;
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the game servers' data: the server list and the players kept in memory.
+// Stand-in for the game servers' data: accounts, the server list and the players, kept in memory.
 using System.Collections.Generic;
 
 namespace GameServer
@@ -14,7 +14,29 @@ namespace GameServer
             public string ClosedMessage;
         }
 
+        public class Account
+        {
+            public string Name;
+            public string Password;
+            public string Uid;
+            public string Token;
+            public Player Player;
+        }
+
+        public class Player
+        {
+            public uint Id;
+            public string Nick;
+            public uint Career;
+            public uint Level;
+            public uint Exp;
+            public uint Vip;
+        }
+
         public readonly List<GameServerInfo> Servers = new List<GameServerInfo>();
+        public readonly List<Account> Accounts = new List<Account>();
+        public readonly List<string> Reports = new List<string>();
+        private uint mNextId = 10001;
 
         public World()
         {
@@ -34,6 +56,39 @@ namespace GameServer
                 }
             }
             return Servers[0];
+        }
+
+        public GameServerInfo FindServer(int id)
+        {
+            return Servers.Find(s => s.Id == id);
+        }
+
+        public Account FindToken(string token)
+        {
+            return string.IsNullOrEmpty(token) ? null : Accounts.Find(a => a.Token == token);
+        }
+
+        public Account Login(string name, string password)
+        {
+            Account account = Accounts.Find(a => a.Name == name && a.Password == password);
+            if (account != null)
+            {
+                account.Token = System.Guid.NewGuid().ToString("N");
+            }
+            return account;
+        }
+
+        public Account Regist(string name, string password)
+        {
+            if (name.Length == 0 || Accounts.Exists(a => a.Name == name))
+            {
+                return null;
+            }
+            uint id = mNextId++;
+            Account account = new Account { Name = name, Password = password, Uid = "u" + id, Token = System.Guid.NewGuid().ToString("N") };
+            account.Player = new Player { Id = id, Nick = "Hero" + id, Career = id % 3 + 1, Level = 30, Exp = 1200, Vip = 1 };
+            Accounts.Add(account);
+            return account;
         }
     }
 }

@@ -74,6 +74,7 @@ namespace UnityEngine
         WindowsPlayer,
         WindowsEditor,
         LinuxPlayer,
+        IPhonePlayer,
     }
 
     public static class SleepTimeout
@@ -157,11 +158,17 @@ namespace UnityEngine
             Save();
         }
 
-        public static int GetInt(string key)
+        public static int GetInt(string key, int defaultValue = 0)
         {
             string value;
             int result;
-            return Values.TryGetValue(key, out value) && value[0] == 'i' && int.TryParse(value.Substring(1), out result) ? result : 0;
+            return Values.TryGetValue(key, out value) && value[0] == 'i' && int.TryParse(value.Substring(1), out result) ? result : defaultValue;
+        }
+
+        public static string GetString(string key, string defaultValue = "")
+        {
+            string value;
+            return Values.TryGetValue(key, out value) && value[0] == 's' ? value.Substring(1) : defaultValue;
         }
     }
 

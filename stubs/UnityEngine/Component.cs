@@ -35,6 +35,8 @@ namespace UnityEngine
 
         public Vector3 localPosition { get; set; }
 
+        public Quaternion localRotation { get; set; }
+
         public Vector3 localScale { get; set; } = Vector3.one;
 
         public Transform parent

@@ -121,4 +121,24 @@ namespace UnityEngine
             get { return new Color(1f, 1f, 1f, 1f); }
         }
     }
+
+    public struct Quaternion
+    {
+        public Vector3 eulerAngles;
+
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            return new Quaternion { eulerAngles = new Vector3(x, y, z) };
+        }
+    }
+
+    public static class Random
+    {
+        private static readonly System.Random sRandom = new System.Random();
+
+        public static int Range(int min, int max)
+        {
+            return sRandom.Next(min, max);
+        }
+    }
 }

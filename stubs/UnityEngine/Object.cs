@@ -19,6 +19,14 @@ namespace UnityEngine
         {
         }
 
+        public static void Destroy(Object obj, float delay)
+        {
+            if (obj != null)
+            {
+                Engine.DestroyLater(obj, delay);
+            }
+        }
+
         public static void DestroyImmediate(Object obj)
         {
             if (obj != null)

@@ -36,6 +36,11 @@ namespace IFUI
             get { return mMiddleSprite; }
         }
 
+        public FUISprite TopSprite
+        {
+            get { return mMiddleSprite ?? mBackSprite; }
+        }
+
         public FUILabel Label
         {
             get { return mLabel; }

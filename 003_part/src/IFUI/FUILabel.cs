@@ -21,6 +21,11 @@ namespace IFUI
         {
         }
 
+        public UILabel.Effect EffectStyle
+        {
+            set { mLabel.effectStyle = value; }
+        }
+
         public string text
         {
             get { return mLabel.text; }

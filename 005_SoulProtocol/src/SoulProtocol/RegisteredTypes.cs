@@ -16,8 +16,6 @@ namespace SoulProtocol
     public class AskChallengeReq { }
     public class AttentionRateMsg { }
     public class AttentionRateReq { }
-    public class AuthMsg { public class RoleList { } }
-    public class AuthReq { }
     public class BlackListMsg { public class Black { } }
     public class BlackListReq { }
     public class BlinkMsg { }
@@ -81,7 +79,6 @@ namespace SoulProtocol
     public class DeleteRoleReq { }
     public class DieMsg { }
     public class DoneGuideReq { }
-    public class EnterGameReq { }
     public class EnterSceneReq { }
     public class EnterSightMsg { }
     public class EnterStageReq { }

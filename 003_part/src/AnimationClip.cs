@@ -1,0 +1,6 @@
+public enum AnimationClip
+{
+    UITypePopup = 5,
+    UITypeRoleSelect = 6,
+    UITypeSmall = 7,
+}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using IFUI;
+using Soul;
+using SoulProtocol;
+
+public class CRole : LSingleton<CRole>
+{
+    public void Register()
+    {
+        LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_Auth, OnAuth);
+        LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_EnterGame, OnEnterGame);
+    }
+
+    public void Auth()
+    {
+        EUserInfo user = MUserInfo.Instance.GetCenterServerUserInfo();
+        AuthReq req = new AuthReq();
+        req.uid = user.uid;
+        req.token = user.token;
+        req.serverId = LSingleton<MCenterServer>.Instance.GetCurServerInfo().id;
+        LSingleton<CGateServer>.Instance.RequestT(req, SMsgDefine.REQ_Auth);
+    }
+
+    public void EnterGame(uint roleId)
+    {
+        EnterGameReq req = new EnterGameReq();
+        req.roleId = roleId;
+        LSingleton<CGateServer>.Instance.RequestT(req, SMsgDefine.REQ_EnterGame);
+    }
+
+    private void OnAuth(byte[] data)
+    {
+        LSingleton<MRole>.Instance.roles = ProtobufNet.Deserialize<AuthMsg>(data).roles;
+        UISingleton<UISelectedRole>.Instance.CreateUI();
+    }
+
+    private void OnEnterGame(byte[] data)
+    {
+        LSingleton<MRole>.Instance.SetActor(ProtobufNet.Deserialize<EnterGameMsg>(data));
+        LSingleton<MScene>.Instance.SetScene("City", ESceneType.City);
+        UISingleton<UISelectedRole>.Instance.DestoryUI();
+        UILogin.Instance.DestoryUI();
+        SdkFunc.Instance.EnterGame();
+    }
+}
