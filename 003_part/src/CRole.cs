@@ -9,6 +9,7 @@ public class CRole : LSingleton<CRole>
     {
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_Auth, OnAuth);
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_EnterGame, OnEnterGame);
+        LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_UpEconomy, OnUpEconomy);
     }
 
     public void Auth()
@@ -32,6 +33,15 @@ public class CRole : LSingleton<CRole>
     {
         LSingleton<MRole>.Instance.roles = ProtobufNet.Deserialize<AuthMsg>(data).roles;
         UISingleton<UISelectedRole>.Instance.CreateUI();
+    }
+
+    private void OnUpEconomy(byte[] data)
+    {
+        UpEconomyMsg msg = ProtobufNet.Deserialize<UpEconomyMsg>(data);
+        EEconomy economy = LSingleton<MRole>.Instance.eEconomy;
+        economy.gold = msg.gold;
+        economy.diamond = msg.diamond;
+        economy.credit = msg.credit;
     }
 
     private void OnEnterGame(byte[] data)

@@ -7,6 +7,7 @@ public class MRole : LSingleton<MRole>
     public Behaviour input;
     public List<AuthMsg.RoleList> roles = new List<AuthMsg.RoleList>();
     public EActor eActor = new EActor();
+    public EEconomy eEconomy = new EEconomy();
 
     public EActor eRole
     {

@@ -9,5 +9,6 @@ namespace Soul
         public const ushort MSG_EnterGame = 1004;
         public const ushort REQ_HeartBeat = 1005;
         public const ushort MSG_HeartBeat = 1006;
+        public const ushort MSG_UpEconomy = 1008;
     }
 }

@@ -49,6 +49,7 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 17: Write((SoulProtocol.AuthMsg)value, dest); break;
             case 18: Write((SoulProtocol.AuthMsg.RoleList)value, dest); break;
             case 103: Write((SoulProtocol.EnterGameReq)value, dest); break;
+            case 594: Write((SoulProtocol.UpEconomyMsg)value, dest); break;
         }
     }
 
@@ -81,6 +82,7 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 17: return Read((SoulProtocol.AuthMsg)value, source);
             case 18: return Read((SoulProtocol.AuthMsg.RoleList)value, source);
             case 103: return Read((SoulProtocol.EnterGameReq)value, source);
+            case 594: return Read((SoulProtocol.UpEconomyMsg)value, source);
         }
         return null;
     }

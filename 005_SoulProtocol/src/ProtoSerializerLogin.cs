@@ -270,4 +270,53 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
         }
         return msg;
     }
+
+    private static void Write(UpEconomyMsg msg, ProtoWriter writer)
+    {
+        if (msg.GetType() != typeof(UpEconomyMsg))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(UpEconomyMsg), msg.GetType());
+        }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(msg.gold, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(msg.diamond, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteUInt32(msg.credit, writer);
+        ProtoWriter.AppendExtensionData(msg, writer);
+    }
+
+    private static UpEconomyMsg Read(UpEconomyMsg msg, ProtoReader reader)
+    {
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+        {
+            if (msg == null)
+            {
+                msg = new UpEconomyMsg();
+                ProtoReader.NoteObject(msg, reader);
+            }
+            switch (field)
+            {
+                case 1:
+                    msg.gold = reader.ReadUInt32();
+                    break;
+                case 2:
+                    msg.diamond = reader.ReadUInt32();
+                    break;
+                case 3:
+                    msg.credit = reader.ReadUInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(msg);
+                    break;
+            }
+        }
+        if (msg == null)
+        {
+            msg = new UpEconomyMsg();
+            ProtoReader.NoteObject(msg, reader);
+        }
+        return msg;
+    }
 }

@@ -139,6 +139,13 @@ namespace GameServer
             }
             EnterGameMsg msg = new EnterGameMsg { objId = player.Id, nick = player.Nick, career = player.Career, level = player.Level, exp = player.Exp, viplevel = player.Vip, vipreallevel = player.Vip, avatar = new PAvatar(), sceneId = 1, timeStamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
             session.Send(SMsgDefine.MSG_EnterGame, msg);
+            SendEconomy(session);
+        }
+
+        public static void SendEconomy(Session session)
+        {
+            World.Player player = session.Account.Player;
+            session.Send(SMsgDefine.MSG_UpEconomy, new UpEconomyMsg { gold = player.Gold, diamond = player.Diamond, credit = player.Credit });
         }
     }
 }

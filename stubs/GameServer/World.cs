@@ -31,6 +31,10 @@ namespace GameServer
             public uint Level;
             public uint Exp;
             public uint Vip;
+            public uint Gold;
+            public uint Diamond;
+            public uint Credit;
+            public readonly Dictionary<uint, int> Items = new Dictionary<uint, int>();
         }
 
         public readonly List<GameServerInfo> Servers = new List<GameServerInfo>();
@@ -86,7 +90,7 @@ namespace GameServer
             }
             uint id = mNextId++;
             Account account = new Account { Name = name, Password = password, Uid = "u" + id, Token = System.Guid.NewGuid().ToString("N") };
-            account.Player = new Player { Id = id, Nick = "Hero" + id, Career = id % 3 + 1, Level = 30, Exp = 1200, Vip = 1 };
+            account.Player = new Player { Id = id, Nick = "Hero" + id, Career = id % 3 + 1, Level = 30, Exp = 1200, Vip = 1, Gold = 50000, Diamond = 500, Credit = 3000 };
             Accounts.Add(account);
             return account;
         }

@@ -111,6 +111,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         private static Dictionary<string, string> sValues;
+        private static string sPath;
 
         private static string FilePath
         {
@@ -121,8 +122,9 @@ namespace UnityEngine
         {
             get
             {
-                if (sValues == null)
+                if (sValues == null || sPath != FilePath)
                 {
+                    sPath = FilePath;
                     sValues = File.Exists(FilePath) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) : new Dictionary<string, string>();
                 }
                 return sValues;

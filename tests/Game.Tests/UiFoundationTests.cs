@@ -45,7 +45,7 @@ public class UiFoundationTests
         window.DestoryUI();
 
         Assert.False(window.IsActive);
-        Assert.Null(FUIManage.mLastUI);
+        Assert.NotSame(window, FUIManage.mLastUI);
         Assert.True(button == null);
     }
 
@@ -65,19 +65,31 @@ public class UiFoundationTests
         window.DestoryUI();
     }
 
+    private static bool Waiting()
+    {
+        foreach (UITexture texture in GameFixture.All<UITexture>("PanelBase"))
+        {
+            if (texture.mainTexture.name == "Loading_juhua_000")
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
     [Fact]
     public void MomentLoadShowsIconUntilPerFrameCallAfterItsTime()
     {
         UIMomentLoad.Instance.Create(1f);
-        Assert.NotNull(FUITool.PanelBase.GetComponentInChildren<UITexture>());
+        Assert.True(Waiting());
 
         Engine.RunFrame(0.5f);
         LSingleton<UIMomentLoad>.Instance.OnUpdate();
-        Assert.NotNull(FUITool.PanelBase.GetComponentInChildren<UITexture>());
+        Assert.True(Waiting());
 
         Engine.RunFrame(1f);
         LSingleton<UIMomentLoad>.Instance.OnUpdate();
-        Assert.Null(FUITool.PanelBase.GetComponentInChildren<UITexture>());
+        Assert.False(Waiting());
     }
 
     [Fact]

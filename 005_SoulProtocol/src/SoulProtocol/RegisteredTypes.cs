@@ -498,7 +498,6 @@ namespace SoulProtocol
     public class UpdateModelMsg { }
     public class UpdateSuitMsg { }
     public class UpdateTaskProgress { }
-    public class UpEconomyMsg { }
     public class UseItemBoxMsg { public class Item { } }
     public class UseItemBoxReq { }
     public class UseItemMsg { public class Item { } }

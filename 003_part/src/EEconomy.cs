@@ -1,0 +1,6 @@
+public class EEconomy
+{
+    public uint gold;
+    public uint diamond;
+    public uint credit;
+}

@@ -1,0 +1,64 @@
+using IFUI;
+using UnityEngine;
+using Xunit;
+
+[Collection("Game")]
+public class LoginTests
+{
+    private readonly GameFixture game;
+
+    public LoginTests(GameFixture game)
+    {
+        this.game = game;
+    }
+
+    [Fact]
+    public void StartShowsLoginScreenWithStandInServerTitle()
+    {
+        EServerInfo current = MCenterServer.Instance.GetCurServerInfo();
+        Assert.Equal(game.Server.World.FindServer(current.id).Title, current.title);
+        Assert.NotNull(GameFixture.Label("UILogin", "[13102315]" + current.title + "[-]"));
+        Assert.NotNull(GameFixture.Label("UILogin", LoadString.version + SConfig.BundleVersion));
+    }
+
+    [Fact]
+    public void LoginEntersGateWithStandInPlayer()
+    {
+        game.EnterGame();
+
+        GameServer.World.Player player = game.Server.World.Accounts.Find(a => a.Token == MUserInfo.Instance.userInfo.token).Player;
+        Assert.True(LSingleton<CGateServer>.Instance.IsConnected);
+        Assert.Equal(player.Nick, LSingleton<MRole>.Instance.eActor.nick);
+        Assert.Equal(player.Level, LSingleton<MRole>.Instance.eActor.level);
+        Assert.Equal(player.Diamond, LSingleton<MRole>.Instance.eEconomy.diamond);
+        Assert.Equal("S1", MCenterServer.Instance.GetCurServerInfo().title);
+    }
+
+    [Fact]
+    public void ClosedServerRefusesLoginWithItsMessage()
+    {
+        UILogin.Instance.CreateUI();
+        game.SelectServer("S3");
+        Assert.NotNull(GameFixture.Label("UILogin", "[13102315]S3[-]"));
+
+        GameFixture.Click("UILogin", MCsv.Instance.Str("landing_login"));
+        GameFixture.RunUntil(() => ErrorSingleton<UIMessageBox>.Instance.IsActive);
+
+        Assert.NotNull(GameFixture.Label("UIMessageBox", "Server S3 is under maintenance"));
+        Assert.False(UISingleton<UISelectedRole>.Instance.IsActive);
+        ErrorSingleton<UIMessageBox>.Instance.DestoryUI();
+    }
+
+    [Fact]
+    public void RegisterWithTwoDifferentPasswordsShowsErrorAndSendsNothing()
+    {
+        int accounts = game.Server.World.Accounts.Count;
+        game.Register("secret", "other");
+        GameFixture.Frames(10);
+
+        Assert.NotNull(GameFixture.Label("PanelBase", MCsv.Instance.Str("error_two_pwd_not_the_same")));
+        Assert.Equal(accounts, game.Server.World.Accounts.Count);
+        Assert.True(UISingleton<UIRegister>.Instance.IsActive);
+        UISingleton<UIRegister>.Instance.DestoryUI();
+    }
+}
