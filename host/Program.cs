@@ -10,7 +10,9 @@ public static class Program
     private static readonly List<GameObject> sClickable = new List<GameObject>();
     private static readonly List<UIInput> sInputs = new List<UIInput>();
 
-    public static readonly Dictionary<string, Action> Windows = new Dictionary<string, Action>();
+    public static readonly Dictionary<string, Action> Windows = new Dictionary<string, Action>
+    {
+    };
 
     public static int Main(string[] args)
     {

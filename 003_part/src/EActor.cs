@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class EActor
 {
     public uint id;
@@ -9,4 +11,29 @@ public class EActor
     public uint viplevel;
     public uint combat;
     public uint vipbadgeLv;
+    public EAvatar avatar = new EAvatar();
+    public Transform xform;
+
+    public int job
+    {
+        get { return (int)career - 1; }
+    }
+
+    public EActor()
+    {
+    }
+
+    public EActor(EActor src)
+    {
+        id = src.id;
+        actorId = src.actorId;
+        nick = src.nick;
+        career = src.career;
+        level = src.level;
+        exp = src.exp;
+        viplevel = src.viplevel;
+        combat = src.combat;
+        vipbadgeLv = src.vipbadgeLv;
+        avatar.Update(src.avatar);
+    }
 }

@@ -7,6 +7,11 @@ public class MCsv : LSingleton<MCsv>
 {
     private Dictionary<Type, Dictionary<uint, ECsvBase>> mDicts = new Dictionary<Type, Dictionary<uint, ECsvBase>>();
     private Dictionary<string, string> mStrings = new Dictionary<string, string>();
+    private Dictionary<int, int> mCosts = new Dictionary<int, int>();
+
+    public const int Cost_ShopGril = 1;
+    public const int Cost_Bless = 2;
+    public const int Cost_Clear = 3;
 
     public void Init()
     {
@@ -15,6 +20,22 @@ public class MCsv : LSingleton<MCsv>
         {
             mStrings[row[0]] = row[1];
         }
+        mCosts.Clear();
+        foreach (string[] row in Rows("Cost"))
+        {
+            int key;
+            if (int.TryParse(row[0], out key))
+            {
+                mCosts[key] = int.Parse(row[1]);
+            }
+        }
+    }
+
+    public int Cost(int key)
+    {
+        int value;
+        mCosts.TryGetValue(key, out value);
+        return value;
     }
 
     public void CleanDictCache()

@@ -11,6 +11,7 @@ public class MessageDispatcher : LSingleton<MessageDispatcher>
         LSingleton<CScene>.Instance.Register();
         LSingleton<CGameNetManager>.Instance.Register();
         LSingleton<CRole>.Instance.Register();
+        LSingleton<CPackage>.Instance.Register();
     }
 
     public void Register(ushort id, MsgHandler handler)

@@ -10,5 +10,6 @@ namespace Soul
         public const ushort REQ_HeartBeat = 1005;
         public const ushort MSG_HeartBeat = 1006;
         public const ushort MSG_UpEconomy = 1008;
+        public const ushort MSG_PackageInfo = 1010;
     }
 }

@@ -50,6 +50,7 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 18: Write((SoulProtocol.AuthMsg.RoleList)value, dest); break;
             case 103: Write((SoulProtocol.EnterGameReq)value, dest); break;
             case 594: Write((SoulProtocol.UpEconomyMsg)value, dest); break;
+            case 280: Write((SoulProtocol.PackageInfoMsg)value, dest); break;
         }
     }
 
@@ -83,6 +84,7 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 18: return Read((SoulProtocol.AuthMsg.RoleList)value, source);
             case 103: return Read((SoulProtocol.EnterGameReq)value, source);
             case 594: return Read((SoulProtocol.UpEconomyMsg)value, source);
+            case 280: return Read((SoulProtocol.PackageInfoMsg)value, source);
         }
         return null;
     }

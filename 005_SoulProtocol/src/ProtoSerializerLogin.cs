@@ -319,4 +319,52 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
         }
         return msg;
     }
+
+    private static void Write(PackageInfoMsg msg, ProtoWriter writer)
+    {
+        if (msg.GetType() != typeof(PackageInfoMsg))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(PackageInfoMsg), msg.GetType());
+        }
+        foreach (PItem item in msg.items)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+            Write(item, writer);
+            ProtoWriter.EndSubItem(token, writer);
+        }
+        ProtoWriter.AppendExtensionData(msg, writer);
+    }
+
+    private static PackageInfoMsg Read(PackageInfoMsg msg, ProtoReader reader)
+    {
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+        {
+            if (msg == null)
+            {
+                msg = new PackageInfoMsg();
+                ProtoReader.NoteObject(msg, reader);
+            }
+            switch (field)
+            {
+                case 1:
+                {
+                    SubItemToken token = ProtoReader.StartSubItem(reader);
+                    msg.items.Add(Read(default(PItem), reader));
+                    ProtoReader.EndSubItem(token, reader);
+                    break;
+                }
+                default:
+                    reader.AppendExtensionData(msg);
+                    break;
+            }
+        }
+        if (msg == null)
+        {
+            msg = new PackageInfoMsg();
+            ProtoReader.NoteObject(msg, reader);
+        }
+        return msg;
+    }
 }

@@ -10,7 +10,7 @@ using SoulProtocol;
 
 namespace GameServer
 {
-    public class Gate
+    public partial class Gate
     {
         public class Session
         {
@@ -140,6 +140,17 @@ namespace GameServer
             EnterGameMsg msg = new EnterGameMsg { objId = player.Id, nick = player.Nick, career = player.Career, level = player.Level, exp = player.Exp, viplevel = player.Vip, vipreallevel = player.Vip, avatar = new PAvatar(), sceneId = 1, timeStamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
             session.Send(SMsgDefine.MSG_EnterGame, msg);
             SendEconomy(session);
+            SendPackage(session);
+        }
+
+        public static void SendPackage(Session session)
+        {
+            PackageInfoMsg msg = new PackageInfoMsg();
+            foreach (KeyValuePair<uint, int> item in session.Account.Player.Items)
+            {
+                msg.items.Add(new PItem { item_id = item.Key, num = item.Value });
+            }
+            session.Send(SMsgDefine.MSG_PackageInfo, msg);
         }
 
         public static void SendEconomy(Session session)

@@ -231,7 +231,6 @@ namespace SoulProtocol
     public class OutSightMsg { }
     public class PackageAddMsg { }
     public class PackageDelMsg { }
-    public class PackageInfoMsg { }
     public class PackageInfoReq { }
     public class PackageMoveReq { }
     public class PackageRemoveReq { }
