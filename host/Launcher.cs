@@ -4,12 +4,16 @@ using UnityEngine;
 
 public static class Launcher
 {
-    public static void Start()
+    public static string Streaming
     {
-        string streaming = Path.Combine(Application.dataPath, "StreamingAssets") + "/";
+        get { return Path.Combine(Application.dataPath, "StreamingAssets") + "/"; }
+    }
+
+    public static void Start(JsonData conf)
+    {
+        string streaming = Streaming;
         string persistent = Application.persistentDataPath + "/";
         Directory.CreateDirectory(persistent);
-        JsonData conf = JsonMapper.ToObject(File.ReadAllText(streaming + "launcher.json"));
         AppConf.InitParam param = new AppConf.InitParam();
         param.CDNUrl = conf["CDNUrl"].ToString();
         param.PlatformKeyword = conf["PlatformKeyword"].ToString();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Threading;
+using LitJson;
 using UnityEngine;
 
 public static class Program
@@ -16,8 +17,9 @@ public static class Program
 
     public static int Main(string[] args)
     {
-        GameServer.Server server = GameServer.Server.Start(Directory.GetParent(Application.dataPath).FullName);
-        Launcher.Start();
+        JsonData conf = JsonMapper.ToObject(File.ReadAllText(Launcher.Streaming + "launcher.json"));
+        GameServer.Server server = GameServer.Server.Start(Directory.GetParent(Application.dataPath).FullName, conf);
+        Launcher.Start(conf);
         Frames(30);
         Console.Write(Screen());
         string line;

@@ -24,6 +24,15 @@ public class CCenterServer : LSingleton<CCenterServer>
         Send(SMsgDefine_Local.MSG_HTTP_LOGIN, "login", form);
     }
 
+    public void SdkLogin(string sdkUid, string sdkToken)
+    {
+        Dictionary<string, string> form = new Dictionary<string, string>();
+        form["sdktype"] = SConfig.sdktype.ToString();
+        form["sdkUid"] = sdkUid;
+        form["sdkToken"] = sdkToken;
+        Send(SMsgDefine_Local.MSG_HTTP_LOGIN, "sdkLogin", form);
+    }
+
     public void Regist(string account, string password, int serverId)
     {
         Dictionary<string, string> form = new Dictionary<string, string>();

@@ -16,6 +16,7 @@ public class SdkFunc : LSingleton<SdkFunc>
             OnInit();
             return;
         }
+        new GameObject("SdkCallback").AddComponent<SdkCallback>();
         JsonData sdk = AppConf.ConfJson["sdk"][SConfig.sdktype.ToString()];
         foreach (string key in sdk.Keys)
         {
@@ -69,6 +70,10 @@ public class SdkFunc : LSingleton<SdkFunc>
         if (ok)
         {
             MUserInfo.Instance.SetUserInfo(uid, token);
+            if (!SConfig.IsOfficial && UILogin.Instance.IsActive)
+            {
+                UILogin.Instance.RefreshUI();
+            }
         }
     }
 
@@ -105,9 +110,14 @@ public class SdkFunc : LSingleton<SdkFunc>
     public void SwtichAccount()
     {
         IsLogined = false;
+        LSingleton<CGateServer>.Instance.Close();
         if (!SConfig.IsOfficial)
         {
             LSingleton<AndroidSdk>.Instance.SwitchAccount();
+        }
+        else
+        {
+            UISingleton<UIRegister>.Instance.CreateUI();
         }
     }
 

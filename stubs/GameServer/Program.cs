@@ -10,7 +10,7 @@ namespace GameServer
         public static void Main(string[] args)
         {
             string root = args.Length > 0 ? args[0] : Directory.GetCurrentDirectory();
-            Server server = Server.Start(root);
+            Server server = Server.Start(root, LitJson.JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "Assets/StreamingAssets/launcher.json"))));
             Console.WriteLine("GameServer listening on " + server.CenterUrl);
             Thread.Sleep(Timeout.Infinite);
         }

@@ -21,9 +21,8 @@ namespace GameServer
         private HttpListener listener;
         private string cdnRoot;
 
-        public static Server Start(string root)
+        public static Server Start(string root, JsonData conf)
         {
-            JsonData conf = JsonMapper.ToObject(File.ReadAllText(Path.Combine(root, "Assets/StreamingAssets/launcher.json")));
             Server server = new Server();
             server.CenterUrl = conf["CenterServerlUrl"].ToString();
             server.cdnRoot = Path.Combine(root, "stubs/GameServer/cdn");
@@ -112,6 +111,8 @@ namespace GameServer
                         return ServerList(int.Parse(form["page"]), int.Parse(form["serverId"]));
                     case "login":
                         return Account(World.Login(form["account"], form["password"]), "wrong account or password");
+                    case "sdkLogin":
+                        return Account(World.SdkLogin(form["sdktype"], form["sdkUid"], form["sdkToken"]), "sdk login refused");
                     case "regist":
                         return Account(World.Regist(form["account"], form["password"]), "account " + form["account"] + " is taken");
                     case "serverStatus":

@@ -82,6 +82,22 @@ namespace GameServer
             return account;
         }
 
+        public Account SdkLogin(string sdkType, string sdkUid, string sdkToken)
+        {
+            if (sdkUid.Length == 0 || sdkToken.Length == 0)
+            {
+                return null;
+            }
+            string name = "sdk" + sdkType + "_" + sdkUid;
+            Account account = Accounts.Find(a => a.Name == name);
+            if (account == null)
+            {
+                return Regist(name, sdkToken);
+            }
+            account.Token = System.Guid.NewGuid().ToString("N");
+            return account;
+        }
+
         public Account Regist(string name, string password)
         {
             if (name.Length == 0 || Accounts.Exists(a => a.Name == name))

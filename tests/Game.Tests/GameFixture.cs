@@ -18,9 +18,19 @@ public class GameFixture : IDisposable
     public GameFixture()
     {
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "GameTests" + Guid.NewGuid().ToString("N"));
-        Server = GameServer.Server.Start(Directory.GetParent(Application.dataPath).FullName);
-        Launcher.Start();
+        LitJson.JsonData conf = LitJson.JsonMapper.ToObject(File.ReadAllText(Launcher.Streaming + "launcher.json").Replace(":18620/", ":" + FreePort() + "/"));
+        Server = GameServer.Server.Start(Directory.GetParent(Application.dataPath).FullName, conf);
+        Launcher.Start(conf);
         RunUntil(() => MCenterServer.Instance.GetCurServerInfo() != null);
+    }
+
+    private static int FreePort()
+    {
+        System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
     }
 
     public void Dispose()
@@ -125,10 +135,11 @@ public class GameFixture : IDisposable
 
     public void EnterGame()
     {
-        if (LSingleton<MScene>.Instance.SceneType == ESceneType.City)
+        if (LSingleton<MScene>.Instance.SceneType == ESceneType.City && LSingleton<CGateServer>.Instance.IsConnected)
         {
             return;
         }
+        LSingleton<MRole>.Instance.eEconomy.gold = 0;
         Register("secret", "secret");
         RunUntil(() => UILogin.Instance.IsActive && !UISingleton<UIRegister>.Instance.IsActive);
         SelectServer("S1");

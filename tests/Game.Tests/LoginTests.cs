@@ -15,6 +15,7 @@ public class LoginTests
     [Fact]
     public void StartShowsLoginScreenWithStandInServerTitle()
     {
+        UILogin.Instance.CreateUI();
         EServerInfo current = MCenterServer.Instance.GetCurServerInfo();
         Assert.Equal(game.Server.World.FindServer(current.id).Title, current.title);
         Assert.NotNull(GameFixture.Label("UILogin", "[13102315]" + current.title + "[-]"));
@@ -37,6 +38,7 @@ public class LoginTests
     [Fact]
     public void ClosedServerRefusesLoginWithItsMessage()
     {
+        game.EnterGame();
         UILogin.Instance.CreateUI();
         game.SelectServer("S3");
         Assert.NotNull(GameFixture.Label("UILogin", "[13102315]S3[-]"));
@@ -60,5 +62,54 @@ public class LoginTests
         Assert.Equal(accounts, game.Server.World.Accounts.Count);
         Assert.True(UISingleton<UIRegister>.Instance.IsActive);
         UISingleton<UIRegister>.Instance.DestoryUI();
+    }
+
+    [Fact]
+    public void SdkChannelDrivesPhoneSdkAndLogsInWithItsAnswer()
+    {
+        AppConf.SetSDKPlatform = (int)SDKType.SD_egame;
+        SdkFunc.Instance.IsLogined = false;
+        AndroidJavaObject.calls.Clear();
+        try
+        {
+            SdkFunc.Instance.InitSdk();
+            UILogin.Instance.CreateUI();
+            foreach (UISprite sprite in GameFixture.All<UISprite>("UILogin"))
+            {
+                if (sprite.spriteName == "100700002")
+                {
+                    UICamera.Click(sprite.transform.parent.gameObject);
+                }
+            }
+            Assert.Equal(new[] { "SdkInit()", "SdkInit_ReYun(YOUR_REYUN_APP_KEY_1, official)", "DeviceId()", "SdkLoginAuto()", "SdkLogin(1)" }, AndroidJavaObject.calls);
+
+            GameObject.Find("SdkCallback").SendMessage("OnLogin", "777|sdk-token");
+            GameFixture.RunUntil(() => GameFixture.Label("UILogin", MCsv.Instance.Str("landing_login")) != null);
+            Assert.True(SdkFunc.Instance.IsLogined);
+            Assert.NotNull(game.Server.World.FindToken(MUserInfo.Instance.userInfo.token));
+        }
+        finally
+        {
+            AppConf.SetSDKPlatform = 0;
+            UISingleton<UILogin>.Instance.CreateUI();
+        }
+    }
+
+    [Fact]
+    public void GateThatStopsAnsweringLeadsToRelogin()
+    {
+        game.EnterGame();
+        game.Server.Gate.Silent = true;
+        try
+        {
+            LSingleton<CGateServer>.Instance.Request(null, Soul.SMsgDefine.REQ_HeartBeat, 1);
+            GameFixture.RunUntil(() => ErrorSingleton<UIRelogin>.Instance.IsActive);
+            Assert.False(LSingleton<CGateServer>.Instance.IsConnected);
+        }
+        finally
+        {
+            game.Server.Gate.Silent = false;
+            ErrorSingleton<UIRelogin>.Instance.DestoryUI();
+        }
     }
 }
