@@ -12,6 +12,7 @@ public static class Program
 
     public static readonly Dictionary<string, Action> Windows = new Dictionary<string, Action>
     {
+        { "pata", () => LSingleton<CPata>.Instance.ToGetInfo() },
     };
 
     public static int Main(string[] args)

@@ -113,6 +113,11 @@ public class MCsv : LSingleton<MCsv>
         {
             return text;
         }
+        ConstructorInfo ctor = type.GetConstructor(new Type[] { typeof(string) });
+        if (ctor != null)
+        {
+            return ctor.Invoke(new object[] { text });
+        }
         return text.Length == 0 ? Activator.CreateInstance(type) : Convert.ChangeType(text, type);
     }
 

@@ -11,5 +11,12 @@ namespace Soul
         public const ushort MSG_HeartBeat = 1006;
         public const ushort MSG_UpEconomy = 1008;
         public const ushort MSG_PackageInfo = 1010;
+        public const ushort REQ_PataInfo = 5000;
+        public const ushort MSG_PataInfo = 5001;
+        public const ushort REQ_PataLevelInfo = 5002;
+        public const ushort MSG_PataLevelInfo = 5003;
+        public const ushort REQ_PataChallenge = 5004;
+        public const ushort MSG_PataChallenge = 5005;
+        public const ushort REQ_PataYtdReward = 5006;
     }
 }

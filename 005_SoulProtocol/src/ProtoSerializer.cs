@@ -51,6 +51,9 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 103: Write((SoulProtocol.EnterGameReq)value, dest); break;
             case 594: Write((SoulProtocol.UpEconomyMsg)value, dest); break;
             case 280: Write((SoulProtocol.PackageInfoMsg)value, dest); break;
+            case 300: Write((SoulProtocol.PataInfoRsp)value, dest); break;
+            case 302: Write((SoulProtocol.PataLevelMsg)value, dest); break;
+            case 301: Write((SoulProtocol.PataLevelInfoMsg)value, dest); break;
         }
     }
 
@@ -85,6 +88,9 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 103: return Read((SoulProtocol.EnterGameReq)value, source);
             case 594: return Read((SoulProtocol.UpEconomyMsg)value, source);
             case 280: return Read((SoulProtocol.PackageInfoMsg)value, source);
+            case 300: return Read((SoulProtocol.PataInfoRsp)value, source);
+            case 302: return Read((SoulProtocol.PataLevelMsg)value, source);
+            case 301: return Read((SoulProtocol.PataLevelInfoMsg)value, source);
         }
         return null;
     }

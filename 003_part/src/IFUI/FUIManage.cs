@@ -55,6 +55,11 @@ namespace IFUI
             get { return mRoot != null; }
         }
 
+        protected bool isActive
+        {
+            get { return IsActive; }
+        }
+
         protected GameObject WindowParent
         {
             get { return mRoot; }
@@ -152,6 +157,18 @@ namespace IFUI
             mAnchors.Clear();
             GameObject.DestroyImmediate(mRoot);
             mRoot = null;
+        }
+
+        public void Refresh()
+        {
+            if (IsActive)
+            {
+                OnRefresh();
+            }
+        }
+
+        protected virtual void OnRefresh()
+        {
         }
 
         protected void SetJumpBackUI(FUIManage ui)

@@ -247,9 +247,6 @@ namespace SoulProtocol
     public class PartnerModelChangeReq { }
     public class PartnerModelInfoMsg { }
     public class PartnerTokenUpdate { }
-    public class PataInfoRsp { }
-    public class PataLevelInfoMsg { }
-    public class PataLevelMsg { }
     public class PataRankListMsg { public class SingleMsg { } }
     public class PataRankRewardMsg { }
     public class PataReqPageRankMsg { }

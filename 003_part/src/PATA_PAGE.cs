@@ -1,0 +1,8 @@
+public enum PATA_PAGE
+{
+    CHALLENGE,
+    RANK,
+    RANKREWARD,
+    TARGETREWARD,
+    SIZE,
+}

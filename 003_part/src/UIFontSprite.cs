@@ -1,0 +1,30 @@
+using IFUI;
+using UnityEngine;
+
+public enum EFontSpriteStyle
+{
+    Hurt,
+}
+
+public enum EFrontSprite
+{
+    None,
+}
+
+public class UIFontSprite : FUIBase
+{
+    private UILabel mLabel;
+
+    public UIFontSprite(GameObject parent, string content, EFontSpriteStyle style, EFrontSprite front) : base(parent, "FontSprite")
+    {
+        mLabel = mObj.AddComponent<UILabel>();
+        mWidget = mLabel;
+        mLabel.text = content;
+    }
+
+    public string Content
+    {
+        get { return mLabel.text; }
+        set { mLabel.text = value; }
+    }
+}
