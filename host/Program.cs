@@ -12,6 +12,8 @@ public static class Program
 
     public static readonly Dictionary<string, Action> Windows = new Dictionary<string, Action>
     {
+        ["system"] = () => IFUI.UISingleton<UISystem>.Instance.CreateUI(),
+        ["rename"] = () => UIReRoleName.Instance.Show((int)LSingleton<MRole>.Instance.roles[0].id, LSingleton<MRole>.Instance.roles[0].nick, (int)LSingleton<MRole>.Instance.roles[0].career),
     };
 
     public static int Main(string[] args)

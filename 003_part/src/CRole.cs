@@ -10,6 +10,44 @@ public class CRole : LSingleton<CRole>
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_Auth, OnAuth);
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_EnterGame, OnEnterGame);
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_UpEconomy, OnUpEconomy);
+        LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_CreateName, OnCreateName);
+        LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_ReName, OnReName);
+    }
+
+    private uint mReNameId;
+    private string mReName;
+
+    public void CreateName(uint career)
+    {
+        CreateNameReq req = new CreateNameReq();
+        req.career = career;
+        LSingleton<CGateServer>.Instance.RequestT(req, SMsgDefine.REQ_CreateName);
+    }
+
+    public void ReName(int roleId, string name)
+    {
+        ReNameReq req = new ReNameReq();
+        req.roleId = mReNameId = (uint)roleId;
+        req.name = mReName = name;
+        LSingleton<CGateServer>.Instance.RequestT(req, SMsgDefine.REQ_ReName);
+    }
+
+    private void OnCreateName(byte[] data)
+    {
+        TipsSingleton<UIReRoleName>.Instance.RefreshName(ProtobufNet.Deserialize<CreateNameMsg>(data).name);
+    }
+
+    private void OnReName(byte[] data)
+    {
+        int errorNo = ProtobufNet.Deserialize<ErrorMsg>(data).errorNo;
+        if (errorNo != 0)
+        {
+            LSingleton<CMessageCenter>.Instance.ShowErrorBox(errorNo);
+            return;
+        }
+        LSingleton<MRole>.Instance.roles.Find(r => r.id == mReNameId).nick = mReName;
+        TipsSingleton<UIReRoleName>.Instance.DestoryUI();
+        UISingleton<UISelectedRole>.Instance.CreateUI();
     }
 
     public void Auth()

@@ -1,3 +1,4 @@
 public class ECsvWord : ECsvBase
 {
+    public string word;
 }

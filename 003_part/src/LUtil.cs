@@ -44,4 +44,41 @@ public static class LUtil
     public static void UseVariable(object o)
     {
     }
+
+    public static int CheckNameLen(string name, uint min, uint max)
+    {
+        uint len = 0;
+        foreach (char ch in name)
+        {
+            len += ch < 0x80 ? 1u : 2u;
+        }
+        return len > max ? 1 : len < min ? -1 : 0;
+    }
+
+    public static bool CheckNameChar(ref string name)
+    {
+        System.Text.StringBuilder kept = new System.Text.StringBuilder();
+        foreach (char ch in name)
+        {
+            if (char.IsLetterOrDigit(ch))
+            {
+                kept.Append(ch);
+            }
+        }
+        bool ok = kept.Length == name.Length;
+        name = kept.ToString();
+        return ok;
+    }
+
+    public static bool ContainSheild(string name)
+    {
+        foreach (ECsvBase row in LSingleton<MCsv>.Instance.GetDict<ECsvWord>().Values)
+        {
+            if (name.IndexOf(((ECsvWord)row).word, System.StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
 }

@@ -7,6 +7,11 @@ public class MCenterServer : LSingleton<MCenterServer>
     public List<EServerInfo> servers = new List<EServerInfo>();
     private EServerInfo mCurServer;
 
+    public EUserInfo GetCenterServerUserInfo()
+    {
+        return MUserInfo.Instance.GetCenterServerUserInfo();
+    }
+
     public EServerInfo GetCurServerInfo()
     {
         return mCurServer;

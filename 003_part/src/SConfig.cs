@@ -54,6 +54,11 @@ public static class SConfig
         get { return AppConf.UrlGameLog; }
     }
 
+    public static void CallOnChangeGraphicQuality(object sender)
+    {
+        LSingleton<MSettingData>.Instance.init();
+    }
+
     public static bool ChannelSwitch(string key)
     {
         return Channel(key) == "True";

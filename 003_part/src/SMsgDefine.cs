@@ -11,5 +11,9 @@ namespace Soul
         public const ushort MSG_HeartBeat = 1006;
         public const ushort MSG_UpEconomy = 1008;
         public const ushort MSG_PackageInfo = 1010;
+        public const ushort REQ_CreateName = 3001;
+        public const ushort MSG_CreateName = 3002;
+        public const ushort REQ_ReName = 3003;
+        public const ushort MSG_ReName = 3004;
     }
 }

@@ -82,6 +82,21 @@ public class SdkFunc : LSingleton<SdkFunc>
         return SConfig.ChannelSwitch("bbsOff");
     }
 
+    public bool IsExitOff()
+    {
+        return SConfig.ChannelSwitch("exitOff");
+    }
+
+    public bool IsBBSSystemOn()
+    {
+        return SConfig.ChannelSwitch("bbsSystemOn");
+    }
+
+    public uint[] NameLength()
+    {
+        return new uint[] { 4, 14 };
+    }
+
     public bool IsServerListSDK()
     {
         return SConfig.ChannelSwitch("serverListSDK");

@@ -18,7 +18,7 @@ public class UICountry : UISingleton<UICountry>
 
         // The count comes from config, and each entry must exist as "country0", "country1" and so
         // on, or the lookup fails.
-        for (int index = 0; index < AppConf.ConfJson["countryselectCount"].ToInt32(); index++)
+        for (int index = 0; index < (int)AppConf.ConfJson["countryselectCount"]; index++)
         {
             FUIButton nlisttxt = new FUIButton(Center, 7044, AppConf.ConfJson["country" + index].ToString(), 11101514);
             // Rows are spaced 80 apart starting at 120, so index 3 sits at -120.
@@ -43,9 +43,9 @@ public class UICountry : UISingleton<UICountry>
     {
         int index = (int)args;
         
-        // A confirmation appears only when a different region was saved before; with no saved key,
-        // or the same region, nothing is written.
-        if (PlayerPrefs.HasKey("country")&& PlayerPrefs.GetInt("country") != index)
+        // A confirmation appears when no region or a different one was saved before; picking the
+        // saved region writes nothing.
+        if (!PlayerPrefs.HasKey("country")|| PlayerPrefs.GetInt("country") != index)
         {
             ErrorSingleton<UIHintWindow>.Instance.CreateHintWindow(LSingleton<MCsv>.Instance.Str("selCountry", null),
             OnOKButton, index);

@@ -156,22 +156,22 @@ public class UIPlayerAsk : UISingleton<UIPlayerAsk>
                     mGmTel = "000-00000000";
                     mhasLoad = true;
             }
-            else if (nJsonDatatbl.Contains("platform"))
+            else if (nJsonDatatbl.ContainsKey("platform"))
             {
                 // "platform" names another top-level key, and that key's object holds the
                 // contacts.
                 string nPlatform = nJsonDatatbl["platform"].ToString();
-                if (nJsonDatatbl.Contains(nPlatform))
+                if (nJsonDatatbl.ContainsKey(nPlatform))
                 {
                     JsonData nPlatformTable = nJsonDatatbl[nPlatform];
                     // The key is spelled "paltform_qq" in the data; renaming it here stops the QQ
                     // number from loading.
-                    if (nPlatformTable.Contains("paltform_qq"))
+                    if (nPlatformTable.ContainsKey("paltform_qq"))
                     {
                         mGmQQ = nPlatformTable["paltform_qq"].ToString();
                     }
 
-                    if (nPlatformTable.Contains("platform_tel"))
+                    if (nPlatformTable.ContainsKey("platform_tel"))
                     {
                         mGmTel = nPlatformTable["platform_tel"].ToString();
                     }

@@ -17,8 +17,20 @@ public class UIRelogin : ErrorSingleton<UIRelogin>
 
 	public void ReLogin(bool changeRole)
 	{
-		mReason = "";
-		CreateUI();
+		LSingleton<CGateServer>.Instance.Close();
+		CScene.Change2SelectServerScene();
+		while (FUIManage.mLastUI != null)
+		{
+			FUIManage.mLastUI.DestoryUI();
+		}
+		if (changeRole)
+		{
+			LSingleton<CCenterServer>.Instance.GetServerStatus(LSingleton<MCenterServer>.Instance.GetCurServerInfo().id, true, null);
+		}
+		else
+		{
+			UILogin.Instance.CreateUI();
+		}
 	}
 
 	protected override void OnCreateUI()

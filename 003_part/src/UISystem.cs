@@ -37,7 +37,7 @@ public class UISystem : UISingleton<UISystem>
         items.Add(EN_TYPE.GRAPHICS);
         items.Add(EN_TYPE.VIEW_LEVEL);
         items.Add(EN_TYPE.BUG);
-        if (AppConf.ConfJson.Contains("countryselectCount"))
+        if (AppConf.ConfJson.ContainsKey("countryselectCount"))
         {
             items.Add(EN_TYPE.COUNTRY);
         }
@@ -101,7 +101,7 @@ public class UISystem : UISingleton<UISystem>
             btn = new FUIButton(WindowParent, 1047, iconId, "", -1);
             // When COUNTRY adds a ninth item, items 4 and later are packed into a single second
             // row 110 apart: item 8 lands at x = 224.
-            if (AppConf.ConfJson.Contains("countryselectCount") && i >=4 && items.Count >8)
+            if (AppConf.ConfJson.ContainsKey("countryselectCount") && i >=4 && items.Count >8)
             {
                 btn.LocalPosition = new Vector3(-216f + (i-4) * 110f, -51.5f);
             }

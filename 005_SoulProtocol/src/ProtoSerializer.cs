@@ -51,6 +51,9 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 103: Write((SoulProtocol.EnterGameReq)value, dest); break;
             case 594: Write((SoulProtocol.UpEconomyMsg)value, dest); break;
             case 280: Write((SoulProtocol.PackageInfoMsg)value, dest); break;
+            case 66: Write((SoulProtocol.CreateNameReq)value, dest); break;
+            case 65: Write((SoulProtocol.CreateNameMsg)value, dest); break;
+            case 439: Write((SoulProtocol.ReNameReq)value, dest); break;
         }
     }
 
@@ -85,6 +88,9 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 103: return Read((SoulProtocol.EnterGameReq)value, source);
             case 594: return Read((SoulProtocol.UpEconomyMsg)value, source);
             case 280: return Read((SoulProtocol.PackageInfoMsg)value, source);
+            case 66: return Read((SoulProtocol.CreateNameReq)value, source);
+            case 65: return Read((SoulProtocol.CreateNameMsg)value, source);
+            case 439: return Read((SoulProtocol.ReNameReq)value, source);
         }
         return null;
     }

@@ -15,6 +15,7 @@ public class UIWidget : MonoBehaviour
         BottomLeft,
         Bottom,
         BottomRight,
+        CenterRight = Right,
     }
 
     public Pivot pivot = Pivot.Center;

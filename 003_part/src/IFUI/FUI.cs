@@ -23,6 +23,11 @@ namespace IFUI
             return button;
         }
 
+        public static FUIPanel SpritePanelWidthId(GameObject parent, long iconId)
+        {
+            return new FUIPanel(parent, "Panel", iconId);
+        }
+
         private static void SetRect(FUIBase widget, FVector4 rect)
         {
             if (rect == null)

@@ -59,6 +59,11 @@ namespace IFUI
             }
         }
 
+        public void Destroy()
+        {
+            Object.Destroy(mObj);
+        }
+
         public GameObject Parent
         {
             set { transform.parent = value.transform; }

@@ -54,8 +54,6 @@ namespace SoulProtocol
     public class ClickItemMsg { }
     public class ClickItemReq { }
     public class Command { }
-    public class CreateNameMsg { }
-    public class CreateNameReq { }
     public class CreateRoleReq { }
     public class CreditUpdate { }
     public class DailyDiscountBoxMsg { }
@@ -371,7 +369,6 @@ namespace SoulProtocol
     public class RemoveBlacklistReq { }
     public class RemoveFriendMsg { }
     public class RemoveFriendReq { }
-    public class ReNameReq { }
     public class ReqCompensation { }
     public class ReqSetTip { }
     public class ReqSignin { }
