@@ -18,5 +18,9 @@ namespace Soul
         public const ushort REQ_PataChallenge = 5004;
         public const ushort MSG_PataChallenge = 5005;
         public const ushort REQ_PataYtdReward = 5006;
+        public const ushort REQ_CreateName = 3001;
+        public const ushort MSG_CreateName = 3002;
+        public const ushort REQ_ReName = 3003;
+        public const ushort MSG_ReName = 3004;
     }
 }

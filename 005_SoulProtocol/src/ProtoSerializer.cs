@@ -54,6 +54,9 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 300: Write((SoulProtocol.PataInfoRsp)value, dest); break;
             case 302: Write((SoulProtocol.PataLevelMsg)value, dest); break;
             case 301: Write((SoulProtocol.PataLevelInfoMsg)value, dest); break;
+            case 66: Write((SoulProtocol.CreateNameReq)value, dest); break;
+            case 65: Write((SoulProtocol.CreateNameMsg)value, dest); break;
+            case 439: Write((SoulProtocol.ReNameReq)value, dest); break;
         }
     }
 
@@ -91,6 +94,9 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 300: return Read((SoulProtocol.PataInfoRsp)value, source);
             case 302: return Read((SoulProtocol.PataLevelMsg)value, source);
             case 301: return Read((SoulProtocol.PataLevelInfoMsg)value, source);
+            case 66: return Read((SoulProtocol.CreateNameReq)value, source);
+            case 65: return Read((SoulProtocol.CreateNameMsg)value, source);
+            case 439: return Read((SoulProtocol.ReNameReq)value, source);
         }
         return null;
     }

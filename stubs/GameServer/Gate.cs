@@ -45,6 +45,7 @@ namespace GameServer
             mHandlers[SMsgDefine.REQ_Auth] = OnAuth;
             mHandlers[SMsgDefine.REQ_EnterGame] = OnEnterGame;
             RegisterPata();
+            RegisterSystem();
             mListener = new TcpListener(IPAddress.Loopback, port);
             mListener.Start();
             new Thread(Accept) { IsBackground = true }.Start();
