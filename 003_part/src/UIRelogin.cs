@@ -44,5 +44,6 @@ public class UIRelogin : ErrorSingleton<UIRelogin>
 	private void OnOk(object sender, object arg, object backArg)
 	{
 		DestoryUI();
+		ReLogin(false);
 	}
 }

@@ -105,6 +105,8 @@ public class LoginTests
             LSingleton<CGateServer>.Instance.Request(null, Soul.SMsgDefine.REQ_HeartBeat, 1);
             GameFixture.RunUntil(() => ErrorSingleton<UIRelogin>.Instance.IsActive);
             Assert.False(LSingleton<CGateServer>.Instance.IsConnected);
+            UICamera.Click(new System.Collections.Generic.List<BoxCollider>(GameFixture.All<BoxCollider>("UIRelogin"))[0].gameObject);
+            Assert.True(UILogin.Instance.IsActive);
         }
         finally
         {
