@@ -17,4 +17,14 @@ public class SdkCallback : MonoBehaviour
     {
         SdkFunc.Instance.OnLogOut();
     }
+
+    void OnInheritCode(string code)
+    {
+        UIInheritLogin.Instance.SetFaXingCode(code);
+    }
+
+    void OnImgCode(string image)
+    {
+        UIInheritLogin.Instance.RefreshImg(System.Convert.FromBase64String(image));
+    }
 }

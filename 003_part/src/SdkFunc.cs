@@ -11,12 +11,12 @@ public class SdkFunc : LSingleton<SdkFunc>
 
     public void InitSdk()
     {
+        new GameObject("SdkCallback").AddComponent<SdkCallback>();
         if (SConfig.IsOfficial)
         {
             OnInit();
             return;
         }
-        new GameObject("SdkCallback").AddComponent<SdkCallback>();
         JsonData sdk = AppConf.ConfJson["sdk"][SConfig.sdktype.ToString()];
         foreach (string key in sdk.Keys)
         {
