@@ -12,6 +12,9 @@ public static class Program
 
     public static readonly Dictionary<string, Action> Windows = new Dictionary<string, Action>
     {
+        { "shop", () => CShop.Instance.EnterShop() },
+        { "vip", () => IFUI.UISingleton<UIVip>.Instance.Show() },
+        { "signin", () => CSignin.Instance.MustOpen() },
     };
 
     public static int Main(string[] args)

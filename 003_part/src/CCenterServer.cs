@@ -70,6 +70,67 @@ public class CCenterServer : LSingleton<CCenterServer>
         return form;
     }
 
+    public void GetOrderIdJinLi(string orderId, string num, string price, string title, string amount)
+    {
+        Dictionary<string, string> form = OrderForm(orderId, price, title);
+        form["num"] = num;
+        form["amount"] = amount;
+        Send(SMsgDefine_Local.MSG_HTTP_ORDER_INFO, "orderIdJinLi", form);
+    }
+
+    public void GetTokenUrlTencent(string productId, float price, int num, string productName, string billTitle, string ext, string orderId)
+    {
+        Dictionary<string, string> form = OrderForm(orderId, price.ToString(), billTitle);
+        form["productId"] = productId;
+        form["num"] = num.ToString();
+        form["productName"] = productName;
+        form["ext"] = ext;
+        Send(SMsgDefine_Local.MSG_HTTP_ORDER_INFO, "tokenUrlTencent", form);
+    }
+
+    public void GetOrderInfo(string orderId, double price, string productName, string billTitle)
+    {
+        Dictionary<string, string> form = OrderForm(orderId, price.ToString(), billTitle);
+        form["productName"] = productName;
+        Send(SMsgDefine_Local.MSG_HTTP_ORDER_INFO, "orderInfo", form);
+    }
+
+    public void Pay(string orderId, string productId, double price)
+    {
+        Dictionary<string, string> form = OrderForm(orderId, price.ToString(), productId);
+        Send(SMsgDefine_Local.MSG_HTTP_PAY, "pay", form);
+    }
+
+    private Dictionary<string, string> OrderForm(string orderId, string price, string title)
+    {
+        Dictionary<string, string> form = UserForm();
+        form["orderId"] = orderId;
+        form["price"] = price;
+        form["title"] = title;
+        return form;
+    }
+
+    public void OnOrderInfo(byte[] data)
+    {
+        JsonData json = Parse(data);
+        if ((int)json["ret"] != 0)
+        {
+            LSingleton<UIErrorTips>.Instance.CreateMessageWindow(json["msg"].ToString(), true, 1.5f);
+            return;
+        }
+        if (json.ContainsKey("tokenUrl"))
+        {
+            MTencentInfo.Instance.tokenUrl = json["tokenUrl"].ToString();
+        }
+        CShop.Instance.ReChargeFunc(json["time"].ToString(), json["billNo"].ToString(), json["signature"].ToString());
+    }
+
+    public void OnPay(byte[] data)
+    {
+        JsonData json = Parse(data);
+        LSingleton<UIErrorTips>.Instance.CreateMessageWindow(json["msg"].ToString(), (int)json["ret"] != 0, 1.5f);
+    }
+
     public void GetCurServer()
     {
         mShowList = false;

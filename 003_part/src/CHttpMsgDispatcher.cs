@@ -8,5 +8,7 @@ public class CHttpMsgDispatcher : LSingleton<CHttpMsgDispatcher>
         dispatcher.Register(SMsgDefine_Local.MSG_HTTP_LOGIN, center.OnLogin);
         dispatcher.Register(SMsgDefine_Local.MSG_HTTP_REGIST, center.OnRegist);
         dispatcher.Register(SMsgDefine_Local.MSG_HTTP_SERVER_STATUS, center.OnServerStatus);
+        dispatcher.Register(SMsgDefine_Local.MSG_HTTP_PAY, center.OnPay);
+        dispatcher.Register(SMsgDefine_Local.MSG_HTTP_ORDER_INFO, center.OnOrderInfo);
     }
 }

@@ -51,5 +51,6 @@ public class CRole : LSingleton<CRole>
         UISingleton<UISelectedRole>.Instance.DestoryUI();
         UILogin.Instance.DestoryUI();
         SdkFunc.Instance.EnterGame();
+        LSingleton<CSignin>.Instance.SendGetInfo();
     }
 }

@@ -1,3 +1,4 @@
 public class ECsvActor : ECsvBase
 {
+    public int icon;
 }

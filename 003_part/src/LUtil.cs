@@ -44,4 +44,9 @@ public static class LUtil
     public static void UseVariable(object o)
     {
     }
+
+    public static string ToShopPriceString(double price)
+    {
+        return price.ToString("0.##");
+    }
 }

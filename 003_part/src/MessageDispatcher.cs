@@ -12,6 +12,8 @@ public class MessageDispatcher : LSingleton<MessageDispatcher>
         LSingleton<CGameNetManager>.Instance.Register();
         LSingleton<CRole>.Instance.Register();
         LSingleton<CPackage>.Instance.Register();
+        LSingleton<CShop>.Instance.Register();
+        LSingleton<CSignin>.Instance.Register();
     }
 
     public void Register(ushort id, MsgHandler handler)

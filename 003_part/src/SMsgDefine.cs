@@ -11,5 +11,23 @@ namespace Soul
         public const ushort MSG_HeartBeat = 1006;
         public const ushort MSG_UpEconomy = 1008;
         public const ushort MSG_PackageInfo = 1010;
+        public const ushort REQ_Shop_Get = 2001;
+        public const ushort MSG_Shop_Get = 2002;
+        public const ushort REQ_Shop_Buy = 2003;
+        public const ushort MSG_Shop_Buy = 2004;
+        public const ushort REQ_Shop_GetOrderId = 2005;
+        public const ushort MSG_Shop_GetOrderId = 2006;
+        public const ushort REQ_Get_BuyGold = 2007;
+        public const ushort MSG_Get_BuyGold = 2008;
+        public const ushort REQ_BuyGold = 2009;
+        public const ushort MSG_BuyGold = 2010;
+        public const ushort REQ_VipInfo = 2101;
+        public const ushort MSG_VipUpdate = 2102;
+        public const ushort REQ_TasteVip = 2103;
+        public const ushort MSG_TasteVipEnd = 2104;
+        public const ushort MSG_SIGNIN_INFO_REQ = 2201;
+        public const ushort MSG_SIGNIN_INFO_RSP = 2202;
+        public const ushort MSG_SIGNIN_REQ = 2203;
+        public const ushort MSG_SIGNIN_COMPENSATION_REQ = 2205;
     }
 }

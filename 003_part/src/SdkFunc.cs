@@ -133,4 +133,29 @@ public class SdkFunc : LSingleton<SdkFunc>
     {
         LSingleton<AndroidSdk>.Instance.ShowPause(pause);
     }
+
+    public bool IsSDKShop()
+    {
+        return SConfig.ChannelSwitch("sdkShop");
+    }
+
+    public bool IsNoMonthCard()
+    {
+        return SConfig.ChannelSwitch("noMonthCard");
+    }
+
+    public void ReCharge(string orderId, string billTitle, string productId, string productName, double price, int num, string roleId, int serverId, string time, int goodsid, string signature)
+    {
+        if (SConfig.IsOfficial)
+        {
+            LSingleton<CCenterServer>.Instance.Pay(orderId, productId, price);
+            return;
+        }
+        LSingleton<AndroidSdk>.Instance.Pay(orderId, billTitle, price, productId, productName, num, time, goodsid, signature);
+    }
+
+    public void ReCharge(string billNo, double price, int num, int waresId)
+    {
+        LSingleton<AndroidSdk>.Instance.Pay(billNo, "", price, "", "", num, "", waresId, "");
+    }
 }

@@ -1207,6 +1207,7 @@ public class UIShop : UISingleton<UIShop>
 		// Reacts only on release, not on the press-down event.
 		if ((bool)isPress == false)
 		{
+			UIMessageBox.Instance.DestoryUI();
 			CShop.Instance.ReqGetRecharge();
 		}
 	}

@@ -51,6 +51,19 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 103: Write((SoulProtocol.EnterGameReq)value, dest); break;
             case 594: Write((SoulProtocol.UpEconomyMsg)value, dest); break;
             case 280: Write((SoulProtocol.PackageInfoMsg)value, dest); break;
+            case 493: Write((SoulProtocol.ShopGetReq)value, dest); break;
+            case 491: Write((SoulProtocol.ShopGetMsg)value, dest); break;
+            case 492: Write((SoulProtocol.ShopGetMsg.PShopItem)value, dest); break;
+            case 490: Write((SoulProtocol.ShopBuyReq)value, dest); break;
+            case 489: Write((SoulProtocol.ShopBuyMsg)value, dest); break;
+            case 34: Write((SoulProtocol.BuyGoldMsg)value, dest); break;
+            case 495: Write((SoulProtocol.ShopOrderIdReq)value, dest); break;
+            case 494: Write((SoulProtocol.ShopOrderIdMsg)value, dest); break;
+            case 477: Write((SoulProtocol.RspSigninInfo)value, dest); break;
+            case 442: Write((SoulProtocol.ReqSignin)value, dest); break;
+            case 440: Write((SoulProtocol.ReqCompensation)value, dest); break;
+            case 618: Write((SoulProtocol.VipUpdateMsg)value, dest); break;
+            case 619: Write((SoulProtocol.VipUpdateMsg.Reward)value, dest); break;
         }
     }
 
@@ -85,6 +98,19 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 103: return Read((SoulProtocol.EnterGameReq)value, source);
             case 594: return Read((SoulProtocol.UpEconomyMsg)value, source);
             case 280: return Read((SoulProtocol.PackageInfoMsg)value, source);
+            case 493: return Read((SoulProtocol.ShopGetReq)value, source);
+            case 491: return Read((SoulProtocol.ShopGetMsg)value, source);
+            case 492: return Read((SoulProtocol.ShopGetMsg.PShopItem)value, source);
+            case 490: return Read((SoulProtocol.ShopBuyReq)value, source);
+            case 489: return Read((SoulProtocol.ShopBuyMsg)value, source);
+            case 34: return Read((SoulProtocol.BuyGoldMsg)value, source);
+            case 495: return Read((SoulProtocol.ShopOrderIdReq)value, source);
+            case 494: return Read((SoulProtocol.ShopOrderIdMsg)value, source);
+            case 477: return Read((SoulProtocol.RspSigninInfo)value, source);
+            case 442: return Read((SoulProtocol.ReqSignin)value, source);
+            case 440: return Read((SoulProtocol.ReqCompensation)value, source);
+            case 618: return Read((SoulProtocol.VipUpdateMsg)value, source);
+            case 619: return Read((SoulProtocol.VipUpdateMsg.Reward)value, source);
         }
         return null;
     }

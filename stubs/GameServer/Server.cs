@@ -116,6 +116,8 @@ namespace GameServer
                         return Account(World.Regist(form["account"], form["password"]), "account " + form["account"] + " is taken");
                     case "serverStatus":
                         return ServerStatus(form["token"], int.Parse(form["serverId"]));
+                    case "pay":
+                        return Gate.Pay(World.FindToken(form["token"]), form["orderId"], form["price"]);
                     case "isRegist":
                     case "roleInfo":
                         if (World.FindToken(form["token"]) == null)

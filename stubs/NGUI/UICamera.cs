@@ -32,6 +32,20 @@ public class UICamera : MonoBehaviour
 
 public class UIPanel : MonoBehaviour
 {
+    public UIDrawCall.Clipping clipping;
+
+    public Vector4 clipRange;
+
+    public Vector2 clipSoftness;
+}
+
+public class UIDrawCall
+{
+    public enum Clipping
+    {
+        None,
+        SoftClip,
+    }
 }
 
 public class UIAnchor : MonoBehaviour

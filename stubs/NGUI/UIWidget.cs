@@ -24,7 +24,25 @@ public class UIWidget : MonoBehaviour
 
 public class UISprite : UIWidget
 {
+    public enum Type
+    {
+        Simple,
+        Filled,
+    }
+
+    public enum FillDirection
+    {
+        Horizontal,
+        Vertical,
+    }
+
     public string spriteName;
+
+    public Type type;
+
+    public FillDirection fillDirection;
+
+    public float fillAmount = 1f;
 }
 
 public class UITexture : UIWidget

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Application paths, frame rate, reachability, platform and Quit, Screen size and sleep, QualitySettings, PlayerPrefs (kept in a file under the persistent path) and Debug (log lines to standard error).
+// Stand-in for the Unity engine: Application paths, frame rate, reachability, platform and Quit, the device id (SystemInfo), Screen size and sleep, QualitySettings, PlayerPrefs (kept in a file under the persistent path) and Debug (log lines to standard error).
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -75,6 +75,14 @@ namespace UnityEngine
         WindowsEditor,
         LinuxPlayer,
         IPhonePlayer,
+    }
+
+    public static class SystemInfo
+    {
+        public static string deviceUniqueIdentifier
+        {
+            get { return System.Environment.MachineName; }
+        }
     }
 
     public static class SleepTimeout

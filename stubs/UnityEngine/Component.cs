@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Component, Transform (parent, children, local position and scale), Behaviour, Camera (Camera.main is the one on "Main Camera"), MonoBehaviour with coroutines, Collider and BoxCollider.
+// Stand-in for the Unity engine: Component, Transform (parent, children, local position, rotation and scale), Behaviour, Camera (Camera.main is the one on "Main Camera"), MonoBehaviour with coroutines, Collider and BoxCollider.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -38,6 +38,11 @@ namespace UnityEngine
         public Quaternion localRotation { get; set; }
 
         public Vector3 localScale { get; set; } = Vector3.one;
+
+        public void Rotate(Vector3 axis, float angle)
+        {
+            localRotation = Quaternion.Euler(localRotation.eulerAngles.x + axis.x * angle, localRotation.eulerAngles.y + axis.y * angle, localRotation.eulerAngles.z + axis.z * angle);
+        }
 
         public Transform parent
         {

@@ -11,6 +11,26 @@ namespace IFUI
             return sprite;
         }
 
+        public static FUISprite SpriteWithId(GameObject parent, long iconId, FUISprite.Pivot pivot, FVector4 rect)
+        {
+            return SpriteWithId(parent, iconId, FUISprite.ToWidget(pivot), rect);
+        }
+
+        public static FUIButton TwoSpriteButtonWidthId(GameObject parent, long backIconId, long iconId, FVector4 rect)
+        {
+            FUIButton button = new FUIButton(parent, backIconId, iconId, "", -1);
+            SetRect(button, rect);
+            return button;
+        }
+
+        public static FUIButton LabelButton(GameObject parent, string text, long fontStyle, FVector2 pos)
+        {
+            FUIButton button = new FUIButton(parent, 0, text, fontStyle);
+            button.BackSprite.Active = false;
+            button.SetVector2Pos(pos.x, pos.y);
+            return button;
+        }
+
         public static FUILabel Label(GameObject parent, string text, long fontStyle, UIWidget.Pivot pivot, FVector2 pos = null)
         {
             return new FUILabel(parent, text, fontStyle, pos, pivot);

@@ -31,6 +31,11 @@ namespace IFUI
             get { return mBackSprite; }
         }
 
+        public FUISprite BottomSprite
+        {
+            get { return mBackSprite; }
+        }
+
         public FUISprite MiddleSprite
         {
             get { return mMiddleSprite; }

@@ -21,6 +21,10 @@ namespace IFUI
         {
         }
 
+        public FUILabel(GameObject parent, string text, long fontStyle, FVector2 pos, FUISprite.Pivot pivot) : this(parent, text, fontStyle, pos, FUISprite.ToWidget(pivot))
+        {
+        }
+
         public UILabel.Effect EffectStyle
         {
             set { mLabel.effectStyle = value; }

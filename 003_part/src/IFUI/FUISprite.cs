@@ -4,7 +4,19 @@ namespace IFUI
 {
     public class FUISprite : FUIBase
     {
+        public enum Pivot
+        {
+            None = -1,
+            Top = UIWidget.Pivot.Top,
+            Left = UIWidget.Pivot.Left,
+        }
+
         private long mIconId;
+
+        public static UIWidget.Pivot ToWidget(Pivot pivot)
+        {
+            return pivot == Pivot.None ? UIWidget.Pivot.Center : (UIWidget.Pivot)pivot;
+        }
 
         private FUISprite(GameObject parent) : base(parent, "Sprite")
         {
@@ -23,6 +35,18 @@ namespace IFUI
         public static FUISprite Create(GameObject parent, long iconId, UIWidget.Pivot pivot, FVector2 pos)
         {
             return Create(parent, iconId, pos, pivot);
+        }
+
+        public static FUISprite Create(GameObject parent, long iconId, FVector2 pos, Pivot pivot)
+        {
+            return Create(parent, iconId, pos, ToWidget(pivot));
+        }
+
+        public static FUISprite Create(GameObject parent, Texture tex, Pivot pivot, FVector2 pos)
+        {
+            FUISprite sprite = Create(parent, tex, ToWidget(pivot));
+            sprite.SetPos(pos);
+            return sprite;
         }
 
         public static FUISprite Create(GameObject parent, Texture tex, UIWidget.Pivot pivot = UIWidget.Pivot.Center)
@@ -47,6 +71,21 @@ namespace IFUI
                 mIconId = value;
                 ((UISprite)mWidget).spriteName = value.ToString();
             }
+        }
+
+        public UISprite.Type Type
+        {
+            set { ((UISprite)mWidget).type = value; }
+        }
+
+        public UISprite.FillDirection FillDirection
+        {
+            set { ((UISprite)mWidget).fillDirection = value; }
+        }
+
+        public float FillAmount
+        {
+            set { ((UISprite)mWidget).fillAmount = value; }
         }
 
         public float Alpha

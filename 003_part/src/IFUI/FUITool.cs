@@ -56,6 +56,13 @@ namespace IFUI
             return go;
         }
 
+        public static Vector3 GetObjScal(GameObject go)
+        {
+            Vector3 scale = go.transform.localScale;
+            UILabel label = go.GetComponent<UILabel>();
+            return label == null ? scale : new Vector3(scale.x * label.relativeSize.x, scale.y * label.relativeSize.y, scale.z);
+        }
+
         public static UIPanel GetAPanel(GameObject parent, string name)
         {
             return AddEmptyObject(parent, name).AddComponent<UIPanel>();

@@ -29,7 +29,6 @@ namespace SoulProtocol
     public class BuyEpReq { }
     public class BuyFightCountMsg { }
     public class BuyFightCountReq { }
-    public class BuyGoldMsg { }
     public class CalcBuffReq { }
     public class CalcHurtReq { }
     public class CalcReportReq { public class Act { } public class Buff { } public class Hurt { } public class Skill { } }
@@ -372,9 +371,7 @@ namespace SoulProtocol
     public class RemoveFriendMsg { }
     public class RemoveFriendReq { }
     public class ReNameReq { }
-    public class ReqCompensation { }
     public class ReqSetTip { }
-    public class ReqSignin { }
     public class ResetColdDownMsg { }
     public class ResetColdDownReq { }
     public class ResetLocationMsg { }
@@ -396,7 +393,6 @@ namespace SoulProtocol
     public class RoleSkillUpgradeReq { }
     public class RoleSkillUpgradeRsp { }
     public class RoundOverMsg { }
-    public class RspSigninInfo { }
     public class RuneListMsg { }
     public class RuneListReq { }
     public class SaveFameHallSelfReq { }
@@ -408,12 +404,6 @@ namespace SoulProtocol
     public class SectionRewardReq { }
     public class SellItemMsg { }
     public class SellItemReq { }
-    public class ShopBuyMsg { }
-    public class ShopBuyReq { }
-    public class ShopGetMsg { public class PShopItem { } }
-    public class ShopGetReq { }
-    public class ShopOrderIdMsg { }
-    public class ShopOrderIdReq { }
     public class SoulAdd { }
     public class SoulAdvanceMsg { }
     public class SoulAdvanceReq { }
@@ -516,7 +506,6 @@ namespace SoulProtocol
     public class VipBadgeLvUdateMsg { }
     public class VipInfoReq { }
     public class VipPrilUpdateMsg { public class Pril { } }
-    public class VipUpdateMsg { public class Reward { } }
     public class WeaponUpdate { public class Weapon { } }
     public class WingGetMsg { }
     public class WingSelectReq { }

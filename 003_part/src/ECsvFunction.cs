@@ -1,0 +1,6 @@
+public class ECsvFunction : ECsvBase
+{
+    public int icon;
+    public string title;
+    public uint level;
+}

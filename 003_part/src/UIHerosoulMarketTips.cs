@@ -1,0 +1,6 @@
+using IFUI;
+
+public class UIHerosoulMarketTips : TipsSingleton<UIHerosoulMarketTips>
+{
+    public uint mItemid;
+}

@@ -1,0 +1,5 @@
+using IFUI;
+
+public class UIShopRule : UISingleton<UIShopRule>
+{
+}
