@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UICamera and layout parts: a click reaches a GameObject as UICamera sends it (OnPress true, OnPress false, OnClick) when it is active, has an enabled collider and its UI camera is enabled; UIPanel and UIAnchor.
+// Stand-in for NGUI's UICamera and layout parts: a click reaches a GameObject as UICamera sends it (OnPress true, OnPress false, OnClick) when it is active, has an enabled collider and its UI camera is enabled; UIPanel (with its clip values), UIDrawCall.Clipping and UIAnchor.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
