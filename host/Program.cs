@@ -16,6 +16,9 @@ public static class Program
         { "pata", () => LSingleton<CPata>.Instance.ToGetInfo() },
         { "system", () => IFUI.UISingleton<UISystem>.Instance.CreateUI() },
         { "rename", () => UIReRoleName.Instance.Show((int)LSingleton<MRole>.Instance.roles[0].id, LSingleton<MRole>.Instance.roles[0].nick, (int)LSingleton<MRole>.Instance.roles[0].career) },
+        { "shop", () => CShop.Instance.EnterShop() },
+        { "vip", () => IFUI.UISingleton<UIVip>.Instance.Show() },
+        { "signin", () => CSignin.Instance.MustOpen() },
     };
 
     public static int Main(string[] args)

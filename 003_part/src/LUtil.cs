@@ -81,4 +81,9 @@ public static class LUtil
         }
         return false;
     }
+
+    public static string ToShopPriceString(double price)
+    {
+        return price.ToString("0.##");
+    }
 }

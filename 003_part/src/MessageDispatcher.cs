@@ -13,6 +13,8 @@ public class MessageDispatcher : LSingleton<MessageDispatcher>
         LSingleton<CRole>.Instance.Register();
         LSingleton<CPackage>.Instance.Register();
         LSingleton<CPata>.Instance.Register();
+        LSingleton<CShop>.Instance.Register();
+        LSingleton<CSignin>.Instance.Register();
     }
 
     public void Register(ushort id, MsgHandler handler)

@@ -3,6 +3,7 @@ using UnityEngine;
 
 public enum EFontSpriteStyle
 {
+    Common,
     Hurt,
 }
 
@@ -13,13 +14,11 @@ public enum EFrontSprite
 
 public class UIFontSprite : FUIBase
 {
-    private UILabel mLabel;
+    private FUILabel mLabel;
 
-    public UIFontSprite(GameObject parent, string content, EFontSpriteStyle style, EFrontSprite front) : base(parent, "FontSprite")
+    public UIFontSprite(GameObject parent, string content, EFontSpriteStyle style, EFrontSprite front, float f = 0f) : base(parent, "Font" + style)
     {
-        mLabel = mObj.AddComponent<UILabel>();
-        mWidget = mLabel;
-        mLabel.text = content;
+        mLabel = new FUILabel(mObj, content, style == EFontSpriteStyle.Hurt ? 13102315 : 12102315);
     }
 
     public string Content

@@ -46,6 +46,7 @@ namespace GameServer
             mHandlers[SMsgDefine.REQ_EnterGame] = OnEnterGame;
             RegisterPata();
             RegisterSystem();
+            RegisterShop();
             mListener = new TcpListener(IPAddress.Loopback, port);
             mListener.Start();
             new Thread(Accept) { IsBackground = true }.Start();

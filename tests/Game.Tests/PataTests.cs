@@ -28,7 +28,7 @@ public class PataTests
 
     private static string Force()
     {
-        return GameObject.Find("FontSprite").GetComponent<UILabel>().text;
+        return GameObject.Find("FontHurt").GetComponentInChildren<UILabel>().text;
     }
 
     private static void ClickSprite(string window, string id)

@@ -17,6 +17,12 @@ namespace IFUI
             return Place(new FUIButton(parent, SCommon.EQUIPMENT_BOTTOM[item.color - 1], item.icon, num.ToString(), showNum ? NumFont : -1), pos, scale);
         }
 
+        public static void OnClickItem(object obj, object arg, object backArg)
+        {
+            ECsvItem item = LSingleton<MCsv>.Instance.Get<ECsvItem>(((ItemPressCallArg)arg).itemId);
+            LSingleton<UIErrorTips>.Instance.CreateMessageWindow(item.name, false, 1.5f);
+        }
+
         private static FUIButton Place(FUIButton button, Vector2 pos, float scale)
         {
             button.SetVector2Pos(pos.x, pos.y);
