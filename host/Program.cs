@@ -12,6 +12,7 @@ public static class Program
 
     public static readonly Dictionary<string, Action> Windows = new Dictionary<string, Action>
     {
+        { "guild", () => UIGuildManage.Instance.CreateUI() },
     };
 
     public static int Main(string[] args)
@@ -55,6 +56,9 @@ public static class Program
         {
             case "click":
                 UICamera.Click(sClickable[int.Parse(words[1]) - 1]);
+                break;
+            case "drag":
+                UICamera.Drag(sClickable[int.Parse(words[1]) - 1], new Vector2(0f, float.Parse(words[2])));
                 break;
             case "type":
                 sInputs[int.Parse(words[1]) - 1].text = line.Substring(line.IndexOf(words[1], 5) + words[1].Length).Trim();

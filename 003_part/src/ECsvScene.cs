@@ -1,3 +1,4 @@
 public class ECsvScene : ECsvBase
 {
+    public string name;
 }

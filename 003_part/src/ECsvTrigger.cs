@@ -1,3 +1,5 @@
 public class ECsvTrigger : ECsvBase
 {
+    public int type;
+    public int param;
 }

@@ -44,4 +44,9 @@ public static class LUtil
     public static void UseVariable(object o)
     {
     }
+
+    public static System.DateTime UnixTime2DateTime(long time)
+    {
+        return System.DateTimeOffset.FromUnixTimeSeconds(time).LocalDateTime;
+    }
 }

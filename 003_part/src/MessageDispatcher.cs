@@ -12,6 +12,7 @@ public class MessageDispatcher : LSingleton<MessageDispatcher>
         LSingleton<CGameNetManager>.Instance.Register();
         LSingleton<CRole>.Instance.Register();
         LSingleton<CPackage>.Instance.Register();
+        LSingleton<CGuild>.Instance.Register();
     }
 
     public void Register(ushort id, MsgHandler handler)

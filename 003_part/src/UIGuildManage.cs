@@ -471,7 +471,9 @@ public class UIGuildManage : UISingleton<UIGuildManage>
         if( m_rootNode == null )
             return;
 
+        m_cbAutoJoin.CheckBoxCom.onStateChange = null;
         m_cbAutoJoin.CheckBoxCom.isChecked = bAuto;
+        m_cbAutoJoin.CheckBoxCom.onStateChange = OnAutoJoin;
     }
 
     public void RefreshBaseInfo()
@@ -506,8 +508,7 @@ public class UIGuildManage : UISingleton<UIGuildManage>
     }
 
     /// <summary>
-    /// Sends the checkbox's current state instead of bState. SelectAutoJoin also sets isChecked,
-    /// which may send this request again.
+    /// Sends the checkbox's current state instead of bState.
     /// </summary>
     void OnAutoJoin( bool bState )
     {

@@ -51,6 +51,14 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 103: Write((SoulProtocol.EnterGameReq)value, dest); break;
             case 594: Write((SoulProtocol.UpEconomyMsg)value, dest); break;
             case 280: Write((SoulProtocol.PackageInfoMsg)value, dest); break;
+            case 186: Write((SoulProtocol.Guild_Operator_req)value, dest); break;
+            case 184: Write((SoulProtocol.Guild_Mem_Operator_req)value, dest); break;
+            case 185: Write((SoulProtocol.guild_member)value, dest); break;
+            case 181: Write((SoulProtocol.Guild_Info_rsp)value, dest); break;
+            case 183: Write((SoulProtocol.Guild_Mem_Info_rsp)value, dest); break;
+            case 193: Write((SoulProtocol.Guild_Role_Info_rsp)value, dest); break;
+            case 187: Write((SoulProtocol.guild_page_data)value, dest); break;
+            case 189: Write((SoulProtocol.Guild_Page_Info_rsp)value, dest); break;
         }
     }
 
@@ -85,6 +93,14 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 103: return Read((SoulProtocol.EnterGameReq)value, source);
             case 594: return Read((SoulProtocol.UpEconomyMsg)value, source);
             case 280: return Read((SoulProtocol.PackageInfoMsg)value, source);
+            case 186: return Read((SoulProtocol.Guild_Operator_req)value, source);
+            case 184: return Read((SoulProtocol.Guild_Mem_Operator_req)value, source);
+            case 185: return Read((SoulProtocol.guild_member)value, source);
+            case 181: return Read((SoulProtocol.Guild_Info_rsp)value, source);
+            case 183: return Read((SoulProtocol.Guild_Mem_Info_rsp)value, source);
+            case 193: return Read((SoulProtocol.Guild_Role_Info_rsp)value, source);
+            case 187: return Read((SoulProtocol.guild_page_data)value, source);
+            case 189: return Read((SoulProtocol.Guild_Page_Info_rsp)value, source);
         }
         return null;
     }

@@ -1,8 +1,10 @@
-// Stand-in for NGUI's UICamera and layout parts: a click reaches a GameObject as UICamera sends it (OnPress true, OnPress false, OnClick) when it is active, has an enabled collider and its UI camera is enabled; UIPanel and UIAnchor.
+// Stand-in for NGUI's UICamera and layout parts: a click reaches a GameObject as UICamera sends it (OnSelect on a newly selected object, OnPress true, OnPress false, OnClick) and a drag as OnPress, OnDrag, OnPress when it is active, has an enabled collider and its UI camera is enabled; UIPanel and UIAnchor.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
 {
+    public static GameObject selectedObject;
+
     public static void Notify(GameObject go, string funcName, object obj)
     {
         if (go != null)
@@ -23,10 +25,23 @@ public class UICamera : MonoBehaviour
         {
             return false;
         }
+        if (selectedObject != go)
+        {
+            Notify(selectedObject, "OnSelect", false);
+            selectedObject = go;
+            Notify(go, "OnSelect", true);
+        }
         Notify(go, "OnPress", true);
         Notify(go, "OnPress", false);
         Notify(go, "OnClick", null);
         return true;
+    }
+
+    public static void Drag(GameObject go, Vector2 delta)
+    {
+        Notify(go, "OnPress", true);
+        Notify(go, "OnDrag", delta);
+        Notify(go, "OnPress", false);
     }
 }
 

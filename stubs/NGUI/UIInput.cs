@@ -1,9 +1,15 @@
-// Stand-in for NGUI's input widgets: UIInput (text shown on its label, the default text while empty) and UICheckbox (toggled by a click).
+// Stand-in for NGUI's input widgets: UIInput (text shown on its label, the default text while empty; Return submits it while selected) and UICheckbox (toggled by a click).
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
 {
+    public delegate void OnSubmit(string inputString);
+
     public UILabel label;
+
+    public OnSubmit onSubmit;
+
+    private bool mSelected;
 
     public int maxChars;
 
@@ -23,6 +29,19 @@ public class UIInput : MonoBehaviour
             {
                 label.text = mText.Length == 0 ? defaultText : mText;
             }
+        }
+    }
+
+    void OnSelect(bool selected)
+    {
+        mSelected = selected;
+    }
+
+    void Update()
+    {
+        if (mSelected && Input.GetKeyUp(KeyCode.Return) && onSubmit != null)
+        {
+            onSubmit(mText);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Component, Transform (parent, children, local position and scale), Behaviour, Camera (Camera.main is the one on "Main Camera"), MonoBehaviour with coroutines, Collider and BoxCollider.
+// Stand-in for the Unity engine: Component, Transform (parent, children, local position, rotation and scale), Behaviour, Camera (Camera.main is the one on "Main Camera"), MonoBehaviour with coroutines, Collider and BoxCollider.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -77,6 +77,12 @@ namespace UnityEngine
         public Transform GetChild(int index)
         {
             return mChildren[index];
+        }
+
+        public void Rotate(Vector3 axis, float angle)
+        {
+            Vector3 e = localRotation.eulerAngles + axis * angle;
+            localRotation = Quaternion.Euler(e.x, e.y, e.z);
         }
     }
 

@@ -12,11 +12,48 @@ namespace IFUI
         }
 
         private List<GameObject> mObjects = new List<GameObject>();
+        private UIDraggablePanel mDrag;
+        private Vector2 mPos;
+        private Vector4 mClipRect;
+
+        public System.Action<Vector3, float> OnDragDirection;
+        public System.Action OnSpringEnd;
 
         public FUIScrollGroup(GameObject parent, Vector2 pos, Vector4 clipRect, Vector2 spacing, STYLE style, bool paged = false) : base(parent, "ScrollGroup")
         {
             mObj.AddComponent<UIPanel>();
+            mDrag = mObj.AddComponent<UIDraggablePanel>();
+            mDrag.onDragFinished = OnDragFinished;
             LocalPosition = pos;
+            mPos = pos;
+            mClipRect = clipRect;
+        }
+
+        private void OnDragFinished()
+        {
+            Vector3 momentum = mDrag.currentMomentum;
+            float power = (float)System.Math.Sqrt(momentum.x * momentum.x + momentum.y * momentum.y);
+            if (OnDragDirection != null)
+            {
+                OnDragDirection(power > 0f ? momentum / power : momentum, power);
+            }
+            if (OnSpringEnd != null)
+            {
+                OnSpringEnd();
+            }
+        }
+
+        public void MoveToButtom()
+        {
+            int n = mObjects.Count;
+            if (n == 0)
+            {
+                return;
+            }
+            float last = mObjects[n - 1].transform.localPosition.y;
+            float pitch = n > 1 ? mObjects[n - 2].transform.localPosition.y - last : 0f;
+            float over = System.Math.Max(0f, pitch - last - mClipRect.w);
+            LocalPosition = new Vector3(mPos.x, mPos.y + over, LocalPosition.z);
         }
 
         public int Count
@@ -36,6 +73,7 @@ namespace IFUI
                 Object.Destroy(obj);
             }
             mObjects.Clear();
+            LocalPosition = new Vector3(mPos.x, mPos.y, LocalPosition.z);
         }
     }
 }

@@ -144,19 +144,11 @@ namespace SoulProtocol
     public class Guild_Build_Operator_req { }
     public class Guild_Data_rsp { }
     public class Guild_Error_rsp { }
-    public class Guild_Info_rsp { }
     public class Guild_Mem_Data_rsp { }
-    public class Guild_Mem_Info_rsp { }
-    public class Guild_Mem_Operator_req { }
-    public class guild_member { }
-    public class Guild_Operator_req { }
-    public class guild_page_data { }
     public class Guild_Page_Data_rsp { }
-    public class Guild_Page_Info_rsp { }
     public class Guild_Record_Data { }
     public class Guild_Record_Data_rsp { }
     public class Guild_ReName { }
-    public class Guild_Role_Info_rsp { }
     public class Guild_Role_rsp { }
     public class guild_task_data { }
     public class GWBestGuildInfoRsp { public class MemInfo { } }

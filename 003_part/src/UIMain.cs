@@ -1,0 +1,15 @@
+using IFUI;
+
+public class UIMain : MainSingleton<UIMain>
+{
+    public bool RealActive
+    {
+        set
+        {
+            if (WindowParent != null)
+            {
+                WindowParent.SetActive(value);
+            }
+        }
+    }
+}
