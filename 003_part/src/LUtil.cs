@@ -86,4 +86,9 @@ public static class LUtil
     {
         return price.ToString("0.##");
     }
+
+    public static System.DateTime UnixTime2DateTime(long time)
+    {
+        return System.DateTimeOffset.FromUnixTimeSeconds(time).LocalDateTime;
+    }
 }

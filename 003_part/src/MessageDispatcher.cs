@@ -15,6 +15,7 @@ public class MessageDispatcher : LSingleton<MessageDispatcher>
         LSingleton<CPata>.Instance.Register();
         LSingleton<CShop>.Instance.Register();
         LSingleton<CSignin>.Instance.Register();
+        LSingleton<CGuild>.Instance.Register();
     }
 
     public void Register(ushort id, MsgHandler handler)

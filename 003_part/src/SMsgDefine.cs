@@ -40,5 +40,11 @@ namespace Soul
         public const ushort MSG_SIGNIN_INFO_RSP = 2202;
         public const ushort MSG_SIGNIN_REQ = 2203;
         public const ushort MSG_SIGNIN_COMPENSATION_REQ = 2205;
+        public const ushort REQ_GuildOp = 4001;
+        public const ushort MSG_GuildInfo = 4002;
+        public const ushort REQ_GuildMemOp = 4003;
+        public const ushort MSG_GuildMemInfo = 4004;
+        public const ushort MSG_GuildRoleInfo = 4006;
+        public const ushort MSG_GuildPageInfo = 4008;
     }
 }

@@ -6,4 +6,15 @@ public class UIMain : MainSingleton<UIMain>
     {
         return LSingleton<MCsv>.Instance.Get<ECsvActor>((uint)actorId).icon;
     }
+
+    public bool RealActive
+    {
+        set
+        {
+            if (WindowParent != null)
+            {
+                WindowParent.SetActive(value);
+            }
+        }
+    }
 }

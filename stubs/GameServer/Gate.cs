@@ -47,6 +47,7 @@ namespace GameServer
             RegisterPata();
             RegisterSystem();
             RegisterShop();
+            RegisterGuild();
             mListener = new TcpListener(IPAddress.Loopback, port);
             mListener.Start();
             new Thread(Accept) { IsBackground = true }.Start();
