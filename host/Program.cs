@@ -12,7 +12,13 @@ public static class Program
 
     public static readonly Dictionary<string, Action> Windows = new Dictionary<string, Action>
     {
+        { "skill", () => { GameObject tab = RoleTab(); if (!UIRoleSkill_Active.Instance.IsCreate()) UIRoleSkill_Active.Instance.Create(tab); UIRoleSkill_Active.Instance.Active = true; } },
+        { "exskill", () => { GameObject tab = RoleTab(); if (!UIRoleSkill_Ex.Instance.IsCreate()) UIRoleSkill_Ex.Instance.Create(tab); UIRoleSkill_Ex.Instance.Active = true; } },
+        { "talent", () => { GameObject tab = RoleTab(); if (!UIRoleSkill_Passivity.Instance.IsCreate()) UIRoleSkill_Passivity.Instance.Create(tab); UIRoleSkill_Passivity.Instance.Active = true; } },
+        { "wing", () => UIWing.Instance.CreateUI(Container("UIBaseSystem")) },
     };
+
+    private static readonly Dictionary<string, GameObject> sContainers = new Dictionary<string, GameObject>();
 
     public static int Main(string[] args)
     {
@@ -162,5 +168,37 @@ public static class Program
         {
             Print(node.GetChild(i), childDepth, text);
         }
+    }
+
+    public static GameObject Container(string name)
+    {
+        foreach (GameObject other in sContainers.Values)
+        {
+            other.SetActive(false);
+        }
+        GameObject go;
+        if (!sContainers.TryGetValue(name, out go))
+        {
+            sContainers[name] = go = IFUI.FUITool.GetAPanel(IFUI.FUITool.PanelBase, name).gameObject;
+        }
+        go.SetActive(true);
+        return go;
+    }
+
+    private static GameObject RoleTab()
+    {
+        if (UIRoleSkill_Active.Instance.IsCreate())
+        {
+            UIRoleSkill_Active.Instance.Active = false;
+        }
+        if (UIRoleSkill_Ex.Instance.IsCreate())
+        {
+            UIRoleSkill_Ex.Instance.Active = false;
+        }
+        if (UIRoleSkill_Passivity.Instance.IsCreate())
+        {
+            UIRoleSkill_Passivity.Instance.Active = false;
+        }
+        return Container("UIRole");
     }
 }

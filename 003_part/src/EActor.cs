@@ -12,6 +12,7 @@ public class EActor
     public uint combat;
     public uint vipbadgeLv;
     public EAvatar avatar = new EAvatar();
+    public ESkill eSkill = new ESkill();
     public Transform xform;
 
     public int job

@@ -1,3 +1,6 @@
 public class ECsvTalentLv : ECsvBase
 {
+    public string desc;
+    public int needLv;
+    public int needSpirit;
 }

@@ -1,3 +1,4 @@
 public class ECsvVip : ECsvBase
 {
+    public uint privilege18;
 }

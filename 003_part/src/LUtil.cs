@@ -26,9 +26,13 @@ public static class LUtil
         }
     }
 
-    public static void LogWarning(string msg)
+    public static void LogWarning(string msg, bool toScreen = false)
     {
         Debug.LogWarning(msg);
+        if (toScreen)
+        {
+            Main.LogToScreen(msg);
+        }
     }
 
     public static void LogError(string msg)

@@ -164,4 +164,35 @@ public class MCsv : LSingleton<MCsv>
         cells.Add(cell.ToString());
         return cells.ToArray();
     }
+
+    public List<uint> GetSkill_ByJobType(uint job, SkillType type)
+    {
+        List<uint> ids = new List<uint>();
+        foreach (ECsvSkill row in GetDict<ECsvSkill>().Values)
+        {
+            if (row.job == job && row.type == (int)type)
+            {
+                ids.Add(row.id);
+            }
+        }
+        return ids;
+    }
+
+    public ECsvSkillLv GetSkillLv(uint id, uint lv)
+    {
+        return Get<ECsvSkillLv>(id * 100 + lv, true);
+    }
+
+    public List<ECsvTalent> JobToTalents(int job)
+    {
+        List<ECsvTalent> talents = new List<ECsvTalent>();
+        foreach (ECsvTalent row in GetDict<ECsvTalent>().Values)
+        {
+            if (Array.IndexOf(row.jobs, (uint)job) >= 0)
+            {
+                talents.Add(row);
+            }
+        }
+        return talents;
+    }
 }

@@ -12,6 +12,9 @@ public class MessageDispatcher : LSingleton<MessageDispatcher>
         LSingleton<CGameNetManager>.Instance.Register();
         LSingleton<CRole>.Instance.Register();
         LSingleton<CPackage>.Instance.Register();
+        LSingleton<CSkill>.Instance.Register();
+        LSingleton<CHerosoul>.Instance.Register();
+        LSingleton<CWing>.Instance.Register();
     }
 
     public void Register(ushort id, MsgHandler handler)

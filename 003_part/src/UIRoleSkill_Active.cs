@@ -293,7 +293,8 @@ public class UIRoleSkill_Active : LSingleton<UIRoleSkill_Active>
 		needSpirit = 0;
 		// lv is the target level; a target equal to the max still passes, e.g. max 5 and target 5
 		// returns 0, target 6 returns 1.
-		if (lv > GetCurrentSelectedMaxLv())
+		int stageIndex = Array.IndexOf(mCsvSelectedSkill.stageIds, id);
+		if (lv > (stageIndex < 0 ? mCsvSelectedSkill.lvMax : mCsvSelectedSkill.stageLvMaxs[stageIndex]))
 			return 1;
 
 		ECsvSkillLv csvLv = LSingleton<MCsv>.Instance.GetSkillLv(id, lv);

@@ -51,6 +51,22 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 103: Write((SoulProtocol.EnterGameReq)value, dest); break;
             case 594: Write((SoulProtocol.UpEconomyMsg)value, dest); break;
             case 280: Write((SoulProtocol.PackageInfoMsg)value, dest); break;
+            case 472: Write((SoulProtocol.RoleSkillInfoReq)value, dest); break;
+            case 449: Write((SoulProtocol.RoleActiveSkillInfo)value, dest); break;
+            case 450: Write((SoulProtocol.RoleCellSkillInfo)value, dest); break;
+            case 470: Write((SoulProtocol.RoleSkillEquip)value, dest); break;
+            case 473: Write((SoulProtocol.RoleSkillInfoRsp)value, dest); break;
+            case 474: Write((SoulProtocol.RoleSkillUpgradeReq)value, dest); break;
+            case 475: Write((SoulProtocol.RoleSkillUpgradeRsp)value, dest); break;
+            case 471: Write((SoulProtocol.RoleSkillEquipReq)value, dest); break;
+            case 479: Write((SoulProtocol.RuneListReq)value, dest); break;
+            case 478: Write((SoulProtocol.RuneListMsg)value, dest); break;
+            case 622: Write((SoulProtocol.WingGetMsg)value, dest); break;
+            case 625: Write((SoulProtocol.WingUpLevelReq)value, dest); break;
+            case 624: Write((SoulProtocol.WingUpLevelMsg)value, dest); break;
+            case 627: Write((SoulProtocol.WingUpStageReq)value, dest); break;
+            case 626: Write((SoulProtocol.WingUpStageMsg)value, dest); break;
+            case 623: Write((SoulProtocol.WingSelectReq)value, dest); break;
         }
     }
 
@@ -85,6 +101,22 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 103: return Read((SoulProtocol.EnterGameReq)value, source);
             case 594: return Read((SoulProtocol.UpEconomyMsg)value, source);
             case 280: return Read((SoulProtocol.PackageInfoMsg)value, source);
+            case 472: return Read((SoulProtocol.RoleSkillInfoReq)value, source);
+            case 449: return Read((SoulProtocol.RoleActiveSkillInfo)value, source);
+            case 450: return Read((SoulProtocol.RoleCellSkillInfo)value, source);
+            case 470: return Read((SoulProtocol.RoleSkillEquip)value, source);
+            case 473: return Read((SoulProtocol.RoleSkillInfoRsp)value, source);
+            case 474: return Read((SoulProtocol.RoleSkillUpgradeReq)value, source);
+            case 475: return Read((SoulProtocol.RoleSkillUpgradeRsp)value, source);
+            case 471: return Read((SoulProtocol.RoleSkillEquipReq)value, source);
+            case 479: return Read((SoulProtocol.RuneListReq)value, source);
+            case 478: return Read((SoulProtocol.RuneListMsg)value, source);
+            case 622: return Read((SoulProtocol.WingGetMsg)value, source);
+            case 625: return Read((SoulProtocol.WingUpLevelReq)value, source);
+            case 624: return Read((SoulProtocol.WingUpLevelMsg)value, source);
+            case 627: return Read((SoulProtocol.WingUpStageReq)value, source);
+            case 626: return Read((SoulProtocol.WingUpStageMsg)value, source);
+            case 623: return Read((SoulProtocol.WingSelectReq)value, source);
         }
         return null;
     }

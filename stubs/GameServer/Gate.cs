@@ -44,6 +44,7 @@ namespace GameServer
             mHandlers[SMsgDefine.REQ_HeartBeat] = (s, b) => s.Send(SMsgDefine.MSG_HeartBeat, new HeartBeatMsg { time = DateTimeOffset.UtcNow.ToUnixTimeSeconds() });
             mHandlers[SMsgDefine.REQ_Auth] = OnAuth;
             mHandlers[SMsgDefine.REQ_EnterGame] = OnEnterGame;
+            RegisterSkill();
             mListener = new TcpListener(IPAddress.Loopback, port);
             mListener.Start();
             new Thread(Accept) { IsBackground = true }.Start();

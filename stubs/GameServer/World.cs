@@ -91,6 +91,7 @@ namespace GameServer
             uint id = mNextId++;
             Account account = new Account { Name = name, Password = password, Uid = "u" + id, Token = System.Guid.NewGuid().ToString("N") };
             account.Player = new Player { Id = id, Nick = "Hero" + id, Career = id % 3 + 1, Level = 30, Exp = 1200, Vip = 1, Gold = 50000, Diamond = 500, Credit = 3000 };
+            account.Player.Items[1401002] = 6;
             Accounts.Add(account);
             return account;
         }

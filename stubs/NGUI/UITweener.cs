@@ -5,6 +5,15 @@ public class UITweener : MonoBehaviour
 {
     public delegate void OnFinished(UITweener tween);
 
+    public enum Style
+    {
+        Once,
+        Loop,
+        PingPong,
+    }
+
+    public Style style;
+
     public float duration = 1f;
 
     public OnFinished onFinished;
@@ -14,7 +23,7 @@ public class UITweener : MonoBehaviour
     void Update()
     {
         mTime += Time.deltaTime;
-        if (mTime < duration)
+        if (mTime < duration || style != Style.Once)
         {
             return;
         }
@@ -35,6 +44,7 @@ public class UITweener : MonoBehaviour
         tween.duration = duration;
         tween.mTime = 0f;
         tween.onFinished = null;
+        tween.style = Style.Once;
         tween.enabled = true;
         return tween;
     }

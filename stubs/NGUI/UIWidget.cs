@@ -15,6 +15,7 @@ public class UIWidget : MonoBehaviour
         BottomLeft,
         Bottom,
         BottomRight,
+        BotRight = BottomRight,
     }
 
     public Pivot pivot = Pivot.Center;
@@ -24,7 +25,26 @@ public class UIWidget : MonoBehaviour
 
 public class UISprite : UIWidget
 {
+    public enum Type
+    {
+        Simple,
+        Filled,
+    }
+
+    public enum FillDirection
+    {
+        Horizontal,
+        Vertical,
+        Horizontally = Horizontal,
+    }
+
     public string spriteName;
+
+    public Type type;
+
+    public FillDirection fillDirection;
+
+    public float fillAmount = 1f;
 }
 
 public class UITexture : UIWidget

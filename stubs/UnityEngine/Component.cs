@@ -78,6 +78,11 @@ namespace UnityEngine
         {
             return mChildren[index];
         }
+
+        public void Rotate(Vector3 axis, float angle)
+        {
+            localRotation = Quaternion.Euler(localRotation.eulerAngles.x + axis.x * angle, localRotation.eulerAngles.y + axis.y * angle, localRotation.eulerAngles.z + axis.z * angle);
+        }
     }
 
     public class Behaviour : Component

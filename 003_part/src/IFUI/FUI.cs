@@ -11,6 +11,13 @@ namespace IFUI
             return sprite;
         }
 
+        public static FUIPanel NoSpritePanel(GameObject parent, string name, FVector4 rect)
+        {
+            FUIPanel panel = new FUIPanel(parent, name);
+            SetRect(panel, rect);
+            return panel;
+        }
+
         public static FUILabel Label(GameObject parent, string text, long fontStyle, UIWidget.Pivot pivot, FVector2 pos = null)
         {
             return new FUILabel(parent, text, fontStyle, pos, pivot);

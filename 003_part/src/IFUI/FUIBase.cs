@@ -77,6 +77,18 @@ namespace IFUI
             LocalPosition = new Vector3(x, y, LocalPosition.z);
         }
 
+        public void TweenScale(Vector3 to, float duration, float delay, FUITool.OnAnimationFinish onFinish, object arg, UITweener.Style style)
+        {
+            FUITool.UIAnimation(transform, 0, onFinish, arg);
+            GetComponent<UITweener>().style = style;
+        }
+
+        public void TweenPosition(Vector3 to, float duration, float delay, FUITool.OnAnimationFinish onFinish, object arg, UITweener.Style style)
+        {
+            FUITool.UIAnimation(transform, 0, onFinish, arg);
+            GetComponent<UITweener>().style = style;
+        }
+
         public T GetComponent<T>() where T : Component
         {
             return mObj.GetComponent<T>();

@@ -6,6 +6,7 @@ namespace IFUI
     {
         private FUISprite mBackSprite;
         private FUISprite mMiddleSprite;
+        private FUISprite mFrontSprite;
         private FUILabel mLabel;
 
         public FUIButton(GameObject parent, long iconId, string text, long fontStyle = -1) : base(parent, "Button")
@@ -24,6 +25,27 @@ namespace IFUI
         {
             mMiddleSprite = FUISprite.Create(mObj, middleIconId);
             mMiddleSprite.LocalPosition = new Vector3(0f, 0f, -1f);
+        }
+
+        public FUIButton(GameObject parent, long backIconId, long middleIconId, long frontIconId, string text, long fontStyle = -1) : this(parent, backIconId, middleIconId, text, fontStyle)
+        {
+            mFrontSprite = FUISprite.Create(mObj, frontIconId);
+            mFrontSprite.LocalPosition = new Vector3(0f, 0f, -3f);
+        }
+
+        public FUISprite FrontSprite
+        {
+            get { return mFrontSprite; }
+        }
+
+        public void setMiddleOnlyStyle(FUISprite sprite)
+        {
+            mMiddleSprite = sprite;
+        }
+
+        public void setLabelOnlyStyle(FUILabel label)
+        {
+            mLabel = label;
         }
 
         public FUISprite BackSprite

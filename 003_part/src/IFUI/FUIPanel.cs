@@ -15,13 +15,21 @@ namespace IFUI
             mWidget = mBackSprite.mWidget;
         }
 
+        public FUIPanel(GameObject parent, string name) : base(parent, name)
+        {
+            mObj.AddComponent<UIPanel>();
+        }
+
         public override Vector3 LocalScal
         {
             get { return mSize; }
             set
             {
                 mSize = value;
-                mBackSprite.LocalScal = value;
+                if (mBackSprite != null)
+                {
+                    mBackSprite.LocalScal = value;
+                }
                 if (BoxCollider != null)
                 {
                     BoxCollider.size = value;

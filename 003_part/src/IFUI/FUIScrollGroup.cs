@@ -3,6 +3,12 @@ using UnityEngine;
 
 namespace IFUI
 {
+    public enum Direction
+    {
+        Left,
+        Right,
+    }
+
     public class FUIScrollGroup : FUIBase
     {
         public enum STYLE
@@ -12,11 +18,14 @@ namespace IFUI
         }
 
         private List<GameObject> mObjects = new List<GameObject>();
+        private float mPageWidth;
+        private int mPage;
 
         public FUIScrollGroup(GameObject parent, Vector2 pos, Vector4 clipRect, Vector2 spacing, STYLE style, bool paged = false) : base(parent, "ScrollGroup")
         {
             mObj.AddComponent<UIPanel>();
             LocalPosition = pos;
+            mPageWidth = paged && style == STYLE.HORIZONTAL ? clipRect.z : 0f;
         }
 
         public int Count
@@ -27,6 +36,7 @@ namespace IFUI
         public void AddObject(GameObject obj)
         {
             mObjects.Add(obj);
+            Show(obj);
         }
 
         public void Clear()
@@ -36,6 +46,36 @@ namespace IFUI
                 Object.Destroy(obj);
             }
             mObjects.Clear();
+            mPage = 0;
+        }
+
+        public void ContainButton(FUIButton button, Direction direction)
+        {
+            button.AddEvent(FEventType.OnClick, OnPage, direction == Direction.Right ? 1 : -1);
+        }
+
+        private void OnPage(object sender, object step, object backArg)
+        {
+            int page = mPage + (int)step;
+            if (mPageWidth == 0f || !mObjects.Exists(obj => PageOf(obj) == page))
+            {
+                return;
+            }
+            mPage = page;
+            mObjects.ForEach(Show);
+        }
+
+        private int PageOf(GameObject obj)
+        {
+            return (int)System.Math.Floor(obj.transform.localPosition.x / mPageWidth);
+        }
+
+        private void Show(GameObject obj)
+        {
+            if (mPageWidth > 0f)
+            {
+                obj.SetActive(PageOf(obj) == mPage);
+            }
         }
     }
 }

@@ -59,6 +59,26 @@ namespace IFUI
             }
         }
 
+        public Color Color
+        {
+            set { mWidget.color = value; }
+        }
+
+        public UISprite.Type Type
+        {
+            set { ((UISprite)mWidget).type = value; }
+        }
+
+        public UISprite.FillDirection FillDirection
+        {
+            set { ((UISprite)mWidget).fillDirection = value; }
+        }
+
+        public float FillAmount
+        {
+            set { ((UISprite)mWidget).fillAmount = value; }
+        }
+
         public GameObject Parent
         {
             set { transform.parent = value.transform; }

@@ -380,8 +380,6 @@ namespace SoulProtocol
     public class ResetLocationMsg { }
     public class ResetPosMsg { }
     public class ResultMsg { public class Item { } }
-    public class RoleActiveSkillInfo { }
-    public class RoleCellSkillInfo { }
     public class RoleDetailMsg { public class Item { public class Hole { } } public class Partner { public class Equipment { } public class Souls { } } public class StageReward { } }
     public class RoleDetailReq { }
     public class RoleExSkillInfo { }
@@ -389,16 +387,8 @@ namespace SoulProtocol
     public class RoleInfoReq { }
     public class RoleLevelUpMsg { }
     public class RoleRankInfo { }
-    public class RoleSkillEquip { }
-    public class RoleSkillEquipReq { }
-    public class RoleSkillInfoReq { }
-    public class RoleSkillInfoRsp { }
-    public class RoleSkillUpgradeReq { }
-    public class RoleSkillUpgradeRsp { }
     public class RoundOverMsg { }
     public class RspSigninInfo { }
-    public class RuneListMsg { }
-    public class RuneListReq { }
     public class SaveFameHallSelfReq { }
     public class ScoreUpdate { }
     public class SearchRoleMsg { }
@@ -518,12 +508,6 @@ namespace SoulProtocol
     public class VipPrilUpdateMsg { public class Pril { } }
     public class VipUpdateMsg { public class Reward { } }
     public class WeaponUpdate { public class Weapon { } }
-    public class WingGetMsg { }
-    public class WingSelectReq { }
-    public class WingUpLevelMsg { }
-    public class WingUpLevelReq { }
-    public class WingUpStageMsg { }
-    public class WingUpStageReq { }
     public class WorldMsg { }
     public class WorshipFameHallReq { }
 }

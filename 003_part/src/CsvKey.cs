@@ -1,0 +1,8 @@
+public enum CsvKey
+{
+    hpmax,
+    attack,
+    defense,
+    magicAttack,
+    magicDefense,
+}

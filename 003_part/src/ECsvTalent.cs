@@ -1,0 +1,7 @@
+public class ECsvTalent : ECsvBase
+{
+    public uint[] jobs;
+    public uint ico;
+    public string title;
+    public int lvMax;
+}

@@ -1,0 +1,7 @@
+public class MVip : LSingleton<MVip>
+{
+    public uint mLv
+    {
+        get { return LSingleton<MRole>.Instance.eActor.viplevel; }
+    }
+}

@@ -1,0 +1,10 @@
+using IFUI;
+
+public enum BaseSystemTabType
+{
+    WingTab,
+}
+
+public class UIBaseSystem : UISingleton<UIBaseSystem>
+{
+}
