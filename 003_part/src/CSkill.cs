@@ -58,6 +58,7 @@ public class CSkill : LSingleton<CSkill>
 
     private void OnEnterGame(byte[] data)
     {
+        LSingleton<MRole>.Instance.eActor.eSkill = new ESkill();
         LSingleton<CGateServer>.Instance.RequestT(new RoleSkillInfoReq(), SMsgDefine.REQ_RoleSkillInfo);
     }
 

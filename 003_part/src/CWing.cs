@@ -5,6 +5,7 @@ public class CWing : LSingleton<CWing>
 {
     public void Register()
     {
+        LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_EnterGame, OnEnterGame);
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_WingGet, OnGet);
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_WingUpLevel, OnUpLevel);
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_WingUpStage, OnUpStage);
@@ -43,6 +44,11 @@ public class CWing : LSingleton<CWing>
         LSingleton<MWing>.Instance.TheEWing = new EWing(msg);
         EActor actor = LSingleton<MRole>.Instance.eActor;
         actor.avatar.Pendant.id = msg.select == 0 ? 0 : LSingleton<MCsv>.Instance.Get<ECsvWingStage>(msg.select).wing[actor.job];
+    }
+
+    private void OnEnterGame(byte[] data)
+    {
+        LSingleton<MWing>.Instance.TheEWing = null;
     }
 
     private void OnGet(byte[] data)

@@ -234,14 +234,11 @@ public class UIRoleSkill_Ex : LSingleton<UIRoleSkill_Ex>
         }      
     }
 
-    /// <summary>
-    /// Buttons are added on every call and never removed, so calling this twice duplicates the
-    /// icons.
-    /// </summary>
     public void UpdateRune()
     {
         if (mGo == null)
             return;
+        mSGRunes.Clear();
 
         List<int> runeList = LSingleton<MSkill>.Instance.Runes;
 

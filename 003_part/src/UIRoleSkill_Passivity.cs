@@ -42,7 +42,8 @@ public class UIRoleSkill_Passivity : LSingleton<UIRoleSkill_Passivity>
        FUIButton btnInst;
 
        List<ECsvTalent> talents = LSingleton<MCsv>.Instance.JobToTalents((int)LSingleton<MRole>.Instance.eActor.career);
-       // curX starts at 10 and moves 440 per page; x and y are the column and row inside a page.
+       // curX starts at 10 and moves 510 (the clip width) per page; x and y are the column and row
+       // inside a page.
        int x = 0, y = 0, curX = 10, talentsCount = talents.Count, index = 0;
        for (; index < talentsCount; index++)
        {
@@ -51,15 +52,9 @@ public class UIRoleSkill_Passivity : LSingleton<UIRoleSkill_Passivity>
 			// Rows with id 0 are skipped, but index still advances, so grid slots can be left
 			// empty.
 			if (idInst == 0) continue;
-            // y reaching 3 wraps only once: index 12–15 goes to page 2 row 0, but index 16 onward
-            // gives y = 4 and is not wrapped.
-            y = index / 4;
+            y = index / 4 % 3;
             x = index % 4;  //范围0,1,2,3
-            if (y == 3)
-            {
-                y = 0;
-                curX += 440;
-            }
+            curX = 10 + index / 12 * 510;
             
             btnInst = new FUIButton(mSGSkills.GameObj, csv.ico, csv.title, 10131510);
 			// SetSelected reads the talent id back from this name, so the name must stay the

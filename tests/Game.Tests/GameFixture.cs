@@ -129,6 +129,7 @@ public class GameFixture : IDisposable
         {
             return;
         }
+        LSingleton<MRole>.Instance.eEconomy.gold = 0;
         Register("secret", "secret");
         RunUntil(() => UILogin.Instance.IsActive && !UISingleton<UIRegister>.Instance.IsActive);
         SelectServer("S1");

@@ -15,6 +15,7 @@ public class LoginTests
     [Fact]
     public void StartShowsLoginScreenWithStandInServerTitle()
     {
+        UILogin.Instance.CreateUI();
         EServerInfo current = MCenterServer.Instance.GetCurServerInfo();
         Assert.Equal(game.Server.World.FindServer(current.id).Title, current.title);
         Assert.NotNull(GameFixture.Label("UILogin", "[13102315]" + current.title + "[-]"));
