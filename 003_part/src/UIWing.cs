@@ -460,6 +460,7 @@ public class UIWing : LSingleton<UIWing>
             else
             {
                 mUi.Button_Cost.MiddleSprite.Active = false;
+                mUi.Button_Up.MiddleSprite.Active = false;
                 mUi.Button_AutoUp.MiddleSprite.Active = false;
                 GameObject.Destroy(mUi.Event_Cost);
                 // With mCostNum at 0 and mCostTotal at 1, the item count always reads as

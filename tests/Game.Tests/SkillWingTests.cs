@@ -153,6 +153,20 @@ public class SkillWingTests : IDisposable
     }
 
     [Fact]
+    public void LastStageAtMaxLevelShowsNoPriceOnTheButtons()
+    {
+        Program.Windows["wing"]();
+        GameFixture.RunUntil(() => LSingleton<MWing>.Instance.TheEWing != null && GameFixture.All<UISprite>("UIBaseSystem").Any(s => s.spriteName == "3023"));
+        uint last = (uint)LSingleton<MCsv>.Instance.GetDict<ECsvWingStage>().Count;
+        LSingleton<MWing>.Instance.TheEWing = new EWing(new SoulProtocol.WingGetMsg { stage = last, level = LSingleton<MCsv>.Instance.Get<ECsvWingStage>(last).lvMax });
+
+        LSingleton<UIWing>.Instance.Refresh(true);
+        LSingleton<MWing>.Instance.TheEWing = null;
+
+        Assert.DoesNotContain(GameFixture.All<UISprite>("UIBaseSystem"), s => s.spriteName == "3023");
+    }
+
+    [Fact]
     public void TalentGridPagesTwelveAtATime()
     {
         List<ECsvTalent> talents = LSingleton<MCsv>.Instance.JobToTalents((int)LSingleton<MRole>.Instance.eActor.career);
