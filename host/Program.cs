@@ -170,7 +170,7 @@ public static class Program
         }
     }
 
-    public static GameObject Container(string name)
+    private static GameObject Container(string name)
     {
         foreach (GameObject other in sContainers.Values)
         {

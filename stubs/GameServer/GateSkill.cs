@@ -35,7 +35,7 @@ namespace GameServer
             }
         }
 
-        public const uint BlessPerTry = 2500;
+        private const uint BlessPerTry = 2500;
 
         private readonly MCsv mTables = new MCsv();
         private readonly Dictionary<uint, SkillState> mSkills = new Dictionary<uint, SkillState>();
