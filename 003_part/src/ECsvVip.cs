@@ -1,4 +1,5 @@
 public class ECsvVip : ECsvBase
 {
     public int exp;
+    public uint privilege18;
 }

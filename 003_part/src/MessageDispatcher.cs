@@ -16,6 +16,9 @@ public class MessageDispatcher : LSingleton<MessageDispatcher>
         LSingleton<CShop>.Instance.Register();
         LSingleton<CSignin>.Instance.Register();
         LSingleton<CGuild>.Instance.Register();
+        LSingleton<CSkill>.Instance.Register();
+        LSingleton<CHerosoul>.Instance.Register();
+        LSingleton<CWing>.Instance.Register();
     }
 
     public void Register(ushort id, MsgHandler handler)

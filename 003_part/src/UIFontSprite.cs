@@ -5,6 +5,7 @@ public enum EFontSpriteStyle
 {
     Common,
     Hurt,
+    HPGood,
 }
 
 public enum EFrontSprite

@@ -48,6 +48,7 @@ namespace GameServer
             RegisterSystem();
             RegisterShop();
             RegisterGuild();
+            RegisterSkill();
             mListener = new TcpListener(IPAddress.Loopback, port);
             mListener.Start();
             new Thread(Accept) { IsBackground = true }.Start();

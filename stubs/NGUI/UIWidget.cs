@@ -16,6 +16,7 @@ public class UIWidget : MonoBehaviour
         Bottom,
         BottomRight,
         CenterRight = Right,
+        BotRight = BottomRight,
     }
 
     public Pivot pivot = Pivot.Center;
@@ -35,6 +36,7 @@ public class UISprite : UIWidget
     {
         Horizontal,
         Vertical,
+        Horizontally = Horizontal,
     }
 
     public string spriteName;

@@ -83,6 +83,7 @@ namespace UnityEngine
         {
             return mChildren[index];
         }
+
     }
 
     public class Behaviour : Component

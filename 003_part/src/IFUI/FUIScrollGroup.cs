@@ -3,6 +3,12 @@ using UnityEngine;
 
 namespace IFUI
 {
+    public enum Direction
+    {
+        Left,
+        Right,
+    }
+
     public class FUIScrollGroup : FUIBase
     {
         public enum STYLE
@@ -18,6 +24,8 @@ namespace IFUI
 
         public System.Action<Vector3, float> OnDragDirection;
         public System.Action OnSpringEnd;
+        private float mPageWidth;
+        private int mPage;
 
         public FUIScrollGroup(GameObject parent, Vector2 pos, Vector4 clipRect, Vector2 spacing, STYLE style, bool paged = false) : base(parent, "ScrollGroup")
         {
@@ -27,6 +35,7 @@ namespace IFUI
             LocalPosition = pos;
             mPos = pos;
             mClipRect = clipRect;
+            mPageWidth = paged && style == STYLE.HORIZONTAL ? clipRect.z : 0f;
         }
 
         private void OnDragFinished()
@@ -64,6 +73,7 @@ namespace IFUI
         public void AddObject(GameObject obj)
         {
             mObjects.Add(obj);
+            Show(obj);
         }
 
         public void Clear()
@@ -74,6 +84,36 @@ namespace IFUI
             }
             mObjects.Clear();
             LocalPosition = new Vector3(mPos.x, mPos.y, LocalPosition.z);
+            mPage = 0;
+        }
+
+        public void ContainButton(FUIButton button, Direction direction)
+        {
+            button.AddEvent(FEventType.OnClick, OnPage, direction == Direction.Right ? 1 : -1);
+        }
+
+        private void OnPage(object sender, object step, object backArg)
+        {
+            int page = mPage + (int)step;
+            if (mPageWidth == 0f || !mObjects.Exists(obj => PageOf(obj) == page))
+            {
+                return;
+            }
+            mPage = page;
+            mObjects.ForEach(Show);
+        }
+
+        private int PageOf(GameObject obj)
+        {
+            return (int)System.Math.Floor(obj.transform.localPosition.x / mPageWidth);
+        }
+
+        private void Show(GameObject obj)
+        {
+            if (mPageWidth > 0f)
+            {
+                obj.SetActive(PageOf(obj) == mPage);
+            }
         }
     }
 }

@@ -103,6 +103,11 @@ namespace IFUI
             Object.Destroy(mObj);
         }
 
+        public Color Color
+        {
+            set { mWidget.color = value; }
+        }
+
         public GameObject Parent
         {
             set { transform.parent = value.transform; }
