@@ -99,6 +99,8 @@ public class LoginTests
     public void GateThatStopsAnsweringLeadsToRelogin()
     {
         game.EnterGame();
+        System.DateTime settled = System.DateTime.Now.AddSeconds(0.5);
+        GameFixture.RunUntil(() => System.DateTime.Now > settled);
         game.Server.Gate.Silent = true;
         try
         {
