@@ -1,21 +1,7 @@
 namespace IFUI
 {
-    public class ErrorSingleton<T> : FUIManage where T : FUIManage, new()
+    public class ErrorSingleton<T> : UISingleton<T> where T : FUIManage, new()
     {
-        private static T instance;
-
-        public static T Instance
-        {
-            get
-            {
-                if (instance == null)
-                {
-                    instance = new T();
-                }
-                return instance;
-            }
-        }
-
         public ErrorSingleton()
         {
             PanType = PanelType.Error;

@@ -1,21 +1,7 @@
 namespace IFUI
 {
-    public class MainSingleton<T> : FUIManage where T : FUIManage, new()
+    public class MainSingleton<T> : UISingleton<T> where T : FUIManage, new()
     {
-        private static T instance;
-
-        public static T Instance
-        {
-            get
-            {
-                if (instance == null)
-                {
-                    instance = new T();
-                }
-                return instance;
-            }
-        }
-
         public MainSingleton()
         {
             PanType = PanelType.Main;

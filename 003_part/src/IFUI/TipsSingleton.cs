@@ -1,21 +1,7 @@
 namespace IFUI
 {
-    public class TipsSingleton<T> : FUIManage where T : FUIManage, new()
+    public class TipsSingleton<T> : UISingleton<T> where T : FUIManage, new()
     {
-        private static T instance;
-
-        public static T Instance
-        {
-            get
-            {
-                if (instance == null)
-                {
-                    instance = new T();
-                }
-                return instance;
-            }
-        }
-
         public TipsSingleton()
         {
             PanType = PanelType.Tips;
