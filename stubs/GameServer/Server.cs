@@ -1,4 +1,4 @@
-// Stand-in for the game's center server (accounts, server list) and its CDN folder, served over HTTP on loopback.
+// Stand-in for the game's center server (accounts, server list, SDK sign-in), its log and billing ends and its CDN folder, served over HTTP on loopback.
 using System;
 using System.Collections.Generic;
 using System.IO;
