@@ -1,16 +1,3 @@
-public class AssetManager<T> where T : new()
+public class AssetManager<T> : LSingleton<T> where T : new()
 {
-    private static T instance;
-
-    public static T Instance
-    {
-        get
-        {
-            if (instance == null)
-            {
-                instance = new T();
-            }
-            return instance;
-        }
-    }
 }

@@ -1,21 +1,7 @@
-using IFUI;
-using UnityEngine;
-
-public class UIGuildWarRule : TipsSingleton<UIGuildWarRule>
+public class UIGuildWarRule : UIGuildRankRule
 {
-    protected override void OnCreateUI()
+    protected override string Rule
     {
-        FUI.SpriteWithId(Center, 5004, UIWidget.Pivot.Center, new FVector4(0f, 0f, 520f, 320f));
-        new FUILabel(Center, LSingleton<MCsv>.Instance.Str("Guild_War_Rule_Title"), 11111710, new FVector2(0f, 120f));
-        FUILabel text = new FUILabel(Center, LSingleton<MCsv>.Instance.Str("Guild_War_Rule"), 10111810, new FVector2(0f, 20f));
-        text.MaxWidth = 460;
-        FUIButton close = new FUIButton(Center, 3222, "", -1);
-        close.LocalPosition = new Vector3(250f, 150f, -1f);
-        close.AddEvent(FEventType.OnClick, OnClose);
-    }
-
-    private void OnClose(object obj, object arg, object isPress)
-    {
-        DestoryUI();
+        get { return "Guild_War_Rule"; }
     }
 }
