@@ -1,3 +1,4 @@
 public class ECsvActivity : ECsvBase
 {
+    public string name, desc;
 }

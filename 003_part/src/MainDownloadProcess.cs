@@ -40,7 +40,7 @@ public class MainDownloadProcess : MonoBehaviour
                     }
                     string path = AppConf.PersistentDataPath + file;
                     Directory.CreateDirectory(Path.GetDirectoryName(path));
-                    File.WriteAllText(path, fileWww.text);
+                    File.WriteAllBytes(path, fileWww.bytes);
                 }
                 if (fetched)
                 {

@@ -11,7 +11,7 @@ public class UIRelogin : ErrorSingleton<UIRelogin>
 
 	public void Relogin(bool b, Why why, string s)
 	{
-		mReason = string.IsNullOrEmpty(s) ? why.ToString() : s;
+		mReason = string.IsNullOrEmpty(s) ? MCsv.Instance.Str(why.ToString()) : s;
 		CreateUI();
 	}
 

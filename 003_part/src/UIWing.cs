@@ -793,7 +793,7 @@ public class UIWing : LSingleton<UIWing>
         {
             mUi.Button_Select.BoxCollider.enabled = true;
             mUi.Button_Select.MiddleSprite.Active = false;
-            mUi.Button_Select.Enable = csvWingStage.id <= mCurEWing.stage;
+            mUi.Button_Select.Enable = csvWingStage.id <= mTmpEWing.stage;
         }
     }
 

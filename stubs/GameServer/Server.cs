@@ -14,7 +14,6 @@ namespace GameServer
         public const int PageSize = 10;
 
         public readonly World World = new World();
-        public string CenterUrl;
         public readonly List<string> GameLogs = new List<string>();
         public Gate Gate;
         public int GatePort;
@@ -24,9 +23,8 @@ namespace GameServer
         public static Server Start(string root, JsonData conf)
         {
             Server server = new Server();
-            server.CenterUrl = conf["CenterServerlUrl"].ToString();
             server.cdnRoot = Path.Combine(root, "stubs/GameServer/cdn");
-            Uri uri = new Uri(server.CenterUrl);
+            Uri uri = new Uri(conf["CenterServerlUrl"].ToString());
             server.listener = new HttpListener();
             server.listener.Prefixes.Add("http://127.0.0.1:" + uri.Port + "/");
             server.listener.Start();
@@ -125,7 +123,6 @@ namespace GameServer
                         {
                             return Error("not logged in");
                         }
-                        World.Reports.Add(func + " " + string.Join("&", form));
                         return Error(null);
                 }
             }

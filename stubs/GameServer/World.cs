@@ -39,7 +39,6 @@ namespace GameServer
 
         public readonly List<GameServerInfo> Servers = new List<GameServerInfo>();
         public readonly List<Account> Accounts = new List<Account>();
-        public readonly List<string> Reports = new List<string>();
         private uint mNextId = 10001;
 
         public World()
@@ -107,7 +106,8 @@ namespace GameServer
             uint id = mNextId++;
             Account account = new Account { Name = name, Password = password, Uid = "u" + id, Token = System.Guid.NewGuid().ToString("N") };
             account.Player = new Player { Id = id, Nick = "Hero" + id, Career = id % 3 + 1, Level = 30, Exp = 1200, Vip = 1, Gold = 50000, Diamond = 500, Credit = 3000 };
-            account.Player.Items[1401002] = 6;
+            account.Player.Items[1401001] = 15;
+            account.Player.Items[1401002] = 20;
             Accounts.Add(account);
             return account;
         }

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's input widgets: UIInput (text shown on its label, the default text while empty; Return submits it while selected) and UICheckbox (toggled by a click).
+// Stand-in for NGUI's input widgets: UIInput (text cut at maxChars and shown on its label, the default text while empty; Return submits it while selected) and UICheckbox (toggled by a click).
 using UnityEngine;
 
 public class UIInput : MonoBehaviour
@@ -25,6 +25,10 @@ public class UIInput : MonoBehaviour
         set
         {
             mText = value ?? "";
+            if (maxChars > 0 && mText.Length > maxChars)
+            {
+                mText = mText.Substring(0, maxChars);
+            }
             if (label != null)
             {
                 label.text = mText.Length == 0 ? defaultText : mText;

@@ -1,17 +1,11 @@
-// Stand-in for the Partytrack analytics SDK: records the start and each event sent.
-using System.Collections.Generic;
-
+// Stand-in for the Partytrack analytics SDK: takes the start and each event and sends nothing.
 public static class Partytrack
 {
-    public static readonly List<string> events = new List<string>();
-
     public static void start(int appId, string appKey)
     {
-        events.Add("start " + appId);
     }
 
     public static void sendEvent(int eventId)
     {
-        events.Add("event " + eventId);
     }
 }

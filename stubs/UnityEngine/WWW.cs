@@ -9,7 +9,7 @@ namespace UnityEngine
     {
         private static readonly HttpClient sClient = new HttpClient();
         private readonly Task mTask;
-        private string mText;
+        private byte[] mBytes;
         private string mError;
 
         public WWW(string url)
@@ -21,7 +21,7 @@ namespace UnityEngine
             }
             try
             {
-                mText = File.ReadAllText(url.StartsWith("file://") ? url.Substring(7) : url);
+                mBytes = File.ReadAllBytes(url.StartsWith("file://") ? url.Substring(7) : url);
             }
             catch (IOException e)
             {
@@ -33,7 +33,7 @@ namespace UnityEngine
         {
             try
             {
-                mText = await sClient.GetStringAsync(url);
+                mBytes = await sClient.GetByteArrayAsync(url);
             }
             catch (System.Exception e)
             {
@@ -51,9 +51,14 @@ namespace UnityEngine
             get { return isDone ? mError : null; }
         }
 
+        public byte[] bytes
+        {
+            get { return isDone && mBytes != null ? mBytes : new byte[0]; }
+        }
+
         public string text
         {
-            get { return isDone ? mText ?? "" : ""; }
+            get { return System.Text.Encoding.UTF8.GetString(bytes); }
         }
     }
 }

@@ -107,6 +107,7 @@ public class LoginTests
             LSingleton<CGateServer>.Instance.Request(null, Soul.SMsgDefine.REQ_HeartBeat, 1);
             GameFixture.RunUntil(() => ErrorSingleton<UIRelogin>.Instance.IsActive);
             Assert.False(LSingleton<CGateServer>.Instance.IsConnected);
+            Assert.NotNull(GameFixture.Label("UIRelogin", MCsv.Instance.Str("DelayError")));
             UICamera.Click(new System.Collections.Generic.List<BoxCollider>(GameFixture.All<BoxCollider>("UIRelogin"))[0].gameObject);
             Assert.True(UILogin.Instance.IsActive);
         }

@@ -103,6 +103,39 @@ public class ShopTests
     }
 
     [Fact]
+    public void VipPagesTurnAndTheTrialIsGivenOnceUntilItEnds()
+    {
+        game.EnterGame();
+        CVip.Instance.VipInfo(false);
+        GameFixture.RunUntil(() => GameFixture.Label("PanelBase", MCsv.Instance.Str("VIPTest")) != null);
+        foreach (string arrow in new[] { "3063", "3063" })
+        {
+            foreach (UISprite sprite in GameFixture.All<UISprite>("UIVip"))
+            {
+                if (sprite.spriteName == arrow)
+                {
+                    UICamera.Click(sprite.transform.parent.gameObject);
+                }
+            }
+            GameFixture.Frames(2);
+        }
+        Assert.NotNull(GameFixture.Label("UIVip", MCsv.Instance.Get<ECsvVipdepict>(3).depict1));
+
+        GameFixture.Click("PanelBase", MCsv.Instance.Str("VIPTest"));
+        GameFixture.RunUntil(() => MVip.Instance.mLv == GameServer.Gate.TasteLevel);
+        Assert.False(UIVip.Instance.IsActive);
+        CVip.Instance.VipInfo(false);
+        GameFixture.RunUntil(() => UIVip.Instance.IsActive);
+        Assert.Null(GameFixture.Label("PanelBase", MCsv.Instance.Str("VIPTest")));
+        UIVip.Instance.DestoryUI();
+
+        System.Threading.Thread.Sleep(GameServer.Gate.TasteSeconds * 1000);
+        GameFixture.RunUntil(() => UISingleton<UIVipTasteEnd>.Instance.IsActive);
+        Assert.Equal(Player.Vip, MVip.Instance.mLv);
+        UISingleton<UIVipTasteEnd>.Instance.DestoryUI();
+    }
+
+    [Fact]
     public void SigninTakesOnlyTheNextDay()
     {
         game.EnterGame();

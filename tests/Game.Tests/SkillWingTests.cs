@@ -135,9 +135,17 @@ public class SkillWingTests : IDisposable
         Assert.Equal(1, GameFixture.All<UILabel>("UIRole").Count(l => l.text == skill.title && l.transform.parent.gameObject.name == "set"));
     }
 
+    private void TakeWingFeathers()
+    {
+        Player.Items.Remove(1401001);
+        CShop.Instance.ReqBuy(401, 1);
+        GameFixture.RunUntil(() => LSingleton<CPackage>.Instance.GetItemNum(1401001) == 0);
+    }
+
     [Fact]
     public void WingDiamondUpgradeRaisesLevel()
     {
+        TakeWingFeathers();
         Program.Windows["wing"]();
         GameFixture.RunUntil(() => LSingleton<MWing>.Instance.TheEWing != null && GameFixture.Label("UIBaseSystem", "Lv.0") != null);
         uint cost = LSingleton<MCsv>.Instance.Get<ECsvWingStage>(1).costLvUp;
@@ -155,6 +163,7 @@ public class SkillWingTests : IDisposable
     [Fact]
     public void LastStageAtMaxLevelShowsNoPriceOnTheButtons()
     {
+        TakeWingFeathers();
         Program.Windows["wing"]();
         GameFixture.RunUntil(() => LSingleton<MWing>.Instance.TheEWing != null && GameFixture.All<UISprite>("UIBaseSystem").Any(s => s.spriteName == "3023"));
         uint last = (uint)LSingleton<MCsv>.Instance.GetDict<ECsvWingStage>().Count;
