@@ -119,6 +119,10 @@ namespace GameServer
                         return ServerStatus(form["token"], int.Parse(form["serverId"]));
                     case "pay":
                         return Gate.Pay(World.FindToken(form["token"]), form["orderId"], form["price"]);
+                    case "tokenUrlTencent":
+                    case "orderIdJinLi":
+                    case "orderInfo":
+                        return OrderInfo(func, World.FindToken(form["token"]), form["orderId"], form["price"]);
                     case "isRegist":
                     case "roleInfo":
                         if (World.FindToken(form["token"]) == null)
@@ -150,6 +154,25 @@ namespace GameServer
             reply["account"] = account.Name;
             reply["uid"] = account.Uid;
             reply["token"] = account.Token;
+            return reply;
+        }
+
+        private JsonData OrderInfo(string func, World.Account account, string orderId, string price)
+        {
+            Gate.Order order;
+            if (account == null || !Gate.Orders.TryGetValue(orderId, out order) || order.PlayerId != account.Player.Id)
+            {
+                return Error("Billing: no such order " + orderId);
+            }
+            string signature = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(orderId + "&" + price + "&" + account.Token))).ToLower();
+            JsonData reply = Error(null);
+            reply["time"] = DateTime.Now.ToString("yyyyMMddHHmmss");
+            reply["billNo"] = orderId;
+            reply["signature"] = signature;
+            if (func == "tokenUrlTencent")
+            {
+                reply["tokenUrl"] = CenterUrl + "/pay?orderId=" + Uri.EscapeDataString(orderId) + "&price=" + price + "&sign=" + signature;
+            }
             return reply;
         }
 

@@ -103,6 +103,33 @@ public class ShopTests
     }
 
     [Fact]
+    public void RechargeOnChannel230ReachesThePhonePayWithTheCenterTokenUrl()
+    {
+        game.EnterGame();
+        uint diamond = Player.Diamond;
+        AppConf.SetSDKPlatform = (int)SDKType.SD_egame;
+        AndroidJavaObject.calls.Clear();
+        try
+        {
+            CShop.Instance.EnterShop();
+            GameFixture.RunUntil(() => UIShop.Instance.IsActive);
+            ClickBuy("300 diamonds");
+            GameFixture.RunUntil(() => AndroidJavaObject.calls.Count > 0);
+
+            Assert.Equal(new[] { "SdkPay(" + MTencentInfo.Instance.tokenUrl + ")" }, AndroidJavaObject.calls);
+            Assert.Contains("orderId=" + MOtherCache.orderId + "&", MTencentInfo.Instance.tokenUrl);
+            Assert.Equal(Player.Id, game.Server.Gate.Orders[MOtherCache.orderId].PlayerId);
+            Assert.Equal(diamond, Player.Diamond);
+            Assert.Equal(diamond, LSingleton<MRole>.Instance.eEconomy.diamond);
+        }
+        finally
+        {
+            AppConf.SetSDKPlatform = 0;
+            UIShop.Instance.DestoryUI();
+        }
+    }
+
+    [Fact]
     public void SigninTakesOnlyTheNextDay()
     {
         game.EnterGame();
