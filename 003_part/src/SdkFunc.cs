@@ -38,7 +38,7 @@ public class SdkFunc : LSingleton<SdkFunc>
     public void OnLogOut()
     {
         IsLogined = false;
-        UILogin.Instance.CreateUI();
+        ErrorSingleton<UIRelogin>.Instance.ReLogin(false);
     }
 
     public void LoginAuto()
@@ -70,7 +70,7 @@ public class SdkFunc : LSingleton<SdkFunc>
         if (ok)
         {
             MUserInfo.Instance.SetUserInfo(uid, token);
-            if (!SConfig.IsOfficial && UILogin.Instance.IsActive)
+            if (SConfig.sdktype == 230 && UILogin.Instance.IsActive)
             {
                 UILogin.Instance.RefreshUI();
             }

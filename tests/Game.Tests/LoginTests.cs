@@ -96,6 +96,25 @@ public class LoginTests
     }
 
     [Fact]
+    public void SdkAnswerOnChannel103KeepsOneLoginScreen()
+    {
+        AppConf.SetSDKPlatform = (int)SDKType.SD_dewu_fixed_pay;
+        SdkFunc.Instance.IsLogined = false;
+        try
+        {
+            UILogin.Instance.CreateUI();
+            GameObject.Find("SdkCallback").SendMessage("OnLogin", "778|sdk-token");
+            GameFixture.RunUntil(() => SdkFunc.Instance.IsLogined);
+            Assert.Single(GameFixture.All<UILabel>("UILogin"), label => label.text == MCsv.Instance.Str("landing_login"));
+        }
+        finally
+        {
+            AppConf.SetSDKPlatform = 0;
+            UISingleton<UILogin>.Instance.CreateUI();
+        }
+    }
+
+    [Fact]
     public void GateThatStopsAnsweringLeadsToRelogin()
     {
         game.EnterGame();
