@@ -14,6 +14,7 @@ namespace GameServer
         public const int PageSize = 10;
 
         public readonly World World = new World();
+        public string CenterUrl;
         public readonly List<string> GameLogs = new List<string>();
         public Gate Gate;
         public int GatePort;
@@ -23,8 +24,9 @@ namespace GameServer
         public static Server Start(string root, JsonData conf)
         {
             Server server = new Server();
+            server.CenterUrl = conf["CenterServerlUrl"].ToString();
             server.cdnRoot = Path.Combine(root, "stubs/GameServer/cdn");
-            Uri uri = new Uri(conf["CenterServerlUrl"].ToString());
+            Uri uri = new Uri(server.CenterUrl);
             server.listener = new HttpListener();
             server.listener.Prefixes.Add("http://127.0.0.1:" + uri.Port + "/");
             server.listener.Start();
@@ -117,6 +119,10 @@ namespace GameServer
                         return ServerStatus(form["token"], int.Parse(form["serverId"]));
                     case "pay":
                         return Gate.Pay(World.FindToken(form["token"]), form["orderId"], form["price"]);
+                    case "tokenUrlTencent":
+                    case "orderIdJinLi":
+                    case "orderInfo":
+                        return OrderInfo(func, World.FindToken(form["token"]), form["orderId"], form["price"]);
                     case "isRegist":
                     case "roleInfo":
                         if (World.FindToken(form["token"]) == null)
@@ -147,6 +153,25 @@ namespace GameServer
             reply["account"] = account.Name;
             reply["uid"] = account.Uid;
             reply["token"] = account.Token;
+            return reply;
+        }
+
+        private JsonData OrderInfo(string func, World.Account account, string orderId, string price)
+        {
+            Gate.Order order;
+            if (account == null || !Gate.Orders.TryGetValue(orderId, out order) || order.PlayerId != account.Player.Id)
+            {
+                return Error("Billing: no such order " + orderId);
+            }
+            string signature = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(orderId + "&" + price + "&" + account.Token))).ToLower();
+            JsonData reply = Error(null);
+            reply["time"] = DateTime.Now.ToString("yyyyMMddHHmmss");
+            reply["billNo"] = orderId;
+            reply["signature"] = signature;
+            if (func == "tokenUrlTencent")
+            {
+                reply["tokenUrl"] = CenterUrl + "/pay?orderId=" + Uri.EscapeDataString(orderId) + "&price=" + price + "&sign=" + signature;
+            }
             return reply;
         }
 
