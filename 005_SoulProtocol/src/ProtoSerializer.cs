@@ -54,6 +54,11 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 300: Write((SoulProtocol.PataInfoRsp)value, dest); break;
             case 302: Write((SoulProtocol.PataLevelMsg)value, dest); break;
             case 301: Write((SoulProtocol.PataLevelInfoMsg)value, dest); break;
+            case 303: Write((SoulProtocol.PataRankListMsg)value, dest); break;
+            case 304: Write((SoulProtocol.PataRankListMsg.SingleMsg)value, dest); break;
+            case 305: Write((SoulProtocol.PataRankRewardMsg)value, dest); break;
+            case 306: Write((SoulProtocol.PataReqPageRankMsg)value, dest); break;
+            case 307: Write((SoulProtocol.PataTargetRewardMsg)value, dest); break;
             case 66: Write((SoulProtocol.CreateNameReq)value, dest); break;
             case 65: Write((SoulProtocol.CreateNameMsg)value, dest); break;
             case 439: Write((SoulProtocol.ReNameReq)value, dest); break;
@@ -131,6 +136,11 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel {
             case 300: return Read((SoulProtocol.PataInfoRsp)value, source);
             case 302: return Read((SoulProtocol.PataLevelMsg)value, source);
             case 301: return Read((SoulProtocol.PataLevelInfoMsg)value, source);
+            case 303: return Read((SoulProtocol.PataRankListMsg)value, source);
+            case 304: return Read((SoulProtocol.PataRankListMsg.SingleMsg)value, source);
+            case 305: return Read((SoulProtocol.PataRankRewardMsg)value, source);
+            case 306: return Read((SoulProtocol.PataReqPageRankMsg)value, source);
+            case 307: return Read((SoulProtocol.PataTargetRewardMsg)value, source);
             case 66: return Read((SoulProtocol.CreateNameReq)value, source);
             case 65: return Read((SoulProtocol.CreateNameMsg)value, source);
             case 439: return Read((SoulProtocol.ReNameReq)value, source);

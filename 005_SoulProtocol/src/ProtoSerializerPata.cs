@@ -182,4 +182,249 @@ public sealed partial class ProtoSerializer : ProtoBuf.Meta.TypeModel
         }
         return msg;
     }
+
+    private static void Write(PataReqPageRankMsg msg, ProtoWriter writer)
+    {
+        if (msg.GetType() != typeof(PataReqPageRankMsg))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(PataReqPageRankMsg), msg.GetType());
+        }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.page, writer);
+        ProtoWriter.AppendExtensionData(msg, writer);
+    }
+
+    private static PataReqPageRankMsg Read(PataReqPageRankMsg msg, ProtoReader reader)
+    {
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+        {
+            if (msg == null)
+            {
+                msg = new PataReqPageRankMsg();
+                ProtoReader.NoteObject(msg, reader);
+            }
+            switch (field)
+            {
+                case 1:
+                    msg.page = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(msg);
+                    break;
+            }
+        }
+        if (msg == null)
+        {
+            msg = new PataReqPageRankMsg();
+            ProtoReader.NoteObject(msg, reader);
+        }
+        return msg;
+    }
+
+    private static void Write(PataRankListMsg msg, ProtoWriter writer)
+    {
+        if (msg.GetType() != typeof(PataRankListMsg))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(PataRankListMsg), msg.GetType());
+        }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.page, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.maxPage, writer);
+        foreach (PataRankListMsg.SingleMsg item in msg.list)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(item, writer);
+            Write(item, writer);
+            ProtoWriter.EndSubItem(token, writer);
+        }
+        ProtoWriter.AppendExtensionData(msg, writer);
+    }
+
+    private static PataRankListMsg Read(PataRankListMsg msg, ProtoReader reader)
+    {
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+        {
+            if (msg == null)
+            {
+                msg = new PataRankListMsg();
+                ProtoReader.NoteObject(msg, reader);
+            }
+            switch (field)
+            {
+                case 1:
+                    msg.page = reader.ReadInt32();
+                    break;
+                case 2:
+                    msg.maxPage = reader.ReadInt32();
+                    break;
+                case 3:
+                {
+                    SubItemToken token = ProtoReader.StartSubItem(reader);
+                    msg.list.Add(Read(default(PataRankListMsg.SingleMsg), reader));
+                    ProtoReader.EndSubItem(token, reader);
+                    break;
+                }
+                default:
+                    reader.AppendExtensionData(msg);
+                    break;
+            }
+        }
+        if (msg == null)
+        {
+            msg = new PataRankListMsg();
+            ProtoReader.NoteObject(msg, reader);
+        }
+        return msg;
+    }
+
+    private static void Write(PataRankListMsg.SingleMsg msg, ProtoWriter writer)
+    {
+        if (msg.GetType() != typeof(PataRankListMsg.SingleMsg))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(PataRankListMsg.SingleMsg), msg.GetType());
+        }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.rank, writer);
+        if (msg.name != null)
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(msg.name, writer);
+        }
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.level, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.passTime, writer);
+        ProtoWriter.AppendExtensionData(msg, writer);
+    }
+
+    private static PataRankListMsg.SingleMsg Read(PataRankListMsg.SingleMsg msg, ProtoReader reader)
+    {
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+        {
+            if (msg == null)
+            {
+                msg = new PataRankListMsg.SingleMsg();
+                ProtoReader.NoteObject(msg, reader);
+            }
+            switch (field)
+            {
+                case 1:
+                    msg.rank = reader.ReadInt32();
+                    break;
+                case 2:
+                    msg.name = reader.ReadString();
+                    break;
+                case 3:
+                    msg.level = reader.ReadInt32();
+                    break;
+                case 4:
+                    msg.passTime = reader.ReadInt32();
+                    break;
+                default:
+                    reader.AppendExtensionData(msg);
+                    break;
+            }
+        }
+        if (msg == null)
+        {
+            msg = new PataRankListMsg.SingleMsg();
+            ProtoReader.NoteObject(msg, reader);
+        }
+        return msg;
+    }
+
+    private static void Write(PataRankRewardMsg msg, ProtoWriter writer)
+    {
+        if (msg.GetType() != typeof(PataRankRewardMsg))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(PataRankRewardMsg), msg.GetType());
+        }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteBoolean(msg.got, writer);
+        ProtoWriter.AppendExtensionData(msg, writer);
+    }
+
+    private static PataRankRewardMsg Read(PataRankRewardMsg msg, ProtoReader reader)
+    {
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+        {
+            if (msg == null)
+            {
+                msg = new PataRankRewardMsg();
+                ProtoReader.NoteObject(msg, reader);
+            }
+            switch (field)
+            {
+                case 1:
+                    msg.got = reader.ReadBoolean();
+                    break;
+                default:
+                    reader.AppendExtensionData(msg);
+                    break;
+            }
+        }
+        if (msg == null)
+        {
+            msg = new PataRankRewardMsg();
+            ProtoReader.NoteObject(msg, reader);
+        }
+        return msg;
+    }
+
+    private static void Write(PataTargetRewardMsg msg, ProtoWriter writer)
+    {
+        if (msg.GetType() != typeof(PataTargetRewardMsg))
+        {
+            TypeModel.ThrowUnexpectedSubtype(typeof(PataTargetRewardMsg), msg.GetType());
+        }
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.level, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(msg.highest, writer);
+        foreach (int value in msg.got)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(value, writer);
+        }
+        ProtoWriter.AppendExtensionData(msg, writer);
+    }
+
+    private static PataTargetRewardMsg Read(PataTargetRewardMsg msg, ProtoReader reader)
+    {
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+        {
+            if (msg == null)
+            {
+                msg = new PataTargetRewardMsg();
+                ProtoReader.NoteObject(msg, reader);
+            }
+            switch (field)
+            {
+                case 1:
+                    msg.level = reader.ReadInt32();
+                    break;
+                case 2:
+                    msg.highest = reader.ReadInt32();
+                    break;
+                case 3:
+                    msg.got.Add(reader.ReadInt32());
+                    break;
+                default:
+                    reader.AppendExtensionData(msg);
+                    break;
+            }
+        }
+        if (msg == null)
+        {
+            msg = new PataTargetRewardMsg();
+            ProtoReader.NoteObject(msg, reader);
+        }
+        return msg;
+    }
 }

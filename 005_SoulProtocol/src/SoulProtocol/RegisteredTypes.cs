@@ -236,10 +236,6 @@ namespace SoulProtocol
     public class PartnerModelChangeReq { }
     public class PartnerModelInfoMsg { }
     public class PartnerTokenUpdate { }
-    public class PataRankListMsg { public class SingleMsg { } }
-    public class PataRankRewardMsg { }
-    public class PataReqPageRankMsg { }
-    public class PataTargetRewardMsg { }
     public class PauseMsg { }
     public class PauseReq { }
     public class PDynActInfo { }
