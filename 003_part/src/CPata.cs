@@ -21,6 +21,9 @@ public class CPata : LSingleton<CPata>
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_PataInfo, OnInfo);
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_PataLevelInfo, OnLevelInfo);
         LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_PataChallenge, OnChallenge);
+        LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_PataRankList, OnRankList);
+        LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_PataRankRewardInfo, OnRankReward);
+        LSingleton<MessageDispatcher>.Instance.Register(SMsgDefine.MSG_PataTargetRewardInfo, OnTargetReward);
     }
 
     public void ToGetInfo()
@@ -42,6 +45,31 @@ public class CPata : LSingleton<CPata>
     public void ToGetYesterdayReward()
     {
         LSingleton<CGateServer>.Instance.Request(null, SMsgDefine.REQ_PataYtdReward, 0);
+    }
+
+    public void ToGetRankList(int page)
+    {
+        LSingleton<CGateServer>.Instance.RequestT(new PataReqPageRankMsg { page = page }, SMsgDefine.REQ_PataRankList);
+    }
+
+    public void ToGetRankRewardInfo()
+    {
+        LSingleton<CGateServer>.Instance.Request(null, SMsgDefine.REQ_PataRankRewardInfo, 0);
+    }
+
+    public void ToGetRankReward()
+    {
+        LSingleton<CGateServer>.Instance.Request(null, SMsgDefine.REQ_PataRankReward, 0);
+    }
+
+    public void ToGetTargetRewardInfo()
+    {
+        LSingleton<CGateServer>.Instance.Request(null, SMsgDefine.REQ_PataTargetRewardInfo, 0);
+    }
+
+    public void ToGetTargetReward(int level)
+    {
+        LSingleton<CGateServer>.Instance.RequestT(new PataTargetRewardMsg { level = level }, SMsgDefine.REQ_PataTargetReward);
     }
 
     private void OnInfo(byte[] data)
@@ -79,5 +107,37 @@ public class CPata : LSingleton<CPata>
         string text = msg.win ? LSingleton<MCsv>.Instance.Str("pata_win", msg.level, ConvertTimeToString(msg.passTime)) : LSingleton<MCsv>.Instance.Str("pata_lose", msg.level);
         LSingleton<UIErrorTips>.Instance.CreateMessageWindow(text, !msg.win, 2f);
         UISingleton<UIPata>.Instance.Enable(true);
+    }
+
+    private void OnRankList(byte[] data)
+    {
+        PataRankListMsg msg = ProtobufNet.Deserialize<PataRankListMsg>(data);
+        MPata pata = LSingleton<MPata>.Instance;
+        pata.RankPage = msg.page;
+        pata.RankMaxPage = msg.maxPage;
+        pata.Ranks = msg.list;
+        RefreshPage(PATA_PAGE.RANK);
+    }
+
+    private void OnRankReward(byte[] data)
+    {
+        LSingleton<MPata>.Instance.RankRewardGot = ProtobufNet.Deserialize<PataRankRewardMsg>(data).got;
+        RefreshPage(PATA_PAGE.RANKREWARD);
+    }
+
+    private void OnTargetReward(byte[] data)
+    {
+        PataTargetRewardMsg msg = ProtobufNet.Deserialize<PataTargetRewardMsg>(data);
+        LSingleton<MPata>.Instance.Hightest = msg.highest;
+        LSingleton<MPata>.Instance.TargetGot = msg.got;
+        RefreshPage(PATA_PAGE.TARGETREWARD);
+    }
+
+    private void RefreshPage(PATA_PAGE page)
+    {
+        if (UISingleton<UIPata>.Instance.IsActive)
+        {
+            UISingleton<UIPata>.Instance.GetPage(page).Refresh();
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SoulProtocol;
 
 public class MPata : LSingleton<MPata>
 {
@@ -17,4 +18,10 @@ public class MPata : LSingleton<MPata>
     public bool YtdGot;
     public int ChallengeLevel = -1;
     public Dictionary<int, LevelInfo> Levels = new Dictionary<int, LevelInfo>();
+    public int RankPage;
+    public int RankMaxPage;
+    public List<PataRankListMsg.SingleMsg> Ranks = new List<PataRankListMsg.SingleMsg>();
+    public bool RankRewardGot;
+    public int Hightest;
+    public List<int> TargetGot = new List<int>();
 }

@@ -18,6 +18,14 @@ namespace Soul
         public const ushort REQ_PataChallenge = 5004;
         public const ushort MSG_PataChallenge = 5005;
         public const ushort REQ_PataYtdReward = 5006;
+        public const ushort REQ_PataRankList = 5007;
+        public const ushort MSG_PataRankList = 5008;
+        public const ushort REQ_PataRankRewardInfo = 5009;
+        public const ushort MSG_PataRankRewardInfo = 5010;
+        public const ushort REQ_PataRankReward = 5011;
+        public const ushort REQ_PataTargetRewardInfo = 5012;
+        public const ushort MSG_PataTargetRewardInfo = 5013;
+        public const ushort REQ_PataTargetReward = 5014;
         public const ushort REQ_CreateName = 3001;
         public const ushort MSG_CreateName = 3002;
         public const ushort REQ_ReName = 3003;

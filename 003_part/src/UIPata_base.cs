@@ -54,4 +54,32 @@ public abstract class UIPata_base
 	public virtual void Refresh()
 	{
 	}
+
+	protected void _AddReward(UnityEngine.GameObject parent, uint reward, float x, float y)
+	{
+		ECsvItemEffect eCsvItemEffect = null;
+		if (!LSingleton<MCsv>.Instance.TryGetValue<ECsvItemEffect>(reward, out eCsvItemEffect) || eCsvItemEffect == null)
+		{
+			return;
+		}
+		int num = 0;
+		if (eCsvItemEffect.gold != null && eCsvItemEffect.gold.Length > 0)
+		{
+			IFUIEx.ButtonRes(SCommon.Money.gold, parent, new UnityEngine.Vector2(x + 78 * num, y), 0.6f, (int)eCsvItemEffect.gold[eCsvItemEffect.gold.Length - 1]);
+			num++;
+		}
+		if (eCsvItemEffect.diamond != null && eCsvItemEffect.diamond.Length > 0)
+		{
+			IFUIEx.ButtonRes(SCommon.Money.diamond, parent, new UnityEngine.Vector2(x + 78 * num, y), 0.6f, (int)eCsvItemEffect.diamond[eCsvItemEffect.diamond.Length - 1]);
+			num++;
+		}
+		if (eCsvItemEffect.items != null)
+		{
+			foreach (ECsvWItems eCsvWItems in eCsvItemEffect.items)
+			{
+				IFUIEx.ButtonItem(eCsvWItems.Id, parent, new UnityEngine.Vector2(x + 78 * num, y), 0.6f, eCsvWItems.Num, true);
+				num++;
+			}
+		}
+	}
 }

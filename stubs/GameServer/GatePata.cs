@@ -1,4 +1,4 @@
-// Stand-in for the game's tower service: floors and rewards from the game's Pata/ItemEffect tables, each player's climb, floor records and fights decided by force.
+// Stand-in for the game's tower service: floors and rewards from the game's Pata/PataRank/PataTarget/ItemEffect tables, each player's climb, floor records, fights decided by force, the ranking and rank/floor rewards.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,6 +17,8 @@ namespace GameServer
             public int YtdHightest = -1;
             public bool YtdGot;
             public int ChallengeLevel = -1;
+            public bool RankGot;
+            public readonly List<int> TargetGot = new List<int>();
 
             public int Highest
             {
@@ -46,8 +48,11 @@ namespace GameServer
             public int FastTime;
         }
 
+        private const int PataPageSize = 10;
         public readonly Dictionary<uint, PataState> Patas = new Dictionary<uint, PataState>();
         private readonly Dictionary<int, PataFloor> mFloors = new Dictionary<int, PataFloor>();
+        private readonly SortedDictionary<int, Dictionary<string, string>> mRankRewards = new SortedDictionary<int, Dictionary<string, string>>();
+        private readonly Dictionary<int, Dictionary<string, string>> mTargetRewards = new Dictionary<int, Dictionary<string, string>>();
 
         private void RegisterPata()
         {
@@ -60,10 +65,23 @@ namespace GameServer
             {
                 mFloors[int.Parse(row["id"])] = new PataFloor { Force = int.Parse(row["force"]), Reward = rewards[row["reward"]] };
             }
+            foreach (Dictionary<string, string> row in PataTable("PataRank"))
+            {
+                mRankRewards[int.Parse(row["id"])] = rewards[row["reward"]];
+            }
+            foreach (Dictionary<string, string> row in PataTable("PataTarget"))
+            {
+                mTargetRewards[int.Parse(row["id"])] = rewards[row["reward"]];
+            }
             mHandlers[SMsgDefine.REQ_PataInfo] = (session, body) => SendPataInfo(session);
             mHandlers[SMsgDefine.REQ_PataLevelInfo] = (session, body) => SendPataLevel(session, ProtobufNet.Deserialize<PataLevelMsg>(body).level);
             mHandlers[SMsgDefine.REQ_PataChallenge] = OnPataChallenge;
             mHandlers[SMsgDefine.REQ_PataYtdReward] = OnPataYtdReward;
+            mHandlers[SMsgDefine.REQ_PataRankList] = (session, body) => SendPataRanks(session, ProtobufNet.Deserialize<PataReqPageRankMsg>(body).page);
+            mHandlers[SMsgDefine.REQ_PataRankRewardInfo] = (session, body) => session.Send(SMsgDefine.MSG_PataRankRewardInfo, new PataRankRewardMsg { got = Pata(session.Account.Player).RankGot });
+            mHandlers[SMsgDefine.REQ_PataRankReward] = OnPataRankReward;
+            mHandlers[SMsgDefine.REQ_PataTargetRewardInfo] = (session, body) => SendPataTargets(session);
+            mHandlers[SMsgDefine.REQ_PataTargetReward] = OnPataTargetReward;
         }
 
         private static List<Dictionary<string, string>> PataTable(string name)
@@ -132,9 +150,8 @@ namespace GameServer
             return time;
         }
 
-        private void SendPataInfo(Session session)
+        private int PataRank(PataState state)
         {
-            PataState state = Pata(session.Account.Player);
             int rank = 0;
             if (state.Highest > 0)
             {
@@ -147,7 +164,13 @@ namespace GameServer
                     }
                 }
             }
-            session.Send(SMsgDefine.MSG_PataInfo, new PataInfoRsp { curLevel = PataCurLevel(state), passTime = state.PassTime, myRank = rank, dayHightest = state.DayHightest, ytdHightest = state.YtdHightest, ytdGot = state.YtdGot, challengeLevel = state.ChallengeLevel });
+            return rank;
+        }
+
+        private void SendPataInfo(Session session)
+        {
+            PataState state = Pata(session.Account.Player);
+            session.Send(SMsgDefine.MSG_PataInfo, new PataInfoRsp { curLevel = PataCurLevel(state), passTime = state.PassTime, myRank = PataRank(state), dayHightest = state.DayHightest, ytdHightest = state.YtdHightest, ytdGot = state.YtdGot, challengeLevel = state.ChallengeLevel });
         }
 
         private void SendPataLevel(Session session, int level)
@@ -190,7 +213,13 @@ namespace GameServer
                 return;
             }
             state.YtdGot = true;
-            Dictionary<string, string> reward = mFloors[state.YtdHightest].Reward;
+            PataGive(session, mFloors[state.YtdHightest].Reward);
+            SendPataInfo(session);
+        }
+
+        private void PataGive(Session session, Dictionary<string, string> reward)
+        {
+            World.Player player = session.Account.Player;
             player.Gold += PataLast(reward["gold"]);
             player.Diamond += PataLast(reward["diamond"]);
             foreach (string item in reward["items"].Split('|', StringSplitOptions.RemoveEmptyEntries))
@@ -202,7 +231,71 @@ namespace GameServer
             }
             SendEconomy(session);
             SendPackage(session);
-            SendPataInfo(session);
+        }
+
+        private void SendPataRanks(Session session, int page)
+        {
+            List<KeyValuePair<uint, PataState>> ranked = new List<KeyValuePair<uint, PataState>>();
+            foreach (KeyValuePair<uint, PataState> pair in Patas)
+            {
+                if (pair.Value.Highest > 0)
+                {
+                    ranked.Add(pair);
+                }
+            }
+            ranked.Sort((a, b) => a.Value.Highest != b.Value.Highest ? b.Value.Highest - a.Value.Highest : a.Value.PassTime != b.Value.PassTime ? a.Value.PassTime - b.Value.PassTime : a.Key.CompareTo(b.Key));
+            PataRankListMsg msg = new PataRankListMsg { page = page, maxPage = (ranked.Count + PataPageSize - 1) / PataPageSize };
+            for (int i = page * PataPageSize; i >= 0 && i < ranked.Count && i < (page + 1) * PataPageSize; i++)
+            {
+                uint id = ranked[i].Key;
+                msg.list.Add(new PataRankListMsg.SingleMsg { rank = PataRank(ranked[i].Value), name = mWorld.Accounts.Find(a => a.Player.Id == id).Player.Nick, level = ranked[i].Value.Highest, passTime = ranked[i].Value.PassTime });
+            }
+            session.Send(SMsgDefine.MSG_PataRankList, msg);
+        }
+
+        private void OnPataRankReward(Session session, byte[] body)
+        {
+            PataState state = Pata(session.Account.Player);
+            int rank = PataRank(state);
+            Dictionary<string, string> reward = null;
+            foreach (KeyValuePair<int, Dictionary<string, string>> range in mRankRewards)
+            {
+                if (rank > 0 && rank <= range.Key)
+                {
+                    reward = range.Value;
+                    break;
+                }
+            }
+            if (reward == null || state.RankGot)
+            {
+                session.Send(SMsgDefine.MSG_Error, new ErrorMsg { errorStr = state.RankGot ? "reward already taken" : "no reward for rank " + rank, errorNo = -5011 });
+                return;
+            }
+            state.RankGot = true;
+            PataGive(session, reward);
+            session.Send(SMsgDefine.MSG_PataRankRewardInfo, new PataRankRewardMsg { got = true });
+        }
+
+        private void SendPataTargets(Session session)
+        {
+            PataState state = Pata(session.Account.Player);
+            PataTargetRewardMsg msg = new PataTargetRewardMsg { highest = state.Highest };
+            msg.got.AddRange(state.TargetGot);
+            session.Send(SMsgDefine.MSG_PataTargetRewardInfo, msg);
+        }
+
+        private void OnPataTargetReward(Session session, byte[] body)
+        {
+            PataState state = Pata(session.Account.Player);
+            int level = ProtobufNet.Deserialize<PataTargetRewardMsg>(body).level;
+            if (!mTargetRewards.ContainsKey(level) || level > state.Highest || state.TargetGot.Contains(level))
+            {
+                session.Send(SMsgDefine.MSG_Error, new ErrorMsg { errorStr = state.TargetGot.Contains(level) ? "reward already taken" : "floor " + level + " not reached", errorNo = -5014 });
+                return;
+            }
+            state.TargetGot.Add(level);
+            PataGive(session, mTargetRewards[level]);
+            SendPataTargets(session);
         }
 
         private static uint PataLast(string values)

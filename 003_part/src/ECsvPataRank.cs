@@ -1,0 +1,7 @@
+namespace MG_RPG.TABLE
+{
+    public class ECsvPataRank : ECsvBase
+    {
+        public uint reward;
+    }
+}

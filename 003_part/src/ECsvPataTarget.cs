@@ -1,0 +1,7 @@
+namespace MG_RPG.TABLE
+{
+    public class ECsvPataTarget : ECsvBase
+    {
+        public uint reward;
+    }
+}
