@@ -45,6 +45,11 @@ public class PataTests
         Assert.Fail("no sprite " + id);
     }
 
+    private static Transform Row(string text)
+    {
+        return GameFixture.Label("UIPata", text).transform.parent;
+    }
+
     [Fact]
     public void OpenPataShowsHeaderAndCurrentFloor()
     {
@@ -132,6 +137,86 @@ public class PataTests
         GameFixture.RunUntil(() => ErrorSingleton<UIMessageBox>.Instance.IsActive);
         Assert.Equal(gold + reward.gold[reward.gold.Length - 1], economy.gold);
         ErrorSingleton<UIMessageBox>.Instance.DestoryUI();
+        UISingleton<UIPata>.Instance.DestoryUI();
+    }
+
+    [Fact]
+    public void RankingListsPlayersByHighestFloor()
+    {
+        GameServer.Gate.PataState state = Open();
+        int floor = MPata.Instance.CurLevel;
+        state.Combat = MCsv.Instance.Get<ECsvPata>((uint)floor).force;
+        GameFixture.Click("UIPata", MCsv.Instance.Str("challenge"));
+        GameFixture.RunUntil(() => ShowsFloor(floor + 1));
+        string first = LSingleton<MRole>.Instance.eActor.nick;
+        GameFixture.Click("UIPata", MCsv.Instance.Str("pata_tab1"));
+        GameFixture.RunUntil(() => GameFixture.Label("UIPata", first) != null);
+        Assert.Equal(CPata.MakeLevelDesc(state.Highest), Row(first).GetChild(2).GetComponent<UILabel>().text);
+
+        UISingleton<UIPata>.Instance.DestoryUI();
+        ErrorSingleton<UIRelogin>.Instance.ReLogin(false);
+        GameFixture.Frames(2);
+        Open();
+        string second = LSingleton<MRole>.Instance.eActor.nick;
+        GameFixture.Click("UIPata", MCsv.Instance.Str("pata_tab1"));
+        GameFixture.RunUntil(() => GameFixture.Label("UIPata", second) != null);
+        Assert.Equal(MPata.Instance.MyRank.ToString(), Row(second).GetChild(0).GetComponent<UILabel>().text);
+        Assert.True(Row(first).localPosition.y > Row(second).localPosition.y);
+        UISingleton<UIPata>.Instance.DestoryUI();
+    }
+
+    [Fact]
+    public void RankRewardsListRangesAndPayTheRankOnce()
+    {
+        Open();
+        GameFixture.Click("UIPata", MCsv.Instance.Str("pata_tab2"));
+        GameFixture.RunUntil(() => GameFixture.Label("UIPata", MCsv.Instance.Str("get_section_reward")).transform.parent.GetComponent<Collider>().enabled);
+        uint low = 1;
+        ECsvItemEffect mine = null;
+        foreach (ECsvPataRank range in MCsv.Instance.GetDict<ECsvPataRank>().Values)
+        {
+            ECsvItemEffect reward = MCsv.Instance.Get<ECsvItemEffect>(range.reward);
+            Transform row = Row(MCsv.Instance.Str("pata_rank_range", low == range.id ? low.ToString() : low + "-" + range.id));
+            Assert.Equal(reward.gold[0].ToString(), row.GetChild(1).gameObject.GetComponentInChildren<UILabel>().text);
+            mine = MPata.Instance.MyRank >= low && MPata.Instance.MyRank <= range.id ? reward : mine;
+            low = range.id + 1;
+        }
+        uint gold = LSingleton<MRole>.Instance.eEconomy.gold;
+
+        GameFixture.Click("UIPata", MCsv.Instance.Str("get_section_reward"));
+        GameFixture.RunUntil(() => MPata.Instance.RankRewardGot);
+        Assert.Equal(gold + mine.gold[0], LSingleton<MRole>.Instance.eEconomy.gold);
+        Assert.False(GameFixture.Label("UIPata", MCsv.Instance.Str("dailytask_label_accept")).transform.parent.GetComponent<Collider>().enabled);
+        UISingleton<UIPata>.Instance.DestoryUI();
+    }
+
+    [Fact]
+    public void FloorRewardIsClaimedOnceWhenReached()
+    {
+        GameServer.Gate.PataState state = Open();
+        GameFixture.Click("UIPata", MCsv.Instance.Str("pata_tab3"));
+        GameFixture.RunUntil(() => MPata.Instance.Hightest == state.Highest);
+        Transform reached = Row(MCsv.Instance.Str("pata_target_layer", 3));
+        GameObject claim = reached.GetChild(reached.childCount - 1).gameObject;
+        Transform locked = Row(MCsv.Instance.Str("pata_target_layer", 10));
+        Assert.Equal(MCsv.Instance.Str("get_section_reward"), claim.GetComponentInChildren<UILabel>().text);
+        ECsvItemEffect reward = MCsv.Instance.Get<ECsvItemEffect>(MCsv.Instance.Get<ECsvPataTarget>(3).reward);
+        EEconomy economy = LSingleton<MRole>.Instance.eEconomy;
+        uint gold = economy.gold;
+        uint diamond = economy.diamond;
+
+        Assert.True(UICamera.Click(claim));
+        GameFixture.RunUntil(() => MPata.Instance.TargetGot.Contains(3) && economy.gold > gold);
+        Assert.Equal(gold + reward.gold[0], economy.gold);
+        Assert.Equal(diamond + reward.diamond[0], economy.diamond);
+        Assert.Equal(MCsv.Instance.Str("dailytask_label_accept"), claim.GetComponentInChildren<UILabel>().text);
+
+        Assert.True(UICamera.Click(claim));
+        Assert.True(UICamera.Click(locked.GetChild(locked.childCount - 1).gameObject));
+        GameFixture.Frames(2);
+        Assert.NotNull(GameFixture.Label("PanelBase", MCsv.Instance.Str("pata_target_got", 3)));
+        Assert.NotNull(GameFixture.Label("PanelBase", MCsv.Instance.Str("pata_target_not_reach", 10)));
+        Assert.Equal(gold + reward.gold[0], economy.gold);
         UISingleton<UIPata>.Instance.DestoryUI();
     }
 }
