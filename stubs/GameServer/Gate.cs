@@ -1,7 +1,6 @@
 // Stand-in for the game's gate server: length-framed protobuf messages over TCP on loopback, answered from the in-memory world.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -77,7 +76,10 @@ namespace GameServer
             {
                 while (true)
                 {
-                    byte[] frame = Read(session.Stream, BitConverter.ToInt32(Read(session.Stream, 4), 0));
+                    byte[] length = new byte[4];
+                    session.Stream.ReadExactly(length);
+                    byte[] frame = new byte[BitConverter.ToInt32(length, 0)];
+                    session.Stream.ReadExactly(frame);
                     ushort id = BitConverter.ToUInt16(frame, 0);
                     byte[] body = new byte[frame.Length - 2];
                     Array.Copy(frame, 2, body, 0, body.Length);
@@ -101,21 +103,6 @@ namespace GameServer
             {
                 client.Close();
             }
-        }
-
-        private static byte[] Read(NetworkStream stream, int count)
-        {
-            byte[] data = new byte[count];
-            for (int read = 0; read < count; )
-            {
-                int n = stream.Read(data, read, count - read);
-                if (n == 0)
-                {
-                    throw new EndOfStreamException();
-                }
-                read += n;
-            }
-            return data;
         }
 
         private void OnAuth(Session session, byte[] body)

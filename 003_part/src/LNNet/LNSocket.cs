@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 
@@ -50,7 +49,10 @@ namespace LNNet
             {
                 while (true)
                 {
-                    byte[] frame = ReadExactly(stream, BitConverter.ToInt32(ReadExactly(stream, 4), 0));
+                    byte[] length = new byte[4];
+                    stream.ReadExactly(length);
+                    byte[] frame = new byte[BitConverter.ToInt32(length, 0)];
+                    stream.ReadExactly(frame);
                     byte[] body = new byte[frame.Length - 2];
                     Array.Copy(frame, 2, body, 0, body.Length);
                     onMessage(BitConverter.ToUInt16(frame, 0), body);
@@ -59,21 +61,6 @@ namespace LNNet
             catch (Exception)
             {
             }
-        }
-
-        private static byte[] ReadExactly(NetworkStream stream, int count)
-        {
-            byte[] data = new byte[count];
-            for (int read = 0; read < count; )
-            {
-                int n = stream.Read(data, read, count - read);
-                if (n == 0)
-                {
-                    throw new EndOfStreamException();
-                }
-                read += n;
-            }
-            return data;
         }
     }
 }
