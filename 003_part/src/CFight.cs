@@ -2,11 +2,8 @@ public class CFight : LSingleton<CFight>
 {
 	public static bool fightIsOver;
 
-	private bool mPause;
-
 	public void ReqPause(bool pause)
 	{
-		mPause = pause;
-		LUtil.TimeSpeed(pause ? 0 : 1);
+		Main.Instance.SetPause(pause);
 	}
 }

@@ -289,8 +289,8 @@ public class CShop : LSingleton<CShop>
     }
 
     /// <summary>
-    /// Each table is built only once. productDict is built only for JP builds, and ReChargeFunc
-    /// also reads it for EN builds.
+    /// Each table is built only once. productDict is built for the JP and EN builds, whose
+    /// ReChargeFunc path reads it.
     /// </summary>
     public void StartReadShopId()
     {
@@ -335,7 +335,7 @@ public class CShop : LSingleton<CShop>
         #endregion
 
         #region en
-        if (SConfig.IsJP())
+        if (SConfig.IsJP() || SConfig.IsEN())
         {
             if (productDict == null)
             {
@@ -498,7 +498,7 @@ public class CShop : LSingleton<CShop>
         if(SConfig.sdktype == 228)
             SdkFunc.Instance.ReCharge(billNo, billTitle, productId, productName, productPrice, 1, LSingleton<MRole>.Instance.eActor.id.ToString(), (int)LSingleton<MCenterServer>.Instance.GetCurServerInfo().merge_id,time,goodsid,signature);
         else if(SConfig.sdktype == 112)
-            SdkFunc.Instance.ReCharge(billNo,productPrice,1,waresId);
+            SdkFunc.Instance.ReCharge(orderId,productPrice,1,waresId);
         else if( SConfig.IsEN() || SConfig.IsJP())
             SdkFunc.Instance.ReCharge(orderId, billTitle, productDict[productId], productName, productPrice, 1, LSingleton<MRole>.Instance.eActor.id.ToString(), (int)LSingleton<MCenterServer>.Instance.GetCurServerInfo().id,time,goodsid,signature);
         else

@@ -503,6 +503,7 @@ public class Main : MonoBehaviour
 		// The dialog answer comes back through the message method on the "Main Camera" object.
 		if (Input.GetKeyUp(KeyCode.Escape))
 		{
+			preIsPause = IsPause;
 			if(SConfig.IsGoogleFunc()){
 				if(FUIManage.mLastError != null){
 					FUIManage.mLastError.DestoryUI();
@@ -661,7 +662,7 @@ public class Main : MonoBehaviour
 			int count = mLogs.Count;
 			for (; i < count; i++)
 			{
-				mStringBuilder.Append(mLogs[i]);
+				mStringBuilder.Append(mLogs[i]).Append("\n");
 			}
 			GUILayout.Label(mStringBuilder.ToString());
 		}

@@ -8,6 +8,8 @@ public static class SCommon
         gold,
         diamond,
         credit,
+        achievement,
+        integral,
     }
 
     public enum Career

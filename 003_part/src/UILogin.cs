@@ -61,8 +61,8 @@ public class UILogin : UISingleton<UILogin>
 
     public void OnChangeCurServer()
     {
-        // Logged before the null check so the server state is recorded even when the screen was
-        // not built by the non-230 path.
+        // Logged before the null check so the server state is recorded even when the login screen
+        // is not built yet.
         LUtil.Log("OnChangeCurServer in:=======>>"+(MCenterServer.Instance.GetCurServerInfo()==null?"null":"not null"), LUtil.LogType.Normal);
         if (serverLabel != null)
         {
@@ -229,7 +229,7 @@ public class UILogin : UISingleton<UILogin>
         FUIButton btnSelServer = FUI.OneSpriteButtonWidthId(loginUIRoot,3059, new FVector4(0, 0, -20, -155));
         btnSelServer.AddEvent(FEventType.OnClick, OnChangeServer);
         EServerInfo currServer = MCenterServer.Instance.GetCurServerInfo();
-        FUILabel label = new FUILabel(btnSelServer.GameObj, MCsv.Instance.Str("loginServer") + " [13102315]" + (currServer != null ? currServer.title : "") + "[-] [13101415]" + MCsv.Instance.Str("click_server") + "[-]", 13101815, null, UIWidget.Pivot.TopLeft);
+        serverLabel = new FUILabel(btnSelServer.GameObj, MCsv.Instance.Str("loginServer") + " [13102315]" + (currServer != null ? currServer.title : "") + "[-] [13101415]" + MCsv.Instance.Str("click_server") + "[-]", 13101815, null, UIWidget.Pivot.TopLeft);
 
         FUIButton BtnSwitchAcc = FUI.OneSpriteButtonWidthId(loginUIRoot,3059, new FVector4(200, 56, -500, -280));
 
@@ -329,7 +329,7 @@ public class UILogin : UISingleton<UILogin>
                     UILogin.Instance.LoginButtonGrey(true);
                     SdkFunc.Instance.VerifyUserInfo();
                 }
-                else
+                else if (LSingleton<MCenterServer>.Instance.GetCurServerInfo() != null)
                 {
                     
                     if (SConfig.IsJP())
@@ -338,8 +338,8 @@ public class UILogin : UISingleton<UILogin>
                         Partytrack.sendEvent(42413);
                     }
 
-                    // Uses the current server's id directly, so a null current server here would
-                    // throw; Arguments is passed through to the status check unchanged.
+                    // Without a current server nothing is sent; Arguments is passed through to the
+                    // status check unchanged.
                     LSingleton<CCenterServer>.Instance.GetServerStatus(LSingleton<MCenterServer>.Instance.GetCurServerInfo().id, true, Arguments);
                 }
             }

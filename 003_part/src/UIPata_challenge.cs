@@ -133,12 +133,12 @@ public class UIPata_challenge : UIPata_base
 				}
 				if (eCsvItemEffect.achievement != null && eCsvItemEffect.achievement.Length > 0)
 				{
-					IFUIEx.ButtonRes(SCommon.Money.diamond, mObjYesterdayReward, new UnityEngine.Vector2(78 * (num % 3) + 340, -90 * (num / 3) + 69), 0.6f, (int)eCsvItemEffect.achievement[eCsvItemEffect.achievement.Length - 1]);
+					IFUIEx.ButtonRes(SCommon.Money.achievement, mObjYesterdayReward, new UnityEngine.Vector2(78 * (num % 3) + 340, -90 * (num / 3) + 69), 0.6f, (int)eCsvItemEffect.achievement[eCsvItemEffect.achievement.Length - 1]);
 					num++;
 				}
 				if (eCsvItemEffect.integral != null && eCsvItemEffect.integral.Length > 0)
 				{
-					IFUIEx.ButtonRes(SCommon.Money.diamond, mObjYesterdayReward, new UnityEngine.Vector2(78 * (num % 3) + 340, -90 * (num / 3) + 69), 0.6f, (int)eCsvItemEffect.integral[eCsvItemEffect.integral.Length - 1]);
+					IFUIEx.ButtonRes(SCommon.Money.integral, mObjYesterdayReward, new UnityEngine.Vector2(78 * (num % 3) + 340, -90 * (num / 3) + 69), 0.6f, (int)eCsvItemEffect.integral[eCsvItemEffect.integral.Length - 1]);
 					num++;
 				}
 				ECsvWItems[] array = eCsvItemEffect.items;
@@ -221,8 +221,12 @@ public class UIPata_challenge : UIPata_base
 		if (LSingleton<MCsv>.Instance.TryGetValue<ECsvPata>((uint)level, out eCsvPata) && eCsvPata != null)
 		{
 			mRecommendForce.Content = eCsvPata.force.ToString();
-			_RefreshReward((uint)level);
 		}
+		else
+		{
+			mRecommendForce.Content = "0";
+		}
+		_RefreshReward((uint)level);
 	}
 
 	private void _RefreshReward(uint layer)
@@ -257,13 +261,13 @@ public class UIPata_challenge : UIPata_base
 			}
 			if (eCsvItemEffect.achievement != null && eCsvItemEffect.achievement.Length > 0)
 			{
-				IFUI.FUIButton fUIButton3 = IFUIEx.ButtonRes(SCommon.Money.diamond, mSGItems.GameObj, new UnityEngine.Vector2(100 * num, 0f), 0.75f, (int)eCsvItemEffect.achievement[eCsvItemEffect.achievement.Length - 1]);
+				IFUI.FUIButton fUIButton3 = IFUIEx.ButtonRes(SCommon.Money.achievement, mSGItems.GameObj, new UnityEngine.Vector2(100 * num, 0f), 0.75f, (int)eCsvItemEffect.achievement[eCsvItemEffect.achievement.Length - 1]);
 				num++;
 				mSGItems.AddObject(fUIButton3.GameObj);
 			}
 			if (eCsvItemEffect.integral != null && eCsvItemEffect.integral.Length > 0)
 			{
-				IFUI.FUIButton fUIButton4 = IFUIEx.ButtonRes(SCommon.Money.diamond, mSGItems.GameObj, new UnityEngine.Vector2(100 * num, 0f), 0.75f, (int)eCsvItemEffect.integral[eCsvItemEffect.integral.Length - 1]);
+				IFUI.FUIButton fUIButton4 = IFUIEx.ButtonRes(SCommon.Money.integral, mSGItems.GameObj, new UnityEngine.Vector2(100 * num, 0f), 0.75f, (int)eCsvItemEffect.integral[eCsvItemEffect.integral.Length - 1]);
 				num++;
 				mSGItems.AddObject(fUIButton4.GameObj);
 			}

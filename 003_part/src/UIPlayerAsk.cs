@@ -183,6 +183,7 @@ public class UIPlayerAsk : UISingleton<UIPlayerAsk>
 
 
         }
+        www.Dispose();
     }
 
 }

@@ -687,6 +687,7 @@ public class UIShop : UISingleton<UIShop>
 			Button_Buy.Enable = false;
 			diamond = MCsv.Instance.Str("MonthCard_Remain", eItem.limit.ToString());
 		}
+		Button_Buys[eItem.index] = Button_Buy;
 			
 		string title = csvItem.title;
 

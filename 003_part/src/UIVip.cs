@@ -559,6 +559,8 @@ public class UIVip : IFUI.UISingleton<UIVip>
         mMainPanel = null;
         mRPanel = null;
         mLPanel = null;
+        mFontVip = null;
+        mVipNeedRecharge = null;
         if (m_buttonPanel != null)
         {
             GameObject.Destroy(m_buttonPanel.gameObject);

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW
+    public class WWW : System.IDisposable
     {
         private static readonly HttpClient sClient = new HttpClient();
         private readonly Task mTask;
@@ -59,6 +59,11 @@ namespace UnityEngine
         public string text
         {
             get { return System.Text.Encoding.UTF8.GetString(bytes); }
+        }
+
+        public void Dispose()
+        {
+            mBytes = null;
         }
     }
 }

@@ -87,6 +87,8 @@ public class LoginTests
             GameFixture.RunUntil(() => GameFixture.Label("UILogin", MCsv.Instance.Str("landing_login")) != null);
             Assert.True(SdkFunc.Instance.IsLogined);
             Assert.NotNull(game.Server.World.FindToken(MUserInfo.Instance.userInfo.token));
+            game.SelectServer("S2");
+            Assert.NotNull(GameFixture.Label("UILogin", "[13102315]S2[-]"));
         }
         finally
         {
@@ -111,6 +113,28 @@ public class LoginTests
         {
             AppConf.SetSDKPlatform = 0;
             UISingleton<UILogin>.Instance.CreateUI();
+        }
+    }
+
+    [Fact]
+    public void BackKeyCancelKeepsAPausedFightPaused()
+    {
+        game.EnterGame();
+        UISingleton<UIBattleStop>.Instance.CreateUI();
+        LSingleton<CFight>.Instance.ReqPause(true);
+        AndroidJavaObject.calls.Clear();
+        try
+        {
+            Engine.PressKey(KeyCode.Escape);
+            GameFixture.Frames(2);
+            Assert.StartsWith("ConfirmationBox(Main Camera, message", Assert.Single(AndroidJavaObject.calls));
+            GameObject.Find("Main Camera").SendMessage("message", "Cancel");
+            Assert.Equal(0f, Time.timeScale);
+        }
+        finally
+        {
+            LSingleton<CFight>.Instance.ReqPause(false);
+            UISingleton<UIBattleStop>.Instance.DestoryUI();
         }
     }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using IFUI;
 using MG_RPG.TABLE;
 using UnityEngine;
@@ -63,6 +64,33 @@ public class PataTests
         Assert.NotNull(GameFixture.Label("UIPata", CPata.MakeLevelDesc(state.YtdHightest)));
         ClickSprite("UIPata", "3222");
         Assert.False(UISingleton<UIPata>.Instance.IsActive);
+    }
+
+    [Fact]
+    public void AchievementAndIntegralRewardsShowTheirOwnIcons()
+    {
+        game.EnterGame();
+        foreach (ECsvItemEffect effect in MCsv.Instance.GetDict<ECsvItemEffect>(null).Values)
+        {
+            effect.achievement = new uint[] { 5 };
+            effect.integral = new uint[] { 7 };
+        }
+        try
+        {
+            GameServer.Gate.PataState state = Open();
+            int shown = state.YtdHightest == -1 ? 1 : 2;
+            Assert.Equal(shown, GameFixture.All<UISprite>("UIPata").Count(sprite => sprite.spriteName == (3021 + (int)SCommon.Money.achievement).ToString()));
+            Assert.Equal(shown, GameFixture.All<UISprite>("UIPata").Count(sprite => sprite.spriteName == (3021 + (int)SCommon.Money.integral).ToString()));
+        }
+        finally
+        {
+            foreach (ECsvItemEffect effect in MCsv.Instance.GetDict<ECsvItemEffect>(null).Values)
+            {
+                effect.achievement = null;
+                effect.integral = null;
+            }
+            UISingleton<UIPata>.Instance.DestoryUI();
+        }
     }
 
     [Fact]

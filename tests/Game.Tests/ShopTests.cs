@@ -163,6 +163,39 @@ public class ShopTests
     }
 
     [Fact]
+    public void RechargeOnChannel112AndOnTheEnglishBuildCarriesTheGateOrder()
+    {
+        game.EnterGame();
+        AppConf.SetSDKPlatform = (int)SDKType.SD_yyhxw;
+        AndroidJavaObject.calls.Clear();
+        try
+        {
+            CShop.Instance.EnterShop();
+            GameFixture.RunUntil(() => UIShop.Instance.IsActive);
+            ClickBuy("980 diamonds");
+            GameFixture.RunUntil(() => AndroidJavaObject.calls.Exists(c => c.StartsWith("SdkPay(")));
+            string order = AndroidJavaObject.calls.Find(c => c.StartsWith("SdkPay(")).Substring(7).Split(',')[0];
+            Assert.Equal(Player.Id, game.Server.Gate.Orders[order].PlayerId);
+            UIShop.Instance.DestoryUI();
+
+            AppConf.SetSDKPlatform = 0;
+            SConfig.stringChannel["region"] = "EN";
+            CShop.Instance.EnterShop();
+            GameFixture.RunUntil(() => UIShop.Instance.IsActive);
+            ClickBuy("Monthly card");
+            GameFixture.RunUntil(() => GameFixture.Label("PanelBase", "unpaid") != null);
+            Assert.Equal(Player.Id, game.Server.Gate.Orders[GameFixture.Label("PanelBase", "unpaid").text.Split(' ')[2]].PlayerId);
+            GameFixture.RunUntil(() => GameFixture.Label("PanelBase", "unpaid") == null);
+        }
+        finally
+        {
+            AppConf.SetSDKPlatform = 0;
+            SConfig.stringChannel["region"] = "CN";
+            UIShop.Instance.DestoryUI();
+        }
+    }
+
+    [Fact]
     public void SigninTakesOnlyTheNextDay()
     {
         game.EnterGame();
