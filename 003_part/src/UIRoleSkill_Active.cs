@@ -64,12 +64,12 @@ public class UIRoleSkill_Active : LSingleton<UIRoleSkill_Active>
 
 		List<uint> csvs = LSingleton<MCsv>.Instance.GetSkill_ByJobType(
 			(uint)LSingleton<MRole>.Instance.eActor.career, SkillType.Skill);
-		// More than five skills would overflow mBtnSkills, so the panel is left unbuilt; mGo stays
-		// set, so IsCreate still reports true and later calls meet null arrays.
+		// More than five skills would overflow mBtnSkills, so only the first five are built.
 		if (csvs == null || csvs.Count > 5)
 		{
 			LUtil.LogWarning("Skill error, or count illegal, more than 5", false);
-			return;
+			if (csvs == null) return;
+			csvs = csvs.GetRange(0, 5);
 		}
 
 		FUILabel lb;
@@ -695,6 +695,7 @@ public class UIRoleSkill_Active : LSingleton<UIRoleSkill_Active>
 	{
 		FUIButton btn = mBtnSkills[index];
 		mSprSelectedSkill.Parent = btn.GameObj;
+		mSprSelectedSkill.Active = true;
 
 		//根据选中技能刷新资料
 		mCsvSelectedSkill = LSingleton<MCsv>.Instance.Get<ECsvSkill>(Convert.ToUInt32(btn.Name));
@@ -768,6 +769,7 @@ public class UIRoleSkill_Active : LSingleton<UIRoleSkill_Active>
 
 		FUIButton btn = mBtnUpgradeSkills[mISelectedSkillLvIndex];
 		mSprSelectedUpgradeSkill.Parent = btn.GameObj;
+		mSprSelectedUpgradeSkill.Active = true;
 
 		SetInfo();
 	}

@@ -64,9 +64,7 @@ public class UIRoleSkill_Ex : LSingleton<UIRoleSkill_Ex>
         mLBNextLvEffectContent.MaxWidth = 300;
    
 
-        // Parented to mGo rather than mGoUpgrade, so switching to the rune view does not hide it;
-        // only UpdateInfo turns it off.
-        mLbUpgradeCondition = new FUILabel(mGo, LSingleton<MCsv>.Instance.Str("upgrade_condition"), 11101715, new FVector2(320f, -72f), UIWidget.Pivot.Left);
+        mLbUpgradeCondition = new FUILabel(mGoUpgrade, LSingleton<MCsv>.Instance.Str("upgrade_condition"), 11101715, new FVector2(320f, -72f), UIWidget.Pivot.Left);
         mLBNeedLv = new FUILabel(mGoUpgrade, LSingleton<MCsv>.Instance.Str("role_lv_need") + ":", 10101815, new FVector2(300, -110), UIWidget.Pivot.BotRight);
         // Shares the x of the BotRight caption, so the value starts where the caption ends, on the
         // same row.
@@ -78,6 +76,10 @@ public class UIRoleSkill_Ex : LSingleton<UIRoleSkill_Ex>
         FUIButton btn = new FUIButton(mGoUpgrade, 3072, LSingleton<MCsv>.Instance.Str("skill_shengjiWushuang"), 11102315);
         btn.LocalPosition = new Vector3(449f, -255f);
         btn.AddEvent(FEventType.OnPress, this.OnClickUpgrade);
+
+        btn = new FUIButton(mGoUpgrade, 3072, LSingleton<MCsv>.Instance.Str("rune"), 12101612);
+        btn.LocalPosition = new Vector3(250f, -255f);
+        btn.AddEvent(FEventType.OnClick, this.OnClickEquipRune);
         //----------------------------------------
 
         //---------------符文-------------------

@@ -61,6 +61,11 @@ public class SkillWingTests : IDisposable
         GameFixture.Frames(2);
     }
 
+    private static void ClickText(string text)
+    {
+        ClickObject(GameFixture.All<UILabel>("UIRole").First(l => l.text == text).transform.parent.gameObject);
+    }
+
     private static GameObject Upgrade(uint id, uint level, int stage)
     {
         return GameObject.Find(id + "&" + level + "&" + LSingleton<MCsv>.Instance.GetSkillLv(id, level + 1).needSpirit + "&" + stage);
@@ -133,6 +138,46 @@ public class SkillWingTests : IDisposable
 
         Assert.Contains(GameFixture.All<UISprite>("UIRole"), s => s.spriteName == skill.ico.ToString() && s.transform.parent.gameObject == slot);
         Assert.Equal(1, GameFixture.All<UILabel>("UIRole").Count(l => l.text == skill.title && l.transform.parent.gameObject.name == "set"));
+
+        ClickText(LSingleton<MCsv>.Instance.Str("role_back"));
+        Assert.Contains(GameFixture.All<UISprite>("UIRole"), s => s.spriteName == "12010");
+        Assert.Contains(GameFixture.All<UISprite>("UIRole"), s => s.spriteName == "12012");
+    }
+
+    [Fact]
+    public void ReopenedSkillPanelShowsSkillAndStageHighlights()
+    {
+        ECsvSkill skill = LSingleton<MCsv>.Instance.Get<ECsvSkill>(Skills(SkillType.Skill)[1]);
+        Program.Windows["skill"]();
+        Program.Windows["skill"]();
+
+        GameFixture.Click("UIRole", skill.title);
+
+        Assert.Contains(GameFixture.All<UISprite>("UIRole"), s => s.spriteName == "12010" && s.transform.parent.gameObject.name == skill.id.ToString());
+        Assert.Contains(GameFixture.All<UISprite>("UIRole"), s => s.spriteName == "12012");
+    }
+
+    [Fact]
+    public void SkillPanelWithASixthSkillBuildsTheFirstFive()
+    {
+        uint career = LSingleton<MRole>.Instance.eActor.career;
+        List<uint> five = Skills(SkillType.Skill);
+        Dictionary<uint, ECsvBase> table = LSingleton<MCsv>.Instance.GetDict<ECsvSkill>();
+        table[career * 1000 + 60] = new ECsvSkill { id = career * 1000 + 60, job = career, type = (int)SkillType.Skill, ico = 1, title = "Sixth", lvMax = 1, stageIds = new uint[2], stageLvMaxs = new uint[2] };
+        GameObject parent = new GameObject("SixSkills");
+        try
+        {
+            UIRoleSkill_Active panel = new UIRoleSkill_Active();
+            panel.Create(parent);
+            panel.Active = true;
+
+            Assert.Equal(five.Select(id => LSingleton<MCsv>.Instance.Get<ECsvSkill>(id).title), GameFixture.All<UILabel>("SixSkills").Where(l => uint.TryParse(l.transform.parent.gameObject.name, out uint _)).Select(l => l.text));
+        }
+        finally
+        {
+            table.Remove(career * 1000 + 60);
+            GameObject.Destroy(parent);
+        }
     }
 
     private void TakeWingFeathers()
@@ -176,6 +221,22 @@ public class SkillWingTests : IDisposable
     }
 
     [Fact]
+    public void StageUpReplyEnablesTheNewWingsCheckbox()
+    {
+        Program.Windows["wing"]();
+        GameFixture.RunUntil(() => LSingleton<MWing>.Instance.TheEWing != null && GameFixture.Label("UIBaseSystem", "Lv.") != null);
+        LSingleton<MWing>.Instance.TheEWing = new EWing(new SoulProtocol.WingGetMsg { stage = 1, level = LSingleton<MCsv>.Instance.Get<ECsvWingStage>(1).lvMax, showPro = 7500 });
+        LSingleton<UIWing>.Instance.Refresh(true);
+
+        LSingleton<MWing>.Instance.TheEWing = new EWing(new SoulProtocol.WingGetMsg { stage = 2 });
+        LSingleton<UIWing>.Instance.Refresh(new List<uint> { 2500 });
+        GameFixture.RunUntil(() => GameFixture.All<UILabel>("UIBaseSystem").Any(l => l.text == "R2"));
+        LSingleton<MWing>.Instance.TheEWing = null;
+
+        Assert.True(GameFixture.Label("UIBaseSystem", LSingleton<MCsv>.Instance.Str("Wing_Select")).transform.parent.GetComponent<Collider>().enabled);
+    }
+
+    [Fact]
     public void TalentGridPagesTwelveAtATime()
     {
         List<ECsvTalent> talents = LSingleton<MCsv>.Instance.JobToTalents((int)LSingleton<MRole>.Instance.eActor.career);
@@ -188,6 +249,32 @@ public class SkillWingTests : IDisposable
         Assert.Equal(talents.Skip(12).Select(t => t.title), GameFixture.All<UILabel>("ScrollGroup").Select(l => l.text));
         ClickObject(GameFixture.All<UISprite>("UIRole").First(s => s.spriteName == "3062").transform.parent.gameObject);
         Assert.Equal(12, GameFixture.All<UILabel>("ScrollGroup").Count());
+
+        uint career = LSingleton<MRole>.Instance.eActor.career;
+        Dictionary<uint, ECsvBase> table = LSingleton<MCsv>.Instance.GetDict<ECsvTalent>();
+        for (uint id = 4901; id <= 4912; id++)
+        {
+            table[id] = new ECsvTalent { id = id, jobs = new[] { career }, ico = 34001, title = "T" + id, lvMax = 3 };
+        }
+        GameObject parent = new GameObject("ManyTalents");
+        try
+        {
+            new UIRoleSkill_Passivity().Create(parent);
+            Transform grid = Child(parent.transform, "ScrollGroup");
+            Assert.Equal(talents.Count + 12, grid.childCount);
+            for (int k = 0; k < grid.childCount; k++)
+            {
+                Assert.Equal(new Vector3(10 + k / 12 * 510 + k % 4 * 130, -10 - k / 4 % 3 * 160), grid.GetChild(k).localPosition);
+            }
+        }
+        finally
+        {
+            for (uint id = 4901; id <= 4912; id++)
+            {
+                table.Remove(id);
+            }
+            GameObject.Destroy(parent);
+        }
     }
 
     [Fact]
@@ -217,5 +304,10 @@ public class SkillWingTests : IDisposable
         GameFixture.RunUntil(() => ++frames > 40);
 
         Assert.Equal(Skills(SkillType.Rune).Count, Child(Child(GameObject.Find("UIRole").transform, "rune"), "ScrollGroup").childCount);
+
+        ClickText(LSingleton<MCsv>.Instance.Str("rune"));
+        Assert.NotNull(GameFixture.Label("UIRole", LSingleton<MCsv>.Instance.Str("rune_effect")));
+        ClickText(LSingleton<MCsv>.Instance.Str("role_back"));
+        Assert.Null(GameFixture.Label("UIRole", LSingleton<MCsv>.Instance.Str("rune_effect")));
     }
 }
