@@ -35,14 +35,14 @@ public class CShop : LSingleton<CShop>
         {
             // SDK-shop builds open the Vip shop first, because recharge is handed to the platform
             // store.
-            ReqGet((MShop.Type)MShop.Type.Vip);
+            ReqGet(MShop.Type.Vip);
         }
         else
         {
             if(SConfig.IsOtb())
-                ReqGet((MShop.Type)MShop.Type.Fashion);
+                ReqGet(MShop.Type.Fashion);
             else
-                ReqGet((MShop.Type)MShop.Type.Recharge);
+                ReqGet(MShop.Type.Recharge);
         }
     }
 
@@ -61,7 +61,7 @@ public class CShop : LSingleton<CShop>
             SdkFunc.Instance.ReCharge("", "", "", "", 1, 1, "", 1, "",limit,isFirst);
         }
         else
-            ReqGet((MShop.Type)MShop.Type.Recharge, backUi, backArg);
+            ReqGet(MShop.Type.Recharge, backUi, backArg);
     }
 
     /// <summary>
@@ -500,7 +500,7 @@ public class CShop : LSingleton<CShop>
         else if(SConfig.sdktype == 112)
             SdkFunc.Instance.ReCharge(orderId,productPrice,1,waresId);
         else if( SConfig.IsEN() || SConfig.IsJP())
-            SdkFunc.Instance.ReCharge(orderId, billTitle, productDict[productId], productName, productPrice, 1, LSingleton<MRole>.Instance.eActor.id.ToString(), (int)LSingleton<MCenterServer>.Instance.GetCurServerInfo().id,time,goodsid,signature);
+            SdkFunc.Instance.ReCharge(orderId, billTitle, productDict[productId], productName, productPrice, 1, LSingleton<MRole>.Instance.eActor.id.ToString(), LSingleton<MCenterServer>.Instance.GetCurServerInfo().id, time,goodsid,signature);
         else
             SdkFunc.Instance.ReCharge(orderId, billTitle, productId, productName, productPrice, 1, LSingleton<MRole>.Instance.eActor.id.ToString(), (int)LSingleton<MCenterServer>.Instance.GetCurServerInfo().merge_id,time,goodsid,signature);
 

@@ -79,7 +79,7 @@ public class UIGuildManage : UISingleton<UIGuildManage>
 
             // Jobs 0 and 1 start with the member page type; any higher job starts with the request
             // page type. ChangeNotice uses the same job < 2 cut-off.
-            if ((int)memData.jobs <= 1)
+            if (memData.jobs <= 1)
             {
                 m_ListView.SetPageType(GUILD_MAMAGE_PAGE.MANAGE_PAGE_MEMBER);
             }
@@ -195,7 +195,7 @@ public class UIGuildManage : UISingleton<UIGuildManage>
 
         // Only type 0 and the request page clear the group here. The world page relies on existing
         // rows to append new ones.
-        if( (int)nType == 0 ||
+        if(nType == 0 ||
             nType == GUILD_MAMAGE_PAGE.MANAGE_PAGE_REQUEST )
         {
             m_ListView.ClearScrollGroup();
@@ -685,7 +685,7 @@ public class UIGuildManage : UISingleton<UIGuildManage>
 			if(m_ipNoticeText != null && m_ipNoticeText.text != "")
 			{
 				EGuildMemData tMem = LSingleton<MGuild>.Instance.GetMemData( LSingleton<MGuild>.Instance.GetRoleData().role_id );
-				if(tMem != null && (int)tMem.jobs < 2)
+				if(tMem != null && tMem.jobs < 2)
 				{
 					LSingleton<CGuild>.Instance.SendGuildOp( OP_GUILD_TYPE.OP_GUILD_TYPE_NOTICE, 0, m_ipNoticeText.text);
 				}

@@ -221,7 +221,7 @@ public class UILogin : UISingleton<UILogin>
             if (logoSprite != null)
             {
                 // LogoRange must return at least two values: width first, then height.
-                logoSprite.LocalScal = new Vector3((float)SdkFunc.Instance.LogoRange()[0], (float)SdkFunc.Instance.LogoRange()[1], 1);
+                logoSprite.LocalScal = new Vector3(SdkFunc.Instance.LogoRange()[0], SdkFunc.Instance.LogoRange()[1], 1);
                 logoSprite.LocalPosition = new Vector3(0, 200, 0);
             }
         }

@@ -63,7 +63,7 @@ public class UIRoleSkill_Active : LSingleton<UIRoleSkill_Active>
 		new FUILabel(mGo, LSingleton<MCsv>.Instance.Str("my_skill"), 11101715, new FVector2(-500, 188f), UIWidget.Pivot.TopLeft);
 
 		List<uint> csvs = LSingleton<MCsv>.Instance.GetSkill_ByJobType(
-			(uint)LSingleton<MRole>.Instance.eActor.career, SkillType.Skill);
+			LSingleton<MRole>.Instance.eActor.career, SkillType.Skill);
 		// More than five skills would overflow mBtnSkills, so only the first five are built.
 		if (csvs == null || csvs.Count > 5)
 		{

@@ -145,7 +145,7 @@ public class UIRoleSkill_Ex : LSingleton<UIRoleSkill_Ex>
     {
         // Only the first Ex skill for the job is used; an empty list would throw on skillList[0],
         // and only null is checked.
-        List<uint> skillList = LSingleton<MCsv>.Instance.GetSkill_ByJobType((uint)LSingleton<MRole>.Instance.eActor.career, SkillType.Ex);
+        List<uint> skillList = LSingleton<MCsv>.Instance.GetSkill_ByJobType(LSingleton<MRole>.Instance.eActor.career, SkillType.Ex);
         if(skillList == null)
         {
             return;
@@ -297,7 +297,7 @@ public class UIRoleSkill_Ex : LSingleton<UIRoleSkill_Ex>
         }
         else
         {
-            List<uint> skillList = LSingleton<MCsv>.Instance.GetSkill_ByJobType((uint)LSingleton<MRole>.Instance.eActor.career, SkillType.Ex);
+            List<uint> skillList = LSingleton<MCsv>.Instance.GetSkill_ByJobType(LSingleton<MRole>.Instance.eActor.career, SkillType.Ex);
             ECsvSkill csv = LSingleton<MCsv>.Instance.Get<ECsvSkill>(skillList[0]);
             uint curLv = LSingleton<MRole>.Instance.eActor.eSkill.exLv;
 

@@ -324,7 +324,7 @@ public class UIShop : UISingleton<UIShop>
 			// Sale price is the list price times the discount factor, truncated and never below 1.
 			// Example: 99 at 0.85 shows 84; 1 at 0.3 truncates to 0 and shows 1.
 			uint saleNum = (uint)(eItem.priceNum * eItem.discount);
-			saleNum = (uint)(saleNum > 0 ? saleNum : 1);
+			saleNum = saleNum > 0 ? saleNum : 1;
 			FUILabel Label_PriceNum2 = new FUILabel(Panel_Item.GameObj, saleNum.ToString(), 11101015, new FVector2(Label_PriceNum1.LocalPosition.x, Label_PriceNum1.LocalPosition.y - 30), FUISprite.Pivot.Left);
 			LUtil.UseVariable(Label_PriceNum2);
 			FUISprite Sprite_Discount = FUISprite.Create(Panel_Item.GameObj, 1100, new FVector2(200, 34.7f), FUISprite.Pivot.None);
@@ -788,7 +788,7 @@ public class UIShop : UISingleton<UIShop>
 			
 			// Same sale-price rule as for items: truncated and never below 1.
 			uint saleNum = (uint)(eItem.priceNum * eItem.discount);
-			saleNum = (uint)(saleNum > 0 ? saleNum : 1);
+			saleNum = saleNum > 0 ? saleNum : 1;
 			FUILabel Label_PriceNum2 = new FUILabel(Panel_Item.GameObj, saleNum.ToString(), 11101015, new FVector2(Label_PriceNum1.LocalPosition.x, Label_PriceNum1.LocalPosition.y - 30), FUISprite.Pivot.Left);
 			LUtil.UseVariable(Label_PriceNum2);
 			FUISprite Sprite_Discount = FUISprite.Create(Panel_Item.GameObj, 1100, new FVector2(200, 34.7f), FUISprite.Pivot.None);

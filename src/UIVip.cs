@@ -124,7 +124,7 @@ public class UIVip : IFUI.UISingleton<UIVip>
         _ExpLine.FillDirection = UISprite.FillDirection.Horizontal;
         // Fraction of the bar to fill, from 0 to 1. For example, 30 / 120 gives 0.25, a
         // quarter-filled bar.
-        _ExpLine.FillAmount = (float)MVip.Instance.mExp / (float)MVip.Instance.mNextExp;
+        _ExpLine.FillAmount = MVip.Instance.mExp / (float)MVip.Instance.mNextExp;
 
 
         ////////////////////////////////////////////////

@@ -153,7 +153,7 @@ public class UIWing : LSingleton<UIWing>
             mEActor.avatar.scale *= 1.25f;
             AssetManager<ActorManager>.Instance.UISpawn(mEActor, panel_left.transform, new Vector2(0, -160), new Vector3(0, 175, 0));
 
-            mUi.Label_ExpType = new FUILabel(panel_left.GameObj, LSingleton<MCsv>.Instance.Str("exp", (string[])null), 11101815, new FVector2(-235, -208));
+            mUi.Label_ExpType = new FUILabel(panel_left.GameObj, LSingleton<MCsv>.Instance.Str("exp", null), 11101815, new FVector2(-235, -208));
             FUI.SpriteWithId(panel_left.GameObj, 2073, UIWidget.Pivot.Left, new FVector4(420, 42, -190, -210));
             mUi.Sprite_Exp = FUI.SpriteWithId(panel_left.GameObj, 1014, UIWidget.Pivot.Left, new FVector4(410, 24, -186, -210));
             mUi.Sprite_Exp.Type = UISprite.Type.Filled;
@@ -164,8 +164,8 @@ public class UIWing : LSingleton<UIWing>
             // Days before the bless progress is cleared, read from cost data. It is used for the
             // second bless line.
             mBlessClear = LSingleton<MCsv>.Instance.Cost(MCsv.Cost_Bless);
-            mUi.Label_Bless1 = new FUILabel(panel_left.GameObj, LSingleton<MCsv>.Instance.Str("Wing_Bless1", (string[])null), 10102015, new FVector2(0, -175));
-            mUi.Label_Bless2 = new FUILabel(panel_left.GameObj, LSingleton<MCsv>.Instance.Str("Wing_Bless2", (string[])null), 10101815, new FVector2(0, -245));
+            mUi.Label_Bless1 = new FUILabel(panel_left.GameObj, LSingleton<MCsv>.Instance.Str("Wing_Bless1", null), 10102015, new FVector2(0, -175));
+            mUi.Label_Bless2 = new FUILabel(panel_left.GameObj, LSingleton<MCsv>.Instance.Str("Wing_Bless2", null), 10101815, new FVector2(0, -245));
 
             mUi.Button_Prev = new FUIButton(panel_left.GameObj, 3062, "");
             mUi.Button_Prev.LocalScal = new Vector3(63, 74, 1);
@@ -181,7 +181,7 @@ public class UIWing : LSingleton<UIWing>
             button_tips.LocalPosition = new Vector3(-330, 230, button_tips.LocalPosition.z);
             button_tips.AddEvent(FEventType.OnClick, OnTips, true);
 
-            mUi.Button_Select = new FUIButton(panel_left.GameObj, 3141, 3138, LSingleton<MCsv>.Instance.Str("Wing_Select", (string[])null), 10102315);
+            mUi.Button_Select = new FUIButton(panel_left.GameObj, 3141, 3138, LSingleton<MCsv>.Instance.Str("Wing_Select", null), 10102315);
             mUi.Button_Select.Label.LocalPosition = new Vector3(95, 0, 0);
             mUi.Button_Select.BoxCollider.size = new Vector3(80, 80, 0);
             mUi.Button_Select.LocalPosition = new Vector3(140, 230, 0);
@@ -223,7 +223,7 @@ public class UIWing : LSingleton<UIWing>
             FUISprite cost_specify_spite = FUISprite.Create(panel_right.GameObj, 5008, new FVector2(0, -50));
             cost_specify_spite.LocalScal = new Vector3(445, 7);
 
-            mUi.Button_Cost = new FUIButton(panel_right.GameObj, 6031, 01301001, LSingleton<MCsv>.Instance.Str("Cost", (string[])null), 10101815);
+            mUi.Button_Cost = new FUIButton(panel_right.GameObj, 6031, 01301001, LSingleton<MCsv>.Instance.Str("Cost", null), 10101815);
             mUi.Button_Cost.LocalScal = new Vector3(90, 90, 1);
             mUi.Button_Cost.LocalPosition = new Vector3(-70, -110, mUi.Button_Cost.LocalPosition.z);
             mUi.Button_Cost.Label.LocalPosition = new Vector3(-90, 0, mUi.Button_Cost.Label.LocalPosition.z);
@@ -323,8 +323,8 @@ public class UIWing : LSingleton<UIWing>
         float expFillAmount = 1;
         if (mIsUpLevel)
         {
-            string btnUpstr = LSingleton<MCsv>.Instance.Str("up_level", (string[])null);
-            string btnAutoUpstr = LSingleton<MCsv>.Instance.Str("auto_up_level", (string[])null);
+            string btnUpstr = LSingleton<MCsv>.Instance.Str("up_level", null);
+            string btnAutoUpstr = LSingleton<MCsv>.Instance.Str("auto_up_level", null);
             string expStr = mTmpEWing.exp + " / " + mCsvWingLevel.exp;
             expFillAmount = (float)mTmpEWing.exp / mCsvWingLevel.exp;
 
@@ -383,7 +383,7 @@ public class UIWing : LSingleton<UIWing>
 
             mUi.Sprite_Exp.FillAmount = expFillAmount;
             mUi.Label_Exp.text = expStr;
-            mUi.Label_ExpType.text = LSingleton<MCsv>.Instance.Str("exp", (string[])null);
+            mUi.Label_ExpType.text = LSingleton<MCsv>.Instance.Str("exp", null);
 
             mUi.Button_Up.Label.text = btnUpstr;
             mUi.Button_AutoUp.Label.text = btnAutoUpstr;
@@ -393,9 +393,9 @@ public class UIWing : LSingleton<UIWing>
         }
         else
         {
-            string btnUpstr = LSingleton<MCsv>.Instance.Str("up_stage", (string[])null);
-            string btnAutoUpstr = LSingleton<MCsv>.Instance.Str("auto_up_stage", (string[])null);
-            string expStr = LSingleton<MCsv>.Instance.Str("bless", (string[])null);
+            string btnUpstr = LSingleton<MCsv>.Instance.Str("up_stage", null);
+            string btnAutoUpstr = LSingleton<MCsv>.Instance.Str("auto_up_stage", null);
+            string expStr = LSingleton<MCsv>.Instance.Str("bless", null);
             // Bless progress is shown out of a fixed 10000. Anything at or above that is clamped,
             // so the bar never overfills.
             if (mTmpEWing.showPro < 10000)
@@ -409,7 +409,7 @@ public class UIWing : LSingleton<UIWing>
                 expFillAmount = 1;
             }
 
-            mUi.Label_Vip.text = LSingleton<MCsv>.Instance.Str("Wing_Vip2", (string[])null);
+            mUi.Label_Vip.text = LSingleton<MCsv>.Instance.Str("Wing_Vip2", null);
 
             // A stage with no stage-up item (itemStageUp of 0) is treated as the last stage. The
             // cost display is cleared and both upgrade buttons are disabled.
@@ -476,7 +476,7 @@ public class UIWing : LSingleton<UIWing>
 
             mUi.Sprite_Exp.FillAmount = expFillAmount;
             mUi.Label_Exp.text = expStr;
-            mUi.Label_ExpType.text = LSingleton<MCsv>.Instance.Str("bless", (string[])null);
+            mUi.Label_ExpType.text = LSingleton<MCsv>.Instance.Str("bless", null);
             mUi.Button_Up.Label.text = btnUpstr;
             mUi.Button_AutoUp.Label.text = btnAutoUpstr;
 
@@ -818,7 +818,7 @@ public class UIWing : LSingleton<UIWing>
                 {
                     attrStr += "\n\t";
                 }
-                attrStr = attrStr + LSingleton<MCsv>.Instance.Str(e.Key.ToString(), (string[])null) + ":" + string.Format("{0,6}", e.Value) + "   ";
+                attrStr = attrStr + LSingleton<MCsv>.Instance.Str(e.Key.ToString(), null) + ":" + string.Format("{0,6}", e.Value) + "   ";
                 ++iii;
             }
 
