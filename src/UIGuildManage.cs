@@ -518,7 +518,7 @@ public class UIGuildManage : UISingleton<UIGuildManage>
     void BuildWindow( object obj, object arg, object isPress )
     {
         LSingleton<CScene>.Instance.TransferScene( 5 );
-        FUITool.UIAnimation( (obj as FUIBase).transform, 7, null, null );
+        FUITool.UIAnimation( (obj as FUIBase).transform, (uint)AnimationClip.UITypeSmall, null, null );
     }
 
     /// <summary>
@@ -703,7 +703,7 @@ public class UIGuildManage : UISingleton<UIGuildManage>
             bool bPress = (bool)isPress;
             if( bPress == true )
             {
-                FUITool.UIAnimation( ( obj as FUIBase ).transform, 7, null, null );
+                FUITool.UIAnimation( ( obj as FUIBase ).transform, (uint)AnimationClip.UITypeSmall, null, null );
                 return;
             }
 

@@ -135,14 +135,14 @@ public class UIInheritLogin : UISingleton<UIInheritLogin>
     private void OnClose(object ReceiveObj, object Arguments, object BackArg)
     {
         FUIButton btn = (FUIButton)ReceiveObj;
-        FUITool.UIAnimation(btn.transform, 7);
+        FUITool.UIAnimation(btn.transform, (uint)AnimationClip.UITypeSmall);
         DestoryUI();
     }
 
     private void OnRefreshImgPress(object ReceiveObj, object Arguments, object BackArg)
     {
         FUIButton btn = (FUIButton)ReceiveObj;
-        FUITool.UIAnimation(btn.transform, 7);
+        FUITool.UIAnimation(btn.transform, (uint)AnimationClip.UITypeSmall);
         // Both the refresh and confirm actions do something only on the JP build.
         if ( SConfig.IsJP())
         {
@@ -153,7 +153,7 @@ public class UIInheritLogin : UISingleton<UIInheritLogin>
     private void OnInheritLoginPress(object ReceiveObj, object Arguments, object BackArg)
     {
         FUIButton btn = (FUIButton)ReceiveObj;
-        FUITool.UIAnimation(btn.transform, 7);
+        FUITool.UIAnimation(btn.transform, (uint)AnimationClip.UITypeSmall);
         if (SConfig.IsJP())
         {
             if (isFaxing)

@@ -42,7 +42,7 @@ public class UILogin : UISingleton<UILogin>
 
     protected override  uint OnActiveTween()
     {
-        return 5;
+        return (uint)AnimationClip.UITypePopup;
     }
     
     public void RefreshUI()
@@ -347,7 +347,7 @@ public class UILogin : UISingleton<UILogin>
         else
         {
             FUIButton btn = (FUIButton)ReceiveObj;
-            FUITool.UIAnimation(btn.transform, 7, null, null);
+            FUITool.UIAnimation(btn.transform, (uint)AnimationClip.UITypeSmall, null, null);
         }
     }
 
@@ -379,7 +379,7 @@ public class UILogin : UISingleton<UILogin>
         else
         {
             FUIButton btn = (FUIButton)ReceiveObj;
-            FUITool.UIAnimation(btn.transform, 7, null, null);
+            FUITool.UIAnimation(btn.transform, (uint)AnimationClip.UITypeSmall, null, null);
         }
     }
 

@@ -293,7 +293,7 @@ public class UIPata_challenge : UIPata_base
 		// release.
 		if ((bool)backArg)
 		{
-			IFUI.FUITool.UIAnimation(((IFUI.FUIButton)ReceiveObj).transform, 7u);
+			IFUI.FUITool.UIAnimation(((IFUI.FUIButton)ReceiveObj).transform, (uint)AnimationClip.UITypeSmall);
 			return;
 		}
 		// The picker starts from the floor shown now and reports the choice back through the int
@@ -316,7 +316,7 @@ public class UIPata_challenge : UIPata_base
 	{
 		if ((bool)backArg)
 		{
-			IFUI.FUITool.UIAnimation(((IFUI.FUIButton)ReceiveObj).transform, 7u);
+			IFUI.FUITool.UIAnimation(((IFUI.FUIButton)ReceiveObj).transform, (uint)AnimationClip.UITypeSmall);
 			return;
 		}
 		IFUI.FUIButton fUIButton = ReceiveObj as IFUI.FUIButton;

@@ -859,7 +859,7 @@ public class UIRoleSkill_Active : LSingleton<UIRoleSkill_Active>
 	/// <param name="backArg"></param>
 	private void OnClickSkillUpgrade(object ReceiveObj, object Arguments, object backArg)
 	{
-		FUITool.UIAnimation((ReceiveObj as FUIBase).transform, 7, null, null);
+		FUITool.UIAnimation((ReceiveObj as FUIBase).transform, (uint)AnimationClip.UITypeSmall, null, null);
 
 		FUIButton btn = ReceiveObj as FUIButton;
 		//按钮名称格式：id&lv&needSpirit&skilllvindex
@@ -895,7 +895,7 @@ public class UIRoleSkill_Active : LSingleton<UIRoleSkill_Active>
 		// release.
 		if ((bool)backArg == true)
 		{
-			FUITool.UIAnimation((ReceiveObj as FUIButton).transform, 7, null, null);
+			FUITool.UIAnimation((ReceiveObj as FUIButton).transform, (uint)AnimationClip.UITypeSmall, null, null);
 		}
 		else
 		{

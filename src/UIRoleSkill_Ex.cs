@@ -293,7 +293,7 @@ public class UIRoleSkill_Ex : LSingleton<UIRoleSkill_Ex>
         // runs on release.
         if ((bool)backArg)
         {
-            FUITool.UIAnimation(((FUIButton)ReceiveObj).transform, 7);
+            FUITool.UIAnimation(((FUIButton)ReceiveObj).transform, (uint)AnimationClip.UITypeSmall);
         }
         else
         {

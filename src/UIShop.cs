@@ -1238,7 +1238,7 @@ public class UIShop : UISingleton<UIShop>
 	{
 		if ((bool)backargs)
 		{
-			FUITool.UIAnimation(((FUIButton)obj).transform, 7);
+			FUITool.UIAnimation(((FUIButton)obj).transform, (uint)AnimationClip.UITypeSmall);
 			// Shows the loading overlay for 3.5 seconds, longer than the 3 second repeat window
 			// below.
 			UIMomentLoad.Instance.Create(3.5f);
@@ -1279,7 +1279,7 @@ public class UIShop : UISingleton<UIShop>
 			mIsPlayerClose = true;
 			DestoryUI();
 		}else{
-			FUITool.UIAnimation(((FUIButton)obj).transform, 7);
+			FUITool.UIAnimation(((FUIButton)obj).transform, (uint)AnimationClip.UITypeSmall);
 		}
 	}
 }

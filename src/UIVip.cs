@@ -254,7 +254,7 @@ public class UIVip : IFUI.UISingleton<UIVip>
         bool _isPress = (bool)backargs;
         if (_isPress)
         {
-            FUITool.UIAnimation(_btn.transform, 7);
+            FUITool.UIAnimation(_btn.transform, (uint)AnimationClip.UITypeSmall);
         }
         else
         {
@@ -268,7 +268,7 @@ public class UIVip : IFUI.UISingleton<UIVip>
         bool _isPress = (bool)backargs;
         if (_isPress)
         {
-            FUITool.UIAnimation((obj as FUIButton).transform, 7);
+            FUITool.UIAnimation((obj as FUIButton).transform, (uint)AnimationClip.UITypeSmall);
         }
         else
         {
@@ -285,7 +285,7 @@ public class UIVip : IFUI.UISingleton<UIVip>
         bool _isPress = (bool)backargs;
         if (_isPress)
         {
-            FUITool.UIAnimation((obj as FUIButton).transform, 7);
+            FUITool.UIAnimation((obj as FUIButton).transform, (uint)AnimationClip.UITypeSmall);
         }
         else
         {
@@ -302,7 +302,7 @@ public class UIVip : IFUI.UISingleton<UIVip>
         bool _isPress = (bool)backargs;
         if (_isPress)
         {
-            FUITool.UIAnimation((obj as FUIButton).transform, 7);
+            FUITool.UIAnimation((obj as FUIButton).transform, (uint)AnimationClip.UITypeSmall);
         }
         else
         {
@@ -499,7 +499,7 @@ public class UIVip : IFUI.UISingleton<UIVip>
         bool _isPress = (bool)backargs;
         if (_isPress)
         {
-            FUITool.UIAnimation((obj as FUIButton).transform, 7);
+            FUITool.UIAnimation((obj as FUIButton).transform, (uint)AnimationClip.UITypeSmall);
         }
         else
         {
@@ -525,7 +525,7 @@ public class UIVip : IFUI.UISingleton<UIVip>
         bool _isPress = (bool)backargs;
         if (_isPress)
         {
-            FUITool.UIAnimation((obj as FUIButton).transform, 7);
+            FUITool.UIAnimation((obj as FUIButton).transform, (uint)AnimationClip.UITypeSmall);
         }
         else
             CShop.Instance.ReqGetRecharge();
@@ -542,7 +542,7 @@ public class UIVip : IFUI.UISingleton<UIVip>
         if (!_isPress)
             return;
         // animation
-        FUITool.UIAnimation((obj as FUIButton).transform, 7);
+        FUITool.UIAnimation((obj as FUIButton).transform, (uint)AnimationClip.UITypeSmall);
 
         uint _index = (uint)args;
 
