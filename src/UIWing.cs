@@ -597,10 +597,10 @@ public class UIWing : LSingleton<UIWing>
 
     void OnTweenFinish(UITweener tween, object arg)
     {
-        GameObject obj = (GameObject)arg;
-        if (obj != null)
+        GameObject panel = (GameObject)arg;
+        if (panel != null)
         {
-            GameObject.DestroyImmediate(obj);
+            GameObject.DestroyImmediate(panel);
         }
     }
 
@@ -809,17 +809,17 @@ public class UIWing : LSingleton<UIWing>
         attrStr = "[10101815]";
         if (attr != null)
         {
-            int iii = 0;
+            int attrIndex = 0;
             float[] cvalue = new float[17];
             foreach (var e in attr)
             {
                 cvalue[(int)e.Key] = e.Value;
-                if (iii == 1 || iii == 3)
+                if (attrIndex == 1 || attrIndex == 3)
                 {
                     attrStr += "\n\t";
                 }
                 attrStr = attrStr + LSingleton<MCsv>.Instance.Str(e.Key.ToString(), null) + ":" + string.Format("{0,6}", e.Value) + "   ";
-                ++iii;
+                ++attrIndex;
             }
 
             combat += (uint)SCommon.CalcCombat((SCommon.Career)LSingleton<MRole>.Instance.eRole.career, cvalue);
