@@ -62,14 +62,14 @@ public class UIRoleSkill_Active : LSingleton<UIRoleSkill_Active>
 
 		new FUILabel(mGo, LSingleton<MCsv>.Instance.Str("my_skill"), 11101715, new FVector2(-500, 188f), UIWidget.Pivot.TopLeft);
 
-		List<uint> csvs = LSingleton<MCsv>.Instance.GetSkill_ByJobType(
+		List<uint> skillIds = LSingleton<MCsv>.Instance.GetSkill_ByJobType(
 			LSingleton<MRole>.Instance.eActor.career, SkillType.Skill);
 		// More than five skills would overflow mBtnSkills, so only the first five are built.
-		if (csvs == null || csvs.Count > 5)
+		if (skillIds == null || skillIds.Count > 5)
 		{
 			LUtil.LogWarning("Skill error, or count illegal, more than 5", false);
-			if (csvs == null) return;
-			csvs = csvs.GetRange(0, 5);
+			if (skillIds == null) return;
+			skillIds = skillIds.GetRange(0, 5);
 		}
 
 		FUILabel lb;
@@ -79,9 +79,9 @@ public class UIRoleSkill_Active : LSingleton<UIRoleSkill_Active>
 		// Always five slots; unused ones stay null, which is why every loop over mBtnSkills skips
 		// null entries.
 		mBtnSkills = new FUIButton[5];
-		for (int i = 0; i < csvs.Count; i++)
+		for (int i = 0; i < skillIds.Count; i++)
 		{
-			uint id = csvs[i];
+			uint id = skillIds[i];
 
 			mBtnSkills[i] = new FUIButton(mGo, 12015, "", -1);
 			btn = mBtnSkills[i];
@@ -799,8 +799,7 @@ public class UIRoleSkill_Active : LSingleton<UIRoleSkill_Active>
 				}
 				else spr.IconId = csvSkill.ico;
 
-				FUILabel name = mLbSetSkills[i];
-				name.text = csvSkill.title;
+				mLbSetSkills[i].text = csvSkill.title;
 
 				mBtnSetSkills[i].MiddleSprite.Active = true;
 			}
@@ -863,21 +862,21 @@ public class UIRoleSkill_Active : LSingleton<UIRoleSkill_Active>
 
 		FUIButton btn = ReceiveObj as FUIButton;
 		//按钮名称格式：id&lv&needSpirit&skilllvindex
-		string[] retStr = btn.Name.Split('&');
+		string[] nameParts = btn.Name.Split('&');
 		// Any malformed name silently aborts the upgrade.
-		if (retStr.Length != 4) return;
+		if (nameParts.Length != 4) return;
 		//具体参数解析
 		uint id = 0;
-		if (!uint.TryParse(retStr[0], out id)) return;
+		if (!uint.TryParse(nameParts[0], out id)) return;
 
 		uint skillLv = 0;
-		if (!uint.TryParse(retStr[1], out skillLv)) return;
+		if (!uint.TryParse(nameParts[1], out skillLv)) return;
 
 		uint needSpirit = 0;
-		if (!uint.TryParse(retStr[2], out needSpirit)) return;
+		if (!uint.TryParse(nameParts[2], out needSpirit)) return;
 
 		int skillLvIndex = 0;
-		if (!int.TryParse(retStr[3], out skillLvIndex)) return;
+		if (!int.TryParse(nameParts[3], out skillLvIndex)) return;
 
 		// Selects the upgraded stage before the request so the description matches it when the
 		// reply refreshes the panel.
