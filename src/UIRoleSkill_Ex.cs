@@ -246,7 +246,7 @@ public class UIRoleSkill_Ex : LSingleton<UIRoleSkill_Ex>
 
         ECsvSkill csv;
         FUIButton btn;
-        int groupCount = 0;
+        int page = 0;
         for(int i = 0, imax = runeList.Count; i < imax; i++)
         {
             // A rune id with no csv row gives null and throws on csv.ico.
@@ -255,8 +255,8 @@ public class UIRoleSkill_Ex : LSingleton<UIRoleSkill_Ex>
 
             // Eight runes per page in two rows of four. Example: i = 13 gives page 1, column 1,
             // row 1, so x = 480 + 120 = 600, y = -120.
-            groupCount = i / 8;
-            btn.LocalPosition = new Vector3(groupCount * 480 + 120 * (i % 4),
+            page = i / 8;
+            btn.LocalPosition = new Vector3(page * 480 + 120 * (i % 4),
                                             -120 * (i % 8 / 4));
             mSGRunes.AddObject(btn.GameObj);
         }
