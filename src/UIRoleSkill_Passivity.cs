@@ -123,11 +123,11 @@ public class UIRoleSkill_Passivity : LSingleton<UIRoleSkill_Passivity>
 
     public void SetInfo()
     {
-		Dictionary<uint, uint> talent = LSingleton<MRole>.Instance.eActor.eSkill.passive;
+		Dictionary<uint, uint> learnedLvs = LSingleton<MRole>.Instance.eActor.eSkill.passive;
 		// TryGetValue writes 0 when the talent is not learned, so unlearned talents show as level
 		// 0.
 		mISelectedLv = 0;// 当前该技能的等级。
-		talent.TryGetValue(mISelectedSkillID, out mISelectedLv); 
+		learnedLvs.TryGetValue(mISelectedSkillID, out mISelectedLv); 
 		
 
 		Dictionary<uint, ECsvBase> talentDict = LSingleton<MCsv>.Instance.GetDict<ECsvTalent>();
@@ -147,8 +147,8 @@ public class UIRoleSkill_Passivity : LSingleton<UIRoleSkill_Passivity>
 			LUtil.LogWarning("(passivity skill)csv id line not exist , id = "+mISelectedSkillID);				
 			return;
 		}
-		ECsvTalent talentTalent = (ECsvTalent)talentBase;
-		mLbTitle.text = talentTalent.title;
+		ECsvTalent talentCsv = (ECsvTalent)talentBase;
+		mLbTitle.text = talentCsv.title;
 		
         //当前属性
         mLbCurLv.text = LSingleton<MCsv>.Instance.Str("current_lv") + mISelectedLv.ToString() + LSingleton<MCsv>.Instance.Str("effect") + ":";
@@ -171,7 +171,7 @@ public class UIRoleSkill_Passivity : LSingleton<UIRoleSkill_Passivity>
         //下一级属性
         mLbNextLv.transform.localPosition = new Vector3(mLbCurLv.LocalPosition.x, mLbCurLvText.LocalPosition.y - mLbCurLvText.LocalScal.y - 20f); 
 
-		int lvMax = talentTalent.lvMax;
+		int lvMax = talentCsv.lvMax;
         // Once maxed, the method returns early; the requirement labels are re-shown further down
         // for other talents.
         if (mISelectedLv >= lvMax)
@@ -261,10 +261,10 @@ public class UIRoleSkill_Passivity : LSingleton<UIRoleSkill_Passivity>
 		    return;
 	    }			
 		// Same key as the next-level row in SetInfo: id*100 + current level.
-		uint needTalentLv = mISelectedSkillID * 100 + curLv;
-		ECsvTalentLv nextLvLine = (ECsvTalentLv)talentLvDict[needTalentLv];
+		uint nextLvId = mISelectedSkillID * 100 + curLv;
+		ECsvTalentLv nextLvLine = (ECsvTalentLv)talentLvDict[nextLvId];
 		if(nextLvLine == null){
-			LUtil.LogWarning("(on click passivity skill) lv line not exist , id = "+needTalentLv);				
+			LUtil.LogWarning("(on click passivity skill) lv line not exist , id = "+nextLvId);				
 			return;
 		}
 		int needLv = nextLvLine.needLv;
