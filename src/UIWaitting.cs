@@ -7,7 +7,7 @@ public class UIMomentLoad : LSingleton<UIMomentLoad> {
 
     private GameObject MomentLoadObj;
    
-    private float startTime;
+    private float expiryTime;
     private float lastDelatTime;
 
     //旋转方向， 角度走表
@@ -32,14 +32,14 @@ public class UIMomentLoad : LSingleton<UIMomentLoad> {
         if (MomentLoadObj != null) {
             // Holds the expiry moment rather than a start: at Time.time 10 with the default 5
             // seconds it is 15.
-            startTime = Time.time + mDeleteTime;
+            expiryTime = Time.time + mDeleteTime;
             lastDelatTime = Time.time;
             if (!MomentLoadObj.activeSelf) {
                 MomentLoadObj.SetActive(true);
             }
         } else {
             MomentLoadObj = FUISprite.Create(FUITool.PanelBase, Resources.Load(IconName) as Texture).GameObj;
-            startTime = Time.time + mDeleteTime;
+            expiryTime = Time.time + mDeleteTime;
             lastDelatTime = Time.time;
         }
     }
@@ -47,7 +47,7 @@ public class UIMomentLoad : LSingleton<UIMomentLoad> {
 
     public void OnUpdate(object obj = null, object arg = null, object n = null) {
         // Destroys once the expiry stored by Create has passed.
-        if (startTime < Time.time) {
+        if (expiryTime < Time.time) {
             DestoryUI();
             return;
         }
