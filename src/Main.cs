@@ -133,15 +133,15 @@ public class Main : MonoBehaviour
 			yield break;
 		}
 
-		JsonData jsonData = JsonMapper.ToObject(www.text);
+		JsonData streamingVersion = JsonMapper.ToObject(www.text);
 
 		//save version to files
 		string jsonText = File.ReadAllText(AppConf.PersistentDataPath+RootVersionFileName);
-		JsonData json = JsonMapper.ToObject(jsonText);
-		json["mainVersion"] = jsonData["mainVersion"].ToString();
-		File.WriteAllText(AppConf.PersistentDataPath+RootVersionFileName,json.ToJson());
+		JsonData persistentVersion = JsonMapper.ToObject(jsonText);
+		persistentVersion["mainVersion"] = streamingVersion["mainVersion"].ToString();
+		File.WriteAllText(AppConf.PersistentDataPath+RootVersionFileName,persistentVersion.ToJson());
 
-		string mainVersion = jsonData["mainVersion"].ToString();
+		string mainVersion = streamingVersion["mainVersion"].ToString();
 		// mainVersion must be an integer string, otherwise Convert.ToInt32 throws and the
 		// coroutine ends.
 		SConfig.StreamingMainVersion = Convert.ToInt32(mainVersion);
