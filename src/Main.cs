@@ -659,8 +659,7 @@ public class Main : MonoBehaviour
 			mStringBuilder.Remove(0, mStringBuilder.Length);
 			mStringBuilder.Append("\n");
 			int i = 0;
-			int count = mLogs.Count;
-			for (; i < count; i++)
+			for (; i < mLogs.Count; i++)
 			{
 				mStringBuilder.Append(mLogs[i]).Append("\n");
 			}
