@@ -32,9 +32,9 @@ public class DrakArea : MonoBehaviour
         // The quad is 4096 units square, centred on the parent, so it covers any screen.
         transform.localScale = new Vector3(_Width, _Width, 1); //background size
         Vector3 dScreenCenter = new Vector3(_Width / 2f, _Width / 2f, 0);
-        Vector3 dBotLeft = IFUI.FUITool.GetAnchorPos(pivot, IFUI.FUITool.GetScreenScal());
-        Vector3 Aoffset = dBotLeft + _A;    //像素位置
-        Vector3 Boffset = dBotLeft + _B;    //像素位置
+        Vector3 dAnchor = IFUI.FUITool.GetAnchorPos(pivot, IFUI.FUITool.GetScreenScal());
+        Vector3 Aoffset = dAnchor + _A;    //像素位置
+        Vector3 Boffset = dAnchor + _B;    //像素位置
         // Adding half the width moves the origin from the quad centre to its bottom-left corner,
         // so dividing by the width gives 0..1 UVs: a point at (0,0) becomes (0.5,0.5).
         Aoffset += dScreenCenter;
