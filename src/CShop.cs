@@ -124,15 +124,14 @@ public class CShop : LSingleton<CShop>
         }
         foreach (SoulProtocol.ShopGetMsg.PShopItem pItem in msg.items)
         {
-            SoulProtocol.ShopGetMsg.PShopItem pItem1 = pItem;
-            EShopItem item = Msg2Entity(pItem1);
+            EShopItem item = Msg2Entity(pItem);
             // Month card items are skipped when month cards are turned off, so they never reach
             // MShop.
             if (SdkFunc.Instance.IsNoMonthCard() && item.itemType == -1)
                 continue;
             // Each entry is converted again here, so the object stored is a separate instance from
             // the one that was checked.
-            LSingleton<MShop>.Instance.Add((MShop.Type)msg.shop_id, Msg2Entity(pItem1));
+            LSingleton<MShop>.Instance.Add((MShop.Type)msg.shop_id, Msg2Entity(pItem));
         }
 
         // When UIActivity.ChooseId is -100 and canNotToShop is set, a recharge reply only
