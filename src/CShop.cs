@@ -127,7 +127,7 @@ public class CShop : LSingleton<CShop>
             EShopItem item = Msg2Entity(pItem);
             // Month card items are skipped when month cards are turned off, so they never reach
             // MShop.
-            if (SdkFunc.Instance.IsNoMonthCard() && item.itemType == -1)
+            if (SdkFunc.Instance.IsNoMonthCard() && item.itemType == MShop.ItemType.FUNC)
                 continue;
             // Each entry is converted again here, so the object stored is a separate instance from
             // the one that was checked.
