@@ -356,10 +356,10 @@ public class UIShop : UISingleton<UIShop>
 				if (eItem.vip >= 10)
 				{
 					vipLock.MiddleSprite.LocalPosition = new Vector3(-15, 0);
-					int v = eItem.vip / 10;
-					int l = eItem.vip % 10;
-					FUI.SpriteWithId(vipLock.GameObj, 1000 + v, FUISprite.Pivot.None, new FVector4(0, 0, 0, 0));
-					FUI.SpriteWithId(vipLock.GameObj, 1000 + l, FUISprite.Pivot.None, new FVector4(0, 0, 16, 0));
+					int tens = eItem.vip / 10;
+					int ones = eItem.vip % 10;
+					FUI.SpriteWithId(vipLock.GameObj, 1000 + tens, FUISprite.Pivot.None, new FVector4(0, 0, 0, 0));
+					FUI.SpriteWithId(vipLock.GameObj, 1000 + ones, FUISprite.Pivot.None, new FVector4(0, 0, 16, 0));
 				}
 				else
 				{
@@ -375,8 +375,8 @@ public class UIShop : UISingleton<UIShop>
 				vipExplain += MCsv.Instance.Str("Shop_ResetDay", eItem.resetDay.ToString());
 			}
 			
-			string[] str1 = { eItem.nextVip.ToString(), eItem.nextLimit.ToString() };
-			vipExplain += MCsv.Instance.Str("Shop_VipLimit", str1);
+			string[] vipLimitArgs = { eItem.nextVip.ToString(), eItem.nextLimit.ToString() };
+			vipExplain += MCsv.Instance.Str("Shop_VipLimit", vipLimitArgs);
 		}
 		FUILabel Label_Explain = new FUILabel(Panel_Item.GameObj, vipExplain, 10101015, new FVector2(-245, -20), FUISprite.Pivot.Left);
 		Label_Explain.MaxWidth = 400;
@@ -570,8 +570,8 @@ public class UIShop : UISingleton<UIShop>
 		// The first-purchase bonus text appears only while limit is 0 and a bonus amount is set.
 		if (eItem.limit == 0 && eItem.onceEx != 0)
 		{
-			string[] str3 = { eItem.onceEx.ToString() };
-			explainString = MCsv.Instance.Str("Shop_FirstExtra", str3);
+			string[] extraArgs = { eItem.onceEx.ToString() };
+			explainString = MCsv.Instance.Str("Shop_FirstExtra", extraArgs);
 		}
 		else
 		{
@@ -632,8 +632,8 @@ public class UIShop : UISingleton<UIShop>
 		string explainString;
 		if (eItem.limit == 0 && eItem.onceEx != 0)
 		{
-			string[] str3 = { eItem.onceEx.ToString() };
-			explainString = MCsv.Instance.Str("Shop_FirstExtra", str3);
+			string[] extraArgs = { eItem.onceEx.ToString() };
+			explainString = MCsv.Instance.Str("Shop_FirstExtra", extraArgs);
 		}
 		else
 		{
@@ -1067,13 +1067,13 @@ public class UIShop : UISingleton<UIShop>
 			}
 		}
 
-		string v = combat.ToString();
-		Font_Combat.Content = v;
+		string combatText = combat.ToString();
+		Font_Combat.Content = combatText;
 
 		if (combat > 0)
 		{
 			Vector3 pos = Font_Combat.LocalPosition;
-			Sprite_CombatUp.SetVector2Pos(pos.x + v.Length * 22.5f + 20, pos.y);
+			Sprite_CombatUp.SetVector2Pos(pos.x + combatText.Length * 22.5f + 20, pos.y);
 			Sprite_CombatUp.Active = true;
 		}
 		else
