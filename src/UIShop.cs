@@ -136,7 +136,7 @@ public class UIShop : UISingleton<UIShop>
 		Sprite_AvatarBG.AddEvent(FEventType.OnDrag, OnDarg);
 
 		int roffsetY = 210;
-		int roffsetX = 70;
+		int roffsetStepY = 70;
 
 		if( SConfig.IsEN() ){
 			beginX = -240;
@@ -163,7 +163,7 @@ public class UIShop : UISingleton<UIShop>
 			Button_AvatarTags[i].LocalPosition = new Vector3(444, roffsetY, Button_AvatarTags[i].LocalPosition.z);
 			Button_AvatarTags[i].AddEvent(FEventType.OnClick, OnAvatarTag, i);
 			
-			roffsetY -= roffsetX;
+			roffsetY -= roffsetStepY;
 			
 			selectAvatars[i] = new FUIButton(Panel_Items.GameObj, 7045,"123", 11102315);
 			selectAvatars[i].LocalScal = new Vector3(offsetX, 53, 0);
@@ -399,7 +399,7 @@ public class UIShop : UISingleton<UIShop>
 		return true;
 	}
 
-	private void OnClickVip(object obj, object arg,object n)
+	private void OnClickVip(object obj, object arg,object backargs)
 	{
 		CVip.Instance.VipInfo(false);
 	}
