@@ -82,12 +82,12 @@ public class UIVip : IFUI.UISingleton<UIVip>
         _DivideLine.LocalScal = new Vector3(900, 15f);
 
         //My VIP info 
-        FUIButton _mVipWhat = new FUIButton(_TopPanel.GameObj, 12015
+        FUIButton _mActorIcon = new FUIButton(_TopPanel.GameObj, 12015
             , UIMain.Instance.GetActorCsvIcon(MRole.Instance.eActor.actorId), "");   // base info : base
-        _mVipWhat.BackSprite.LocalScal = new Vector3(86f, 86f);
-        _mVipWhat.MiddleSprite.LocalScal = new Vector3(70f, 70f);
-        _mVipWhat.MiddleSprite.LocalPosition = new Vector3(0f, 2.5f);
-        _mVipWhat.LocalPosition = new Vector3(-370,20f,0f);
+        _mActorIcon.BackSprite.LocalScal = new Vector3(86f, 86f);
+        _mActorIcon.MiddleSprite.LocalScal = new Vector3(70f, 70f);
+        _mActorIcon.MiddleSprite.LocalPosition = new Vector3(0f, 2.5f);
+        _mActorIcon.LocalPosition = new Vector3(-370,20f,0f);
 
         FUILabel _mVipLvLbl = new FUILabel(_TopPanel.GameObj, LSingleton<MCsv>.Instance.Str("VIPText2"),
             10101815, new FVector2(-305f, 38f), UIWidget.Pivot.Center);
@@ -405,7 +405,7 @@ public class UIVip : IFUI.UISingleton<UIVip>
     /// </summary>
     private void RefreshVipInfo(uint page , bool isLeftPanel = false)
     {
-        IFUI.FUIPanel _btnGroup = null;
+        IFUI.FUIPanel _pagePanel = null;
 
         // right panel
         if (!isLeftPanel)
@@ -414,10 +414,10 @@ public class UIVip : IFUI.UISingleton<UIVip>
             if (mRPanel != null && mRPanel.GameObj != null)
                 GameObject.DestroyImmediate(mRPanel.GameObj);
 
-            _btnGroup = new IFUI.FUIPanel(mMainPanel.GameObj, "pan", 5004);
-            _btnGroup.LocalPosition = new Vector3(isLeftPanel? -220: 220, -107, 0);
-            _btnGroup.LocalScal = new Vector3(420f, 370f);
-            mRPanel = _btnGroup;         // right one
+            _pagePanel = new IFUI.FUIPanel(mMainPanel.GameObj, "pan", 5004);
+            _pagePanel.LocalPosition = new Vector3(isLeftPanel? -220: 220, -107, 0);
+            _pagePanel.LocalScal = new Vector3(420f, 370f);
+            mRPanel = _pagePanel;         // right one
 
         }
         // left panel
@@ -427,22 +427,22 @@ public class UIVip : IFUI.UISingleton<UIVip>
             if (mLPanel != null && mLPanel.GameObj != null)
                 GameObject.DestroyImmediate(mLPanel.GameObj);
 
-            _btnGroup = new IFUI.FUIPanel(mMainPanel.GameObj, "pan", 5004);
-            _btnGroup.LocalPosition = new Vector3(isLeftPanel ? -220 : 220, -107, 0);
-            _btnGroup.LocalScal = new Vector3(420f, 370f);
-            mLPanel = _btnGroup;
+            _pagePanel = new IFUI.FUIPanel(mMainPanel.GameObj, "pan", 5004);
+            _pagePanel.LocalPosition = new Vector3(isLeftPanel ? -220 : 220, -107, 0);
+            _pagePanel.LocalScal = new Vector3(420f, 370f);
+            mLPanel = _pagePanel;
 
         }
         
         // line
-        IFUI.FUISprite _DivideLine = IFUI.FUISprite.Create(_btnGroup.GameObj, 5006, new IFUI.FVector2(0f, 188f));
+        IFUI.FUISprite _DivideLine = IFUI.FUISprite.Create(_pagePanel.GameObj, 5006, new IFUI.FVector2(0f, 188f));
         _DivideLine.LocalScal = new Vector3(400f, 15f);
         
         // desc
-        FUILabel _descLbl = new FUILabel(_btnGroup.GameObj, LSingleton<MCsv>.Instance.Str("VIPText7"), 
+        FUILabel _descLbl = new FUILabel(_pagePanel.GameObj, LSingleton<MCsv>.Instance.Str("VIPText7"), 
             11101715, new FVector2(-18f, 153f));
         // vip number
-        FUILabel _vipNum = new FUILabel(_btnGroup.GameObj, (page + 1).ToString(), 
+        FUILabel _vipNum = new FUILabel(_pagePanel.GameObj, (page + 1).ToString(), 
             11101715, new FVector2(5f,154f), UIWidget.Pivot.Center);
 
         // calc exact position
@@ -451,7 +451,7 @@ public class UIVip : IFUI.UISingleton<UIVip>
         Vector3 _pos = _vipNum.LocalPosition + new Vector3(_vipScale.x, 0);
 
         // VIP privilege
-        FUILabel _privilege = new FUILabel(_btnGroup.GameObj, LSingleton<MCsv>.Instance.Str("VIPText8"), 
+        FUILabel _privilege = new FUILabel(_pagePanel.GameObj, LSingleton<MCsv>.Instance.Str("VIPText8"), 
             11101715, new FVector2(_pos.x, 154), UIWidget.Pivot.Center);
 
         // VIP info
@@ -461,7 +461,7 @@ public class UIVip : IFUI.UISingleton<UIVip>
         // --------------------------------------
 
         // contain panel and scroll view
-        GameObject _containerNode = FUITool.AddEmptyObject(_btnGroup.GameObj, "privilege");
+        GameObject _containerNode = FUITool.AddEmptyObject(_pagePanel.GameObj, "privilege");
         FUIScrollGroup _privilegeScrollContainer = new FUIScrollGroup(_containerNode,
             new Vector2(-200, 117),
             new Vector4(205, -136, 420, 305),
@@ -476,13 +476,13 @@ public class UIVip : IFUI.UISingleton<UIVip>
         // skipped, so the shown lines close up with no gaps, each 35 units below the last.
         for (int i = 1; i <= 15; ++i)
         {
-            string _privilege2 = _csv["depict" + i].ToString();
+            string _depictText = _csv["depict" + i].ToString();
 
             // jump the empty priviledge
-            if (string.IsNullOrEmpty(_privilege2))
+            if (string.IsNullOrEmpty(_depictText))
                 continue;
             
-            FUILabel _lbl = new FUILabel(_privilegeScrollContainer.GameObj, _privilege2
+            FUILabel _lbl = new FUILabel(_privilegeScrollContainer.GameObj, _depictText
                 , 10102315, _labelPos, UIWidget.Pivot.Center);
             _labelPos += new FVector2(0, -35f);
 
