@@ -161,8 +161,8 @@ public class UIVipTasteEnd : IFUI.UISingleton<UIVipTasteEnd>
         if (reward1 != null) nextbutton1.AddEvent(FEventType.OnPress, reward1);
         
         // container
-        GameObject _rightNode = FUITool.AddEmptyObject(mMainPanel.GameObj, "left");
-        UIPanel _scaleLimit = _rightNode.AddComponent<UIPanel>();
+        GameObject _leftNode = FUITool.AddEmptyObject(mMainPanel.GameObj, "left");
+        UIPanel _scaleLimit = _leftNode.AddComponent<UIPanel>();
         _scaleLimit.clipping = UIDrawCall.Clipping.SoftClip;
         // Soft-clips the side art to this rectangle so it fades at the edges instead of
         // overflowing the window.
@@ -172,9 +172,9 @@ public class UIVipTasteEnd : IFUI.UISingleton<UIVipTasteEnd>
         // The side art appears only when the config value is exactly 1.
         if (LSingleton<MCsv>.Instance.Cost(MCsv.Cost_ShopGril) == 1)
         {
-            IFUI.FUISprite _PlayerFlag1 = IFUI.FUISprite.Create(_rightNode,
+            IFUI.FUISprite _shopGirl = IFUI.FUISprite.Create(_leftNode,
             3225, new FVector2(-240, -125));
-            _PlayerFlag1.LocalScal = new Vector3(400, 700);
+            _shopGirl.LocalScal = new Vector3(400, 700);
         }
     }
 
