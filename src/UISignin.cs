@@ -50,8 +50,8 @@ public class UISignin : UISingleton<UISignin>
         int days = DateTime.DaysInMonth(now.Year, now.Month);
         for (int d = 1; d <= days; d++)
         {
-            string text = d <= day ? MCsv.Instance.Str("signin_signed", d) : d == day + 1 && !isGot ? MCsv.Instance.Str("signin_today", d) : d.ToString();
-            FUIButton cell = new FUIButton(mGrid, d <= day ? 3217 : 3218, text, 10102315);
+            string cellText = d <= day ? MCsv.Instance.Str("signin_signed", d) : d == day + 1 && !isGot ? MCsv.Instance.Str("signin_today", d) : d.ToString();
+            FUIButton cell = new FUIButton(mGrid, d <= day ? 3217 : 3218, cellText, 10102315);
             cell.LocalScal = new Vector3(96, 70);
             cell.SetVector2Pos(-315 + (d - 1) % 7 * 105, 200 - (d - 1) / 7 * 85);
             cell.AddEvent(FEventType.OnClick, OnDay, d);
