@@ -45,24 +45,21 @@ public class UIPata : UISingleton<UIPata>
 			button.BackSprite.IconId = 8011u;
 			for (int i = 0; i < 4; i++)
 			{
-				UIPata_base uIPata_base = mPages[i];
+				UIPata_base pageUI = mPages[i];
 				// Every other page is hidden before the chosen one is shown, so only one page is
 				// visible after the switch.
-				if (i != (int)page && uIPata_base.IsActive())
+				if (i != (int)page && pageUI.IsActive())
 				{
-					uIPata_base.Show(false);
+					pageUI.Show(false);
 				}
 			}
-			UIPata_base uIPata_base2 = mPages[(int)mCurPage];
-			uIPata_base2.Show(true);
+			mPages[(int)mCurPage].Show(true);
 		}
 	}
 
 	public UIPata_base GetPage(PATA_PAGE page)
 	{
-		UIPata_base result = null;
-		result = mPages[(int)page];
-		return result;
+		return mPages[(int)page];
 	}
 
 	public PATA_PAGE GetCurPage()
@@ -78,10 +75,9 @@ public class UIPata : UISingleton<UIPata>
 	{
 		if (isActive)
 		{
-			IFUI.FUIButton[] array = mTabs;
-			foreach (IFUI.FUIButton fUIButton in array)
+			foreach (IFUI.FUIButton tab in mTabs)
 			{
-				fUIButton.Enable = isEnable;
+				tab.Enable = isEnable;
 			}
 			mPages[(int)mCurPage].Enable(isEnable);
 		}
@@ -91,12 +87,12 @@ public class UIPata : UISingleton<UIPata>
 	{
 		IFUI.FUI.SpriteWithId(WindowParent, 5009u, UIWidget.Pivot.TopLeft, new IFUI.FVector4(1207f, 672f, 0f, 0f));
 		IFUI.FUI.Label(WindowParent, LSingleton<MCsv>.Instance.Str("pata_tab0"), 12102315u, UIWidget.Pivot.TopLeft, new IFUI.FVector2(0f, 300f));
-		IFUI.FUIButton fUIButton = IFUI.FUI.OneSpriteButtonWidthId(WindowParent, 3222u, new IFUI.FVector4(0f, 0f, 571f, 296f));
-		fUIButton.AddEvent(IFUI.FEventType.OnClick, _OnClose);
+		IFUI.FUIButton closeButton = IFUI.FUI.OneSpriteButtonWidthId(WindowParent, 3222u, new IFUI.FVector4(0f, 0f, 571f, 296f));
+		closeButton.AddEvent(IFUI.FEventType.OnClick, _OnClose);
 		if (!SConfig.IsEN())
 		{
-			IFUI.FUIButton fUIButton2 = IFUI.FUI.OneSpriteButtonWidthId(WindowParent, 3224u, new IFUI.FVector4(0f, 0f, -571f, 296f));
-			fUIButton2.AddEvent(IFUI.FEventType.OnClick, _OnReadme);
+			IFUI.FUIButton readmeButton = IFUI.FUI.OneSpriteButtonWidthId(WindowParent, 3224u, new IFUI.FVector4(0f, 0f, -571f, 296f));
+			readmeButton.AddEvent(IFUI.FEventType.OnClick, _OnReadme);
 		}
 		IFUI.FUI.Label(WindowParent, LSingleton<MCsv>.Instance.Str("rank_main"), 10101815u, UIWidget.Pivot.Right, new IFUI.FVector2(-347f, 246f));
 		mMyRank = IFUI.FUI.Label(WindowParent, LSingleton<MCsv>.Instance.Str("pata_2"), 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(-347f, 246f));
@@ -111,10 +107,10 @@ public class UIPata : UISingleton<UIPata>
 		for (int i = 0; i < 4; i++)
 		{
 			mTabs[i] = new IFUI.FUIButton(WindowParent, 8010u, LSingleton<MCsv>.Instance.Str("pata_tab" + i), 11102315u);
-			IFUI.FUIButton fUIButton3 = mTabs[i];
-			fUIButton3.LocalScal = new UnityEngine.Vector3(135f, 67f, 1f);
-			fUIButton3.SetVector2Pos(-505f, 164 + -77 * i);
-			fUIButton3.AddEvent(IFUI.FEventType.OnClick, _OnTab, (PATA_PAGE)i);
+			IFUI.FUIButton tab = mTabs[i];
+			tab.LocalScal = new UnityEngine.Vector3(135f, 67f, 1f);
+			tab.SetVector2Pos(-505f, 164 + -77 * i);
+			tab.AddEvent(IFUI.FEventType.OnClick, _OnTab, (PATA_PAGE)i);
 		}
 		// The order here must follow the PATA_PAGE values, since SetPage and GetPage index this
 		// array by the enum.
@@ -145,10 +141,10 @@ public class UIPata : UISingleton<UIPata>
 		// refreshed again.
 		if (mPages != null)
 		{
-			UIPata_base uIPata_base = mPages[(int)mCurPage];
-			if (uIPata_base != null)
+			UIPata_base page = mPages[(int)mCurPage];
+			if (page != null)
 			{
-				uIPata_base.Refresh();
+				page.Refresh();
 			}
 		}
 	}
