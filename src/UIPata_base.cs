@@ -57,28 +57,28 @@ public abstract class UIPata_base
 
 	protected void _AddReward(UnityEngine.GameObject parent, uint reward, float x, float y)
 	{
-		ECsvItemEffect eCsvItemEffect = null;
-		if (!LSingleton<MCsv>.Instance.TryGetValue<ECsvItemEffect>(reward, out eCsvItemEffect) || eCsvItemEffect == null)
+		ECsvItemEffect itemEffect = null;
+		if (!LSingleton<MCsv>.Instance.TryGetValue<ECsvItemEffect>(reward, out itemEffect) || itemEffect == null)
 		{
 			return;
 		}
-		int num = 0;
-		if (eCsvItemEffect.gold != null && eCsvItemEffect.gold.Length > 0)
+		int slot = 0;
+		if (itemEffect.gold != null && itemEffect.gold.Length > 0)
 		{
-			IFUIEx.ButtonRes(SCommon.Money.gold, parent, new UnityEngine.Vector2(x + 78 * num, y), 0.6f, (int)eCsvItemEffect.gold[eCsvItemEffect.gold.Length - 1]);
-			num++;
+			IFUIEx.ButtonRes(SCommon.Money.gold, parent, new UnityEngine.Vector2(x + 78 * slot, y), 0.6f, (int)itemEffect.gold[itemEffect.gold.Length - 1]);
+			slot++;
 		}
-		if (eCsvItemEffect.diamond != null && eCsvItemEffect.diamond.Length > 0)
+		if (itemEffect.diamond != null && itemEffect.diamond.Length > 0)
 		{
-			IFUIEx.ButtonRes(SCommon.Money.diamond, parent, new UnityEngine.Vector2(x + 78 * num, y), 0.6f, (int)eCsvItemEffect.diamond[eCsvItemEffect.diamond.Length - 1]);
-			num++;
+			IFUIEx.ButtonRes(SCommon.Money.diamond, parent, new UnityEngine.Vector2(x + 78 * slot, y), 0.6f, (int)itemEffect.diamond[itemEffect.diamond.Length - 1]);
+			slot++;
 		}
-		if (eCsvItemEffect.items != null)
+		if (itemEffect.items != null)
 		{
-			foreach (ECsvWItems eCsvWItems in eCsvItemEffect.items)
+			foreach (ECsvWItems item in itemEffect.items)
 			{
-				IFUIEx.ButtonItem(eCsvWItems.Id, parent, new UnityEngine.Vector2(x + 78 * num, y), 0.6f, eCsvWItems.Num, true);
-				num++;
+				IFUIEx.ButtonItem(item.Id, parent, new UnityEngine.Vector2(x + 78 * slot, y), 0.6f, item.Num, true);
+				slot++;
 			}
 		}
 	}

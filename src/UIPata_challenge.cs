@@ -74,8 +74,8 @@ public class UIPata_challenge : UIPata_base
 		IFUI.FUI.Label(mObj, LSingleton<MCsv>.Instance.Str("pata_4"), 11101715u, UIWidget.Pivot.TopLeft, new IFUI.FVector2(428f, 190f));
 		IFUI.FUI.Label(mObj, LSingleton<MCsv>.Instance.Str("pata_5") + " : ", 10101815u, UIWidget.Pivot.TopLeft, new IFUI.FVector2(382f, 137f));
 		mLbYesterdayLayer = IFUI.FUI.Label(mObj, LSingleton<MCsv>.Instance.Str("pata_6"), 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(465f, 137f));
-		IFUI.FUILabel fUILabel = IFUI.FUI.Label(mObj, LSingleton<MCsv>.Instance.Str("pata_challenge_tip"), 10102015u, UIWidget.Pivot.Center, new IFUI.FVector2(308f, -160f));
-		fUILabel.MaxWidth = 220;
+		IFUI.FUILabel tipLabel = IFUI.FUI.Label(mObj, LSingleton<MCsv>.Instance.Str("pata_challenge_tip"), 10102015u, UIWidget.Pivot.Center, new IFUI.FVector2(308f, -160f));
+		tipLabel.MaxWidth = 220;
 		mBtnGetReward = new IFUI.FUIButton(mObj, 3072u, LSingleton<MCsv>.Instance.Str("get_section_reward"), 11102315u);
 		mBtnGetReward.SetVector2Pos(420f, -253f);
 		mBtnGetReward.AddEvent(IFUI.FEventType.OnClick, _OnGetReward);
@@ -105,53 +105,52 @@ public class UIPata_challenge : UIPata_base
 		// the claim button stays disabled.
 		if (LSingleton<MPata>.Instance.YtdHightest != -1)
 		{
-			ECsvPata eCsvPata = null;
-			if (LSingleton<MCsv>.Instance.TryGetValue<ECsvPata>((uint)LSingleton<MPata>.Instance.YtdHightest, out eCsvPata))
+			ECsvPata layerData = null;
+			if (LSingleton<MCsv>.Instance.TryGetValue<ECsvPata>((uint)LSingleton<MPata>.Instance.YtdHightest, out layerData))
 			{
-				ECsvItemEffect eCsvItemEffect = null;
-				uint arg = eCsvPata.reward;
-				if (!LSingleton<MCsv>.Instance.TryGetValue<ECsvItemEffect>(arg, out eCsvItemEffect) || eCsvItemEffect == null)
+				ECsvItemEffect itemEffect = null;
+				uint rewardId = layerData.reward;
+				if (!LSingleton<MCsv>.Instance.TryGetValue<ECsvItemEffect>(rewardId, out itemEffect) || itemEffect == null)
 				{
-					LUtil.LogWarning("(UIPata_targetreward)not find item effect, id = " + arg);
+					LUtil.LogWarning("(UIPata_targetreward)not find item effect, id = " + rewardId);
 					// This early return also skips the button update below, leaving its enabled
 					// state and text as they were.
 					return;
 				}
-				int num = 0;
-				if (eCsvItemEffect.gold != null && eCsvItemEffect.gold.Length > 0)
+				int slot = 0;
+				if (itemEffect.gold != null && itemEffect.gold.Length > 0)
 				{
 					// Icons sit on a grid three columns wide, 78 apart across and 90 apart down
-					// from (340, 69). The fourth icon (num 3) is placed at (340, -21). Each money
+					// from (340, 69). The fourth icon (slot 3) is placed at (340, -21). Each money
 					// field shows its last array element.
-					IFUIEx.ButtonRes(SCommon.Money.gold, mObjYesterdayReward, new UnityEngine.Vector2(78 * (num % 3) + 340, -90 * (num / 3) + 69), 0.6f, (int)eCsvItemEffect.gold[eCsvItemEffect.gold.Length - 1]);
-					num++;
+					IFUIEx.ButtonRes(SCommon.Money.gold, mObjYesterdayReward, new UnityEngine.Vector2(78 * (slot % 3) + 340, -90 * (slot / 3) + 69), 0.6f, (int)itemEffect.gold[itemEffect.gold.Length - 1]);
+					slot++;
 				}
-				if (eCsvItemEffect.diamond != null && eCsvItemEffect.diamond.Length > 0)
+				if (itemEffect.diamond != null && itemEffect.diamond.Length > 0)
 				{
-					IFUIEx.ButtonRes(SCommon.Money.diamond, mObjYesterdayReward, new UnityEngine.Vector2(78 * (num % 3) + 340, -90 * (num / 3) + 69), 0.6f, (int)eCsvItemEffect.diamond[eCsvItemEffect.diamond.Length - 1]);
-					num++;
+					IFUIEx.ButtonRes(SCommon.Money.diamond, mObjYesterdayReward, new UnityEngine.Vector2(78 * (slot % 3) + 340, -90 * (slot / 3) + 69), 0.6f, (int)itemEffect.diamond[itemEffect.diamond.Length - 1]);
+					slot++;
 				}
-				if (eCsvItemEffect.achievement != null && eCsvItemEffect.achievement.Length > 0)
+				if (itemEffect.achievement != null && itemEffect.achievement.Length > 0)
 				{
-					IFUIEx.ButtonRes(SCommon.Money.achievement, mObjYesterdayReward, new UnityEngine.Vector2(78 * (num % 3) + 340, -90 * (num / 3) + 69), 0.6f, (int)eCsvItemEffect.achievement[eCsvItemEffect.achievement.Length - 1]);
-					num++;
+					IFUIEx.ButtonRes(SCommon.Money.achievement, mObjYesterdayReward, new UnityEngine.Vector2(78 * (slot % 3) + 340, -90 * (slot / 3) + 69), 0.6f, (int)itemEffect.achievement[itemEffect.achievement.Length - 1]);
+					slot++;
 				}
-				if (eCsvItemEffect.integral != null && eCsvItemEffect.integral.Length > 0)
+				if (itemEffect.integral != null && itemEffect.integral.Length > 0)
 				{
-					IFUIEx.ButtonRes(SCommon.Money.integral, mObjYesterdayReward, new UnityEngine.Vector2(78 * (num % 3) + 340, -90 * (num / 3) + 69), 0.6f, (int)eCsvItemEffect.integral[eCsvItemEffect.integral.Length - 1]);
-					num++;
+					IFUIEx.ButtonRes(SCommon.Money.integral, mObjYesterdayReward, new UnityEngine.Vector2(78 * (slot % 3) + 340, -90 * (slot / 3) + 69), 0.6f, (int)itemEffect.integral[itemEffect.integral.Length - 1]);
+					slot++;
 				}
-				ECsvWItems[] array = eCsvItemEffect.items;
-				if (array != null && array.Length > 0)
+				ECsvWItems[] items = itemEffect.items;
+				if (items != null && items.Length > 0)
 				{
-					int i = 0;
-					for (int num2 = array.Length; i < num2; i++)
+					for (int i = 0; i < items.Length; i++)
 					{
-						ECsvWItems eCsvWItems = array[i];
+						ECsvWItems item = items[i];
 						// Items keep counting on from the money icons, so they carry on along the
 						// same grid.
-						IFUIEx.ButtonItem(eCsvWItems.Id, mObjYesterdayReward, new UnityEngine.Vector2(78 * (num % 3) + 340, -90 * (num / 3) + 69), 0.6f, eCsvWItems.Num, true);
-						num++;
+						IFUIEx.ButtonItem(item.Id, mObjYesterdayReward, new UnityEngine.Vector2(78 * (slot % 3) + 340, -90 * (slot / 3) + 69), 0.6f, item.Num, true);
+						slot++;
 					}
 				}
 			}
@@ -217,10 +216,10 @@ public class UIPata_challenge : UIPata_base
 		{
 			level.ToString()
 		});
-		ECsvPata eCsvPata = null;
-		if (LSingleton<MCsv>.Instance.TryGetValue<ECsvPata>((uint)level, out eCsvPata) && eCsvPata != null)
+		ECsvPata layerData = null;
+		if (LSingleton<MCsv>.Instance.TryGetValue<ECsvPata>((uint)level, out layerData) && layerData != null)
 		{
-			mRecommendForce.Content = eCsvPata.force.ToString();
+			mRecommendForce.Content = layerData.force.ToString();
 		}
 		else
 		{
@@ -237,51 +236,50 @@ public class UIPata_challenge : UIPata_base
 		{
 			mSGItems.Clear();
 		}
-		ECsvPata eCsvPata = null;
-		if (!LSingleton<MCsv>.Instance.TryGetValue<ECsvPata>(layer, out eCsvPata) || eCsvPata == null)
+		ECsvPata layerData = null;
+		if (!LSingleton<MCsv>.Instance.TryGetValue<ECsvPata>(layer, out layerData) || layerData == null)
 		{
 			return;
 		}
-		uint reward = eCsvPata.reward;
-		ECsvItemEffect eCsvItemEffect = null;
-		if (LSingleton<MCsv>.Instance.TryGetValue<ECsvItemEffect>(reward, out eCsvItemEffect) && eCsvItemEffect != null)
+		uint reward = layerData.reward;
+		ECsvItemEffect itemEffect = null;
+		if (LSingleton<MCsv>.Instance.TryGetValue<ECsvItemEffect>(reward, out itemEffect) && itemEffect != null)
 		{
-			int num = 0;
-			if (eCsvItemEffect.gold != null && eCsvItemEffect.gold.Length > 0)
+			int slot = 0;
+			if (itemEffect.gold != null && itemEffect.gold.Length > 0)
 			{
-				IFUI.FUIButton fUIButton = IFUIEx.ButtonRes(SCommon.Money.gold, mSGItems.GameObj, new UnityEngine.Vector2(100 * num, 0f), 0.75f, (int)eCsvItemEffect.gold[eCsvItemEffect.gold.Length - 1]);
-				num++;
-				mSGItems.AddObject(fUIButton.GameObj);
+				IFUI.FUIButton goldButton = IFUIEx.ButtonRes(SCommon.Money.gold, mSGItems.GameObj, new UnityEngine.Vector2(100 * slot, 0f), 0.75f, (int)itemEffect.gold[itemEffect.gold.Length - 1]);
+				slot++;
+				mSGItems.AddObject(goldButton.GameObj);
 			}
-			if (eCsvItemEffect.diamond != null && eCsvItemEffect.diamond.Length > 0)
+			if (itemEffect.diamond != null && itemEffect.diamond.Length > 0)
 			{
-				IFUI.FUIButton fUIButton2 = IFUIEx.ButtonRes(SCommon.Money.diamond, mSGItems.GameObj, new UnityEngine.Vector2(100 * num, 0f), 0.75f, (int)eCsvItemEffect.diamond[eCsvItemEffect.diamond.Length - 1]);
-				num++;
-				mSGItems.AddObject(fUIButton2.GameObj);
+				IFUI.FUIButton diamondButton = IFUIEx.ButtonRes(SCommon.Money.diamond, mSGItems.GameObj, new UnityEngine.Vector2(100 * slot, 0f), 0.75f, (int)itemEffect.diamond[itemEffect.diamond.Length - 1]);
+				slot++;
+				mSGItems.AddObject(diamondButton.GameObj);
 			}
-			if (eCsvItemEffect.achievement != null && eCsvItemEffect.achievement.Length > 0)
+			if (itemEffect.achievement != null && itemEffect.achievement.Length > 0)
 			{
-				IFUI.FUIButton fUIButton3 = IFUIEx.ButtonRes(SCommon.Money.achievement, mSGItems.GameObj, new UnityEngine.Vector2(100 * num, 0f), 0.75f, (int)eCsvItemEffect.achievement[eCsvItemEffect.achievement.Length - 1]);
-				num++;
-				mSGItems.AddObject(fUIButton3.GameObj);
+				IFUI.FUIButton achievementButton = IFUIEx.ButtonRes(SCommon.Money.achievement, mSGItems.GameObj, new UnityEngine.Vector2(100 * slot, 0f), 0.75f, (int)itemEffect.achievement[itemEffect.achievement.Length - 1]);
+				slot++;
+				mSGItems.AddObject(achievementButton.GameObj);
 			}
-			if (eCsvItemEffect.integral != null && eCsvItemEffect.integral.Length > 0)
+			if (itemEffect.integral != null && itemEffect.integral.Length > 0)
 			{
-				IFUI.FUIButton fUIButton4 = IFUIEx.ButtonRes(SCommon.Money.integral, mSGItems.GameObj, new UnityEngine.Vector2(100 * num, 0f), 0.75f, (int)eCsvItemEffect.integral[eCsvItemEffect.integral.Length - 1]);
-				num++;
-				mSGItems.AddObject(fUIButton4.GameObj);
+				IFUI.FUIButton integralButton = IFUIEx.ButtonRes(SCommon.Money.integral, mSGItems.GameObj, new UnityEngine.Vector2(100 * slot, 0f), 0.75f, (int)itemEffect.integral[itemEffect.integral.Length - 1]);
+				slot++;
+				mSGItems.AddObject(integralButton.GameObj);
 			}
-			ECsvWItems[] array = eCsvItemEffect.items;
-			if (array != null && array.Length > 0)
+			ECsvWItems[] items = itemEffect.items;
+			if (items != null && items.Length > 0)
 			{
-				int i = 0;
-				for (int num2 = array.Length; i < num2; i++)
+				for (int i = 0; i < items.Length; i++)
 				{
-					ECsvWItems eCsvWItems = array[i];
-					// Item slots are placed at 100 * (i + num), so they follow the money icons
+					ECsvWItems item = items[i];
+					// Item slots are placed at 100 * (i + slot), so they follow the money icons
 					// with 100 units between each.
-					IFUI.FUIButton fUIButton5 = IFUIEx.ButtonItem(eCsvWItems.Id, mSGItems.GameObj, new UnityEngine.Vector2(100 * (i + num), 0f), 0.75f, eCsvWItems.Num, true);
-					mSGItems.AddObject(fUIButton5.GameObj);
+					IFUI.FUIButton itemButton = IFUIEx.ButtonItem(item.Id, mSGItems.GameObj, new UnityEngine.Vector2(100 * (i + slot), 0f), 0.75f, item.Num, true);
+					mSGItems.AddObject(itemButton.GameObj);
 				}
 			}
 		}
@@ -319,19 +317,19 @@ public class UIPata_challenge : UIPata_base
 			IFUI.FUITool.UIAnimation(((IFUI.FUIButton)ReceiveObj).transform, (uint)AnimationClip.UITypeSmall);
 			return;
 		}
-		IFUI.FUIButton fUIButton = ReceiveObj as IFUI.FUIButton;
+		IFUI.FUIButton challengeButton = ReceiveObj as IFUI.FUIButton;
 		// Disabled until the screen is enabled again, so a single press sends a single challenge
 		// request.
-		fUIButton.Enable = false;
+		challengeButton.Enable = false;
 		LSingleton<CPata>.Instance.ToChallenge(mShowLayer);
 	}
 
 	private void _OnGetReward(object ReceiveObj, object Arguments, object backArg)
 	{
-		IFUI.FUIButton fUIButton = ReceiveObj as IFUI.FUIButton;
+		IFUI.FUIButton rewardButton = ReceiveObj as IFUI.FUIButton;
 		// Disabled at once so the claim is not sent twice; RefreshYesterdayInfo sets the button
 		// again from the claimed state.
-		fUIButton.Enable = false;
+		rewardButton.Enable = false;
 		LSingleton<CPata>.Instance.ToGetYesterdayReward();
 	}
 }
