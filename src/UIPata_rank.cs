@@ -20,11 +20,11 @@ public class UIPata_rank : UIPata_base
 		IFUI.FUI.Label(mObj, LSingleton<MCsv>.Instance.Str("highestlayer"), 10101815u, UIWidget.Pivot.Center, new IFUI.FVector2(160f, 189f));
 		IFUI.FUI.Label(mObj, LSingleton<MCsv>.Instance.Str("passtime"), 10101815u, UIWidget.Pivot.Center, new IFUI.FVector2(420f, 189f));
 		mSGRanks = new IFUI.FUIScrollGroup(mObj, new UnityEngine.Vector2(0f, 150f), new UnityEngine.Vector4(62f, -180f, 1010f, 400f), new UnityEngine.Vector2(0f, 1f), IFUI.FUIScrollGroup.STYLE.VERTICLE);
-		IFUI.FUIButton fUIButton = IFUI.FUI.OneSpriteButtonWidthId(mObj, 3062u, new IFUI.FVector4(0f, 0f, -80f, -253f));
-		fUIButton.AddEvent(IFUI.FEventType.OnClick, _OnPage, -1);
+		IFUI.FUIButton prevButton = IFUI.FUI.OneSpriteButtonWidthId(mObj, 3062u, new IFUI.FVector4(0f, 0f, -80f, -253f));
+		prevButton.AddEvent(IFUI.FEventType.OnClick, _OnPage, -1);
 		mLbPage = IFUI.FUI.Label(mObj, "", 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(8f, -253f));
-		IFUI.FUIButton fUIButton2 = IFUI.FUI.OneSpriteButtonWidthId(mObj, 3063u, new IFUI.FVector4(0f, 0f, 95f, -253f));
-		fUIButton2.AddEvent(IFUI.FEventType.OnClick, _OnPage, 1);
+		IFUI.FUIButton nextButton = IFUI.FUI.OneSpriteButtonWidthId(mObj, 3063u, new IFUI.FVector4(0f, 0f, 95f, -253f));
+		nextButton.AddEvent(IFUI.FEventType.OnClick, _OnPage, 1);
 	}
 
 	public override void Show(bool isShow)
@@ -46,13 +46,13 @@ public class UIPata_rank : UIPata_base
 		int i = 0;
 		foreach (PataRankListMsg.SingleMsg single in LSingleton<MPata>.Instance.Ranks)
 		{
-			UnityEngine.GameObject gameObject = IFUI.FUITool.AddEmptyObject(mSGRanks.GameObj, single.rank.ToString());
-			gameObject.transform.localPosition = new UnityEngine.Vector3(0f, -40 * i, 0f);
-			IFUI.FUI.Label(gameObject, single.rank.ToString(), 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(-360f, 0f));
-			IFUI.FUI.Label(gameObject, single.name, 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(-140f, 0f));
-			IFUI.FUI.Label(gameObject, CPata.MakeLevelDesc(single.level), 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(160f, 0f));
-			IFUI.FUI.Label(gameObject, CPata.ConvertTimeToString(single.passTime), 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(420f, 0f));
-			mSGRanks.AddObject(gameObject);
+			UnityEngine.GameObject row = IFUI.FUITool.AddEmptyObject(mSGRanks.GameObj, single.rank.ToString());
+			row.transform.localPosition = new UnityEngine.Vector3(0f, -40 * i, 0f);
+			IFUI.FUI.Label(row, single.rank.ToString(), 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(-360f, 0f));
+			IFUI.FUI.Label(row, single.name, 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(-140f, 0f));
+			IFUI.FUI.Label(row, CPata.MakeLevelDesc(single.level), 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(160f, 0f));
+			IFUI.FUI.Label(row, CPata.ConvertTimeToString(single.passTime), 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(420f, 0f));
+			mSGRanks.AddObject(row);
 			i++;
 		}
 		mLbPage.text = LSingleton<MPata>.Instance.RankPage + 1 + "/" + System.Math.Max(LSingleton<MPata>.Instance.RankMaxPage, 1);

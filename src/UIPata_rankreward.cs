@@ -15,21 +15,21 @@ public class UIPata_rankreward : UIPata_base
 	{
 		base._Create(WindowParent);
 		IFUI.FUI.SpriteWithId(mObj, 5004u, UIWidget.Pivot.TopLeft, new IFUI.FVector4(1010f, 520f, 62f, -37f));
-		IFUI.FUIScrollGroup fUIScrollGroup = new IFUI.FUIScrollGroup(mObj, new UnityEngine.Vector2(0f, 180f), new UnityEngine.Vector4(62f, -190f, 1010f, 420f), new UnityEngine.Vector2(0f, 1f), IFUI.FUIScrollGroup.STYLE.VERTICLE);
-		System.Collections.Generic.List<uint> list = new System.Collections.Generic.List<uint>(LSingleton<MCsv>.Instance.GetDict<ECsvPataRank>().Keys);
-		list.Sort();
-		uint num = 1u;
-		for (int i = 0; i < list.Count; i++)
+		IFUI.FUIScrollGroup scrollGroup = new IFUI.FUIScrollGroup(mObj, new UnityEngine.Vector2(0f, 180f), new UnityEngine.Vector4(62f, -190f, 1010f, 420f), new UnityEngine.Vector2(0f, 1f), IFUI.FUIScrollGroup.STYLE.VERTICLE);
+		System.Collections.Generic.List<uint> ranks = new System.Collections.Generic.List<uint>(LSingleton<MCsv>.Instance.GetDict<ECsvPataRank>().Keys);
+		ranks.Sort();
+		uint rangeStart = 1u;
+		for (int i = 0; i < ranks.Count; i++)
 		{
-			ECsvPataRank eCsvPataRank = LSingleton<MCsv>.Instance.Get<ECsvPataRank>(list[i]);
-			UnityEngine.GameObject gameObject = IFUI.FUITool.AddEmptyObject(fUIScrollGroup.GameObj, list[i].ToString());
-			gameObject.transform.localPosition = new UnityEngine.Vector3(0f, -84 * i, 0f);
-			IFUI.FUI.Label(gameObject, LSingleton<MCsv>.Instance.Str("pata_rank_range", (num == list[i]) ? num.ToString() : (num + "-" + list[i])), 10102315u, UIWidget.Pivot.Left, new IFUI.FVector2(-420f, 0f));
-			_AddReward(gameObject, eCsvPataRank.reward, -120f, 0f);
-			fUIScrollGroup.AddObject(gameObject);
-			num = list[i] + 1;
+			ECsvPataRank rankData = LSingleton<MCsv>.Instance.Get<ECsvPataRank>(ranks[i]);
+			UnityEngine.GameObject row = IFUI.FUITool.AddEmptyObject(scrollGroup.GameObj, ranks[i].ToString());
+			row.transform.localPosition = new UnityEngine.Vector3(0f, -84 * i, 0f);
+			IFUI.FUI.Label(row, LSingleton<MCsv>.Instance.Str("pata_rank_range", (rangeStart == ranks[i]) ? rangeStart.ToString() : (rangeStart + "-" + ranks[i])), 10102315u, UIWidget.Pivot.Left, new IFUI.FVector2(-420f, 0f));
+			_AddReward(row, rankData.reward, -120f, 0f);
+			scrollGroup.AddObject(row);
+			rangeStart = ranks[i] + 1;
 		}
-		mLastRank = num - 1;
+		mLastRank = rangeStart - 1;
 		mBtnGetReward = new IFUI.FUIButton(mObj, 3072u, LSingleton<MCsv>.Instance.Str("get_section_reward"), 11102315u);
 		mBtnGetReward.SetVector2Pos(420f, -253f);
 		mBtnGetReward.AddEvent(IFUI.FEventType.OnClick, _OnGetReward);
@@ -55,8 +55,8 @@ public class UIPata_rankreward : UIPata_base
 
 	private void _OnGetReward(object ReceiveObj, object Arguments, object backArg)
 	{
-		IFUI.FUIButton fUIButton = ReceiveObj as IFUI.FUIButton;
-		fUIButton.Enable = false;
+		IFUI.FUIButton rewardButton = ReceiveObj as IFUI.FUIButton;
+		rewardButton.Enable = false;
 		LSingleton<CPata>.Instance.ToGetRankReward();
 	}
 }

@@ -43,31 +43,31 @@ public class UIPata_selectLayer : IFUI.TipsSingleton<UIPata_selectLayer>
 		// Pressing anywhere on the window closes the popup without choosing a floor.
 		IFUI.FUITool.AddEvent(WindowParent, IFUI.FEventType.OnPress, _OnDestory);
 		UnityEngine.Vector3 screenScal = IFUI.FUITool.GetScreenScal();
-		IFUI.FUISprite fUISprite = IFUI.FUI.SpriteWithId(Center, 5010u, UIWidget.Pivot.TopLeft, new IFUI.FVector4(screenScal.x, screenScal.y, 0f, 0f));
-		fUISprite.Alpha = 0.7f;
+		IFUI.FUISprite background = IFUI.FUI.SpriteWithId(Center, 5010u, UIWidget.Pivot.TopLeft, new IFUI.FVector4(screenScal.x, screenScal.y, 0f, 0f));
+		background.Alpha = 0.7f;
 		new IFUI.FUIPanel(Center, "tipsPanel", 3070u)
 		{
 			LocalScal = new UnityEngine.Vector3(500f, 344f)
 		}.AddCollider();
 		IFUI.FUI.Label(WindowParent, LSingleton<MCsv>.Instance.Str("select_layer") + " :", 10101815u, UIWidget.Pivot.Center, new IFUI.FVector2(-202f, 72f));
-		IFUI.FUIButton fUIButton = IFUI.FUI.OneSpriteButtonWidthId(WindowParent, 3062u, new IFUI.FVector4(0f, 0f, -80f, 72f));
-		fUIButton.AddEvent(IFUI.FEventType.OnClick, _OnLeft);
-		IFUI.FUIButton fUIButton2 = IFUI.FUI.OneSpriteButtonWidthId(WindowParent, 3063u, new IFUI.FVector4(0f, 0f, 95f, 72f));
-		fUIButton2.AddEvent(IFUI.FEventType.OnClick, _OnRight);
+		IFUI.FUIButton leftButton = IFUI.FUI.OneSpriteButtonWidthId(WindowParent, 3062u, new IFUI.FVector4(0f, 0f, -80f, 72f));
+		leftButton.AddEvent(IFUI.FEventType.OnClick, _OnLeft);
+		IFUI.FUIButton rightButton = IFUI.FUI.OneSpriteButtonWidthId(WindowParent, 3063u, new IFUI.FVector4(0f, 0f, 95f, 72f));
+		rightButton.AddEvent(IFUI.FEventType.OnClick, _OnRight);
 		IFUI.FUI.SpriteWithId(WindowParent, 5004u, UIWidget.Pivot.TopLeft, new IFUI.FVector4(127f, 64f, 5f, 72f));
 		mLayer = IFUI.FUI.Label(WindowParent, miLayer.ToString(), 11102315u, UIWidget.Pivot.TopLeft, new IFUI.FVector2(9f, 72f));
-		IFUI.FUIButton fUIButton3 = IFUI.FUI.OneSpriteButtonWidthId(WindowParent, 3179u, new IFUI.FVector4(0f, 0f, 183f, 72f));
-		fUIButton3.AddEvent(IFUI.FEventType.OnClick, _OnMAX);
+		IFUI.FUIButton maxButton = IFUI.FUI.OneSpriteButtonWidthId(WindowParent, 3179u, new IFUI.FVector4(0f, 0f, 183f, 72f));
+		maxButton.AddEvent(IFUI.FEventType.OnClick, _OnMAX);
 		IFUI.FUI.Label(WindowParent, LSingleton<MCsv>.Instance.Str("cur_hightest_layer") + " :", 10101815u, UIWidget.Pivot.Center, new IFUI.FVector2(-202f, 11f));
 		IFUI.FUI.Label(WindowParent, LSingleton<MPata>.Instance.CurLevel + " " + LSingleton<MCsv>.Instance.Str("layer"), 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(12f, 11f));
-		IFUI.FUIButton fUIButton4 = new IFUI.FUIButton(WindowParent, 3072u, LSingleton<MCsv>.Instance.Str("sure"), 11102315u);
-		fUIButton4.SetVector2Pos(-96f, -110f);
-		fUIButton4.LocalScal = new UnityEngine.Vector3(150f, 68f);
-		fUIButton4.AddEvent(IFUI.FEventType.OnClick, _OnYes);
-		IFUI.FUIButton fUIButton5 = new IFUI.FUIButton(WindowParent, 3072u, LSingleton<MCsv>.Instance.Str("quxiao"), 11102315u);
-		fUIButton5.SetVector2Pos(96f, -110f);
-		fUIButton5.LocalScal = new UnityEngine.Vector3(150f, 68f);
-		fUIButton5.AddEvent(IFUI.FEventType.OnClick, _OnNo);
+		IFUI.FUIButton yesButton = new IFUI.FUIButton(WindowParent, 3072u, LSingleton<MCsv>.Instance.Str("sure"), 11102315u);
+		yesButton.SetVector2Pos(-96f, -110f);
+		yesButton.LocalScal = new UnityEngine.Vector3(150f, 68f);
+		yesButton.AddEvent(IFUI.FEventType.OnClick, _OnYes);
+		IFUI.FUIButton noButton = new IFUI.FUIButton(WindowParent, 3072u, LSingleton<MCsv>.Instance.Str("quxiao"), 11102315u);
+		noButton.SetVector2Pos(96f, -110f);
+		noButton.LocalScal = new UnityEngine.Vector3(150f, 68f);
+		noButton.AddEvent(IFUI.FEventType.OnClick, _OnNo);
 	}
 
 	private void UpdateLayerText()
