@@ -104,8 +104,8 @@ public class CPata : LSingleton<CPata>
     private void OnChallenge(byte[] data)
     {
         PataLevelMsg msg = ProtobufNet.Deserialize<PataLevelMsg>(data);
-        string text = msg.win ? LSingleton<MCsv>.Instance.Str("pata_win", msg.level, ConvertTimeToString(msg.passTime)) : LSingleton<MCsv>.Instance.Str("pata_lose", msg.level);
-        LSingleton<UIErrorTips>.Instance.CreateMessageWindow(text, !msg.win, 2f);
+        string resultText = msg.win ? LSingleton<MCsv>.Instance.Str("pata_win", msg.level, ConvertTimeToString(msg.passTime)) : LSingleton<MCsv>.Instance.Str("pata_lose", msg.level);
+        LSingleton<UIErrorTips>.Instance.CreateMessageWindow(resultText, !msg.win, 2f);
         UISingleton<UIPata>.Instance.Enable(true);
     }
 
