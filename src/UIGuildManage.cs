@@ -193,9 +193,9 @@ public class UIGuildManage : UISingleton<UIGuildManage>
 
         m_ListView.SelectPage( nType );
 
-        // Only type 0 and the request page clear the group here. The world page relies on existing
+        // Only the member and request pages clear the group here. The world page relies on existing
         // rows to append new ones.
-        if(nType == 0 ||
+        if(nType == GUILD_MAMAGE_PAGE.MANAGE_PAGE_MEMBER ||
             nType == GUILD_MAMAGE_PAGE.MANAGE_PAGE_REQUEST )
         {
             m_ListView.ClearScrollGroup();
@@ -214,9 +214,8 @@ public class UIGuildManage : UISingleton<UIGuildManage>
             EGuildRole role = LSingleton<MGuild>.Instance.GetRoleData();
             // Sorted in place, so the cached guild data keeps the new order.
             EGuild.BubbleSort( tGuild.list_mem );
-            foreach( var item in tGuild.list_mem )
+            foreach( var member in tGuild.list_mem )
             {
-                EGuildMemData member = item;
                 bool tag = false;
                 // Highlights the player's own row.
                 if( member.role_id == role.role_id )
@@ -225,24 +224,24 @@ public class UIGuildManage : UISingleton<UIGuildManage>
                 }
                 objScrol = FUITool.AddEmptyObject( sc.GameObj, member.role_id.ToString() );
                 objScrol.transform.localPosition = new Vector3( 0.0f, -nCount * 70, objScrol.transform.localPosition.z );
-                GuildListViewItem item2 = new GuildListViewItem( member.role_id.ToString(), member.role_id.ToString() );
-                item2.CreateUI( objScrol, 5, new Vector2( 701, 70.0f ), SelectViewItem, nCount % 2 == 0 ? false : true, true );
+                GuildListViewItem row = new GuildListViewItem( member.role_id.ToString(), member.role_id.ToString() );
+                row.CreateUI( objScrol, 5, new Vector2( 701, 70.0f ), SelectViewItem, nCount % 2 == 0 ? false : true, true );
 
-                item2.SetRow( 0, 167, member.role_name, true, tag );
-                item2.SetRow( 1, 98, LSingleton<MGuild>.Instance.ConvertJobsString( member.jobs ), true, tag );
-                item2.SetRow( 2, 103, member.level.ToString(), true, tag );
-                item2.SetRow( 3, 165, member.fortune.ToString(), true, tag );
+                row.SetRow( 0, 167, member.role_name, true, tag );
+                row.SetRow( 1, 98, LSingleton<MGuild>.Instance.ConvertJobsString( member.jobs ), true, tag );
+                row.SetRow( 2, 103, member.level.ToString(), true, tag );
+                row.SetRow( 3, 165, member.fortune.ToString(), true, tag );
                 // An offline time of 0 means the member is online. Any other value is a Unix time
                 // and is shown as a date.
                 if( member.off_line_time == 0 )
                 {
-                    item2.SetRow( 4, 164, LSingleton<MCsv>.Instance.Str( "Guild_Manage_OnLine" ), true, tag );
+                    row.SetRow( 4, 164, LSingleton<MCsv>.Instance.Str( "Guild_Manage_OnLine" ), true, tag );
                 }
                 else
                 {
                     System.DateTime fireTime = LUtil.UnixTime2DateTime( member.off_line_time );
 
-                    item2.SetRow( 4, 164, string.Format( "{0:yyyy/MM/dd}", fireTime ), true, tag );
+                    row.SetRow( 4, 164, string.Format( "{0:yyyy/MM/dd}", fireTime ), true, tag );
                 }
 
                 sc.AddObject( objScrol );
@@ -261,19 +260,18 @@ public class UIGuildManage : UISingleton<UIGuildManage>
             GameObject objScrol = null;
             int nCount = 0;
             EGuild.ResBubbleSort( tGuild.list_req_mem );
-            foreach( var item in tGuild.list_req_mem )
+            foreach( var member in tGuild.list_req_mem )
             {
-                EGuildMemData member = item;
 
                 objScrol = FUITool.AddEmptyObject( sc.GameObj, member.role_id.ToString() );
                 objScrol.transform.localPosition = new Vector3( 0.0f, -nCount * 70, objScrol.transform.localPosition.z );
-                GuildListViewItem item2 = new GuildListViewItem( member.role_id.ToString(), member.role_id.ToString() );
-                item2.CreateUI( objScrol, 6, new Vector2( 701, 70.0f ), SelectViewItem, nCount % 2 == 0 ? false : true, true );
+                GuildListViewItem row = new GuildListViewItem( member.role_id.ToString(), member.role_id.ToString() );
+                row.CreateUI( objScrol, 6, new Vector2( 701, 70.0f ), SelectViewItem, nCount % 2 == 0 ? false : true, true );
 
-                item2.SetRow( 0, 167, member.role_name, true, false );
-                item2.SetRow( 1, 98, LSingleton<MGuild>.Instance.ConvertJobsString( member.jobs ), true, false );
-                item2.SetRow( 2, 103, member.level.ToString(), true, false );
-                item2.SetRow( 3, 165, member.battle_power.ToString(), true, false );
+                row.SetRow( 0, 167, member.role_name, true, false );
+                row.SetRow( 1, 98, LSingleton<MGuild>.Instance.ConvertJobsString( member.jobs ), true, false );
+                row.SetRow( 2, 103, member.level.ToString(), true, false );
+                row.SetRow( 3, 165, member.battle_power.ToString(), true, false );
 
                 // The agree button sits in a child offset to z = -20, so it layers in front of the
                 // row. The reject button has no such offset.
@@ -283,11 +281,11 @@ public class UIGuildManage : UISingleton<UIGuildManage>
                 // role_id is boxed as the click argument. AgreeJoin and NotAgreeJoin unbox it as
                 // uint, which needs that exact type.
                 btnAgree.AddEvent( FEventType.OnClick, AgreeJoin, member.role_id );
-                item2.SetWidget(4, 83, btnAgree, new Vector3( 567,-33,btnAgree.transform.localPosition.z ),false );
+                row.SetWidget(4, 83, btnAgree, new Vector3( 567,-33,btnAgree.transform.localPosition.z ),false );
 
                 FUIButton btnNOtAgree = new FUIButton( objScrol, 3170, "", -1 );
                 btnNOtAgree.AddEvent( FEventType.OnClick, NotAgreeJoin, member.role_id );
-                item2.SetWidget( 5, 82, btnNOtAgree, new Vector3( 639, -33, btnNOtAgree.transform.localPosition.z ), false );
+                row.SetWidget( 5, 82, btnNOtAgree, new Vector3( 639, -33, btnNOtAgree.transform.localPosition.z ), false );
 
                 sc.AddObject( objScrol );
 
@@ -319,8 +317,8 @@ public class UIGuildManage : UISingleton<UIGuildManage>
 
                 objScrol = FUITool.AddEmptyObject( sc.GameObj, item.guild_id.ToString() );
                 objScrol.transform.localPosition = new Vector3( 0.0f, -nCount * 70, objScrol.transform.localPosition.z );
-                GuildListViewItem item2 = new GuildListViewItem( item.guild_id.ToString(), item.guild_id.ToString() );
-                item2.CreateUI( objScrol, 5, new Vector2( 701, 70.0f ), SelectViewItem, nCount % 2 == 0 ? false : true, true );
+                GuildListViewItem row = new GuildListViewItem( item.guild_id.ToString(), item.guild_id.ToString() );
+                row.CreateUI( objScrol, 5, new Vector2( 701, 70.0f ), SelectViewItem, nCount % 2 == 0 ? false : true, true );
 
                 // Places 1..3 show a rotated icon; every other place, including 0, shows its
                 // number.
@@ -328,13 +326,13 @@ public class UIGuildManage : UISingleton<UIGuildManage>
                 {
                     FUISprite sp = FUI.SpriteWithId(objScrol, m_picRankLevel[item.guild_rank_place - 1], UIWidget.Pivot.TopLeft, null);
                     sp.transform.Rotate( new Vector3( 0, 0, 1 ), 30 );
-                    item2.SetWidget( 0, 94, sp, new Vector3( 47, -37, sp.transform.localPosition.z ), true );
+                    row.SetWidget( 0, 94, sp, new Vector3( 47, -37, sp.transform.localPosition.z ), true );
                 }
                 else
                 {
-                    item2.SetRow( 0, 94, item.guild_rank_place.ToString(), true, tag );
+                    row.SetRow( 0, 94, item.guild_rank_place.ToString(), true, tag );
                 }
-                item2.SetRow( 1, 165, item.guild_name, true, tag );
+                row.SetRow( 1, 165, item.guild_name, true, tag );
 
                 // Grades outside 1..5 leave the cell empty instead of indexing past the icon
                 // table.
@@ -342,16 +340,16 @@ public class UIGuildManage : UISingleton<UIGuildManage>
                 {
                     FUISprite sp = FUI.SpriteWithId( objScrol, m_picRankGrade[item.guild_rank_grade - 1], UIWidget.Pivot.TopLeft, null );
                     sp.transform.localScale = new Vector3( 40, 40, 1 );
-                    item2.SetWidget( 2, 101, sp, new Vector3( 311, -38, sp.transform.localPosition.z ), true );
+                    row.SetWidget( 2, 101, sp, new Vector3( 311, -38, sp.transform.localPosition.z ), true );
                 }
                 else
                 {
-                    item2.SetRow( 2, 101, "", true, false );
+                    row.SetRow( 2, 101, "", true, false );
                 }
 
 
-                item2.SetRow( 3, 167, item.guild_rank_point.ToString(), true, tag );
-                item2.SetRow( 4, 174, item.mem_cur.ToString(), true, tag );
+                row.SetRow( 3, 167, item.guild_rank_point.ToString(), true, tag );
+                row.SetRow( 4, 174, item.mem_cur.ToString(), true, tag );
 
                 sc.AddObject( objScrol );
 
@@ -451,18 +449,18 @@ public class UIGuildManage : UISingleton<UIGuildManage>
 
             TipsSingleton<UIMemberPopTips>.Instance.CreateUI( new Vector2( 0.0f, 0.0f ), uint.Parse( data ), tMem.jobs );
 
-            Vector3 temp = m_ListView.ConvetPosInView( Input.mousePosition, TipsSingleton<UIMemberPopTips>.Instance.GetSize() );
+            Vector3 popupPos = m_ListView.ConvetPosInView( Input.mousePosition, TipsSingleton<UIMemberPopTips>.Instance.GetSize() );
             Vector3 scal = FUITool.GetScreenScal();
-            // Keeps the member popup on screen. Its bottom is temp.y minus height * nNum. If that
+            // Keeps the member popup on screen. Its bottom is popupPos.y minus height * nNum. If that
             // falls below the screen bottom (-scal.y / 2), the popup is moved up so its bottom
             // sits 10 units above the edge. For example, with scal.y 720, height 40 and nNum 3:
             // -360 + 120 + 10 = -230.
-            if( temp.y - TipsSingleton<UIMemberPopTips>.Instance.GetSize().y * TipsSingleton<UIMemberPopTips>.Instance.nNum < -scal.y / 2 )
+            if( popupPos.y - TipsSingleton<UIMemberPopTips>.Instance.GetSize().y * TipsSingleton<UIMemberPopTips>.Instance.nNum < -scal.y / 2 )
             {
-                temp.y = -scal.y / 2 + TipsSingleton<UIMemberPopTips>.Instance.GetSize().y * TipsSingleton<UIMemberPopTips>.Instance.nNum + 10.0f;
+                popupPos.y = -scal.y / 2 + TipsSingleton<UIMemberPopTips>.Instance.GetSize().y * TipsSingleton<UIMemberPopTips>.Instance.nNum + 10.0f;
             }
 
-            TipsSingleton<UIMemberPopTips>.Instance.m_rootNode.transform.localPosition = temp;
+            TipsSingleton<UIMemberPopTips>.Instance.m_rootNode.transform.localPosition = popupPos;
         }
     }
 
