@@ -59,15 +59,15 @@ public class UISystem : UISingleton<UISystem>
             // Example: VOICE (1) uses 3204 by default; the branches below override this for off
             // states and special items.
             iconId = 3203 + index;
-            if(index == 0)
+            if(index == (int)EN_TYPE.MUSIC)
             {
                 if (!LSingleton<CAudio>.Instance.IsMusicOn()) iconId = 3210;
             }
-            else if (index == 1)
+            else if (index == (int)EN_TYPE.VOICE)
             {
                 if (!LSingleton<CAudio>.Instance.IsVoiceOn()) iconId = 3211;
             }
-            else if (index == 5)
+            else if (index == (int)EN_TYPE.VIEW_LEVEL)
             {
                 if(PlayerPrefs.HasKey("view"))
                 {
@@ -76,11 +76,11 @@ public class UISystem : UISingleton<UISystem>
                     else iconId = 3208;
                 }
             }
-            else if(index == 6)
+            else if(index == (int)EN_TYPE.BUG)
             {
                 iconId = 3202;
             }
-            else if (index == 4)
+            else if (index == (int)EN_TYPE.GRAPHICS)
             {
                 if (PlayerPrefs.HasKey("graphics"))
                 {
@@ -89,12 +89,12 @@ public class UISystem : UISingleton<UISystem>
                     else if (gpure == 1) iconId = 3213;
                 }
             }
-            else if(index == 8)
+            else if(index == (int)EN_TYPE.EXIT)
             {
 
                 iconId = 3209;
             }
-            else if (index ==2)
+            else if (index ==(int)EN_TYPE.INHERITACC)
             {
                    iconId = 3201;
             }
@@ -116,11 +116,11 @@ public class UISystem : UISingleton<UISystem>
             txt = new FUILabel(btn.GameObj, LSingleton<MCsv>.Instance.Str("system" + index), 10101614, new FVector2(0f, - 60f));
             if(SConfig.IsJP())
             {
-                if (index == 8) txt.text = LSingleton<MCsv>.Instance.Str("exit");
+                if (index == (int)EN_TYPE.EXIT) txt.text = LSingleton<MCsv>.Instance.Str("exit");
             }
             if (SConfig.sdktype==103 || SConfig.sdktype==107||SConfig.sdktype ==110 || SConfig.sdktype ==218)
             {
-                if (index == 6) txt.text = Main.ChineseStr["userCenter"].ToString();
+                if (index == (int)EN_TYPE.BUG) txt.text = Main.ChineseStr["userCenter"].ToString();
             }
             LUtil.UseVariable(txt);
         }
