@@ -84,9 +84,9 @@ public class UISystem : UISingleton<UISystem>
             {
                 if (PlayerPrefs.HasKey("graphics"))
                 {
-                    int gpure = PlayerPrefs.GetInt("graphics");
-                    if (gpure == 0) iconId = 3212;
-                    else if (gpure == 1) iconId = 3213;
+                    int graphicsLevel = PlayerPrefs.GetInt("graphics");
+                    if (graphicsLevel == 0) iconId = 3212;
+                    else if (graphicsLevel == 1) iconId = 3213;
                 }
             }
             else if(index == (int)EN_TYPE.EXIT)
@@ -180,10 +180,10 @@ public class UISystem : UISingleton<UISystem>
                 nlevel++;
                 if (nlevel > 2) nlevel = 0;
                 PlayerPrefs.SetInt("graphics",nlevel);
-                int hintid = 3207;
-                if (nlevel == 0) hintid = 3212;
-                else if (nlevel == 1) hintid = 3213;
-                nBtn.MiddleSprite.IconId = hintid;
+                int iconId = 3207;
+                if (nlevel == 0) iconId = 3212;
+                else if (nlevel == 1) iconId = 3213;
+                nBtn.MiddleSprite.IconId = iconId;
                 SConfig.CallOnChangeGraphicQuality(this);
             }
             break;
@@ -192,24 +192,24 @@ public class UISystem : UISingleton<UISystem>
                     // With no saved value the level counts as 1 (others shown), so the first press
                     // hides other players.
                     int nlevel = 1;
-                    int hintid = 3208;
+                    int iconId = 3208;
                     if (PlayerPrefs.HasKey("view")) nlevel = PlayerPrefs.GetInt("view");
                     if(nlevel == 0)
                     {
                         nlevel = 1;
-                        hintid = 3208;
+                        iconId = 3208;
 
                         LSingleton<MScene>.Instance.ShowOtherAcotor(true, LSingleton<MRole>.Instance.eRole);
                     }
                     else
                     {
                         nlevel = 0;
-                        hintid = 3214;
+                        iconId = 3214;
                         LSingleton<MScene>.Instance.ShowOtherAcotor(false, LSingleton<MRole>.Instance.eRole);
                     }
                 PlayerPrefs.SetInt("view", nlevel);
                     
-                    nBtn.MiddleSprite.IconId = hintid;
+                    nBtn.MiddleSprite.IconId = iconId;
             }
             break;
             case EN_TYPE.EXIT:
