@@ -135,16 +135,16 @@ public class UILogin : UISingleton<UILogin>
 
             if (!SdkFunc.Instance.IsOfficialBBSOff())
             {
-                FUIButton BbsSwitchAcc = FUI.OneSpriteButtonWidthId(WindowParent, 3059, new FVector4(200, 56, 500, -280));
+                FUIButton bbsBtn = FUI.OneSpriteButtonWidthId(WindowParent, 3059, new FVector4(200, 56, 500, -280));
 
-                FUILabel BtnLab = FUI.Label(BbsSwitchAcc.GameObj, MCsv.Instance.Str("click_bbs"), 13102315, UIWidget.Pivot.TopLeft);
+                FUILabel BtnLab = FUI.Label(bbsBtn.GameObj, MCsv.Instance.Str("click_bbs"), 13102315, UIWidget.Pivot.TopLeft);
                 // Channels 103 and 107 use this link as a user-center button, so the label text is
                 // swapped.
                 if (SConfig.sdktype == 103 || SConfig.sdktype == 107) BtnLab.text = Main.ChineseStr["userCenter"].ToString();
 
-                FUISprite BtnLine = FUI.SpriteWithId(BbsSwitchAcc.GameObj, 3085, UIWidget.Pivot.TopLeft, new FVector4(BtnLab.LocalScal.x, 1, 0, 0));
-                BtnLine.transform.localPosition = new Vector3(0, -20, BbsSwitchAcc.BackSprite.transform.localPosition.z - 1);
-                BbsSwitchAcc.AddEvent(FEventType.OnClick, OnEnterBbs);
+                FUISprite BtnLine = FUI.SpriteWithId(bbsBtn.GameObj, 3085, UIWidget.Pivot.TopLeft, new FVector4(BtnLab.LocalScal.x, 1, 0, 0));
+                BtnLine.transform.localPosition = new Vector3(0, -20, bbsBtn.BackSprite.transform.localPosition.z - 1);
+                bbsBtn.AddEvent(FEventType.OnClick, OnEnterBbs);
             }
 
             if (SConfig.IsJP())
@@ -312,8 +312,8 @@ public class UILogin : UISingleton<UILogin>
         // The press handler fires on both press and release; backArg true means release, so the
         // login runs only then, and any non-bool value counts as a press and just plays the button
         // animation.
-        bool frag = backArg is bool ? (bool)backArg : false;
-        if (frag)
+        bool isPressed = backArg is bool ? (bool)backArg : false;
+        if (isPressed)
         {
             if(SConfig.IsChangePackage)
             {
@@ -353,9 +353,9 @@ public class UILogin : UISingleton<UILogin>
 
     public void loginOnPressWithPlaform(object ReceiveObj, object Arguments, object backArg)
     {
-        bool frag = backArg is bool ? (bool)backArg : false;
+        bool isPressed = backArg is bool ? (bool)backArg : false;
 
-        if (frag)
+        if (isPressed)
         {
             // In the Windows editor there is no platform SDK, so the login is faked as a success
             // with null data and the screen is rebuilt straight into the logged-in layout.
