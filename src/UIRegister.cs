@@ -6,7 +6,7 @@ using IFUI;
 public class UIRegister : UISingleton<UIRegister>
 {
 	private FUIInput        pwdIp;
-	private FUIInput        pwdIp2;
+	private FUIInput        pwdAgainIp;
 	private FUIInput        accountIp;
 	
 	/// <summary>
@@ -60,10 +60,10 @@ public class UIRegister : UISingleton<UIRegister>
 		//title
 		new FUILabel(WindowParent,LSingleton<MCsv>.Instance.Str("register_tip_password"),10102015,new FVector2(-82.4f,-96.5f),FUIWidget.Pivot.Center);
 		//input
-		pwdIp2 = new FUIInput(WindowParent,12102315,new Vector3(300.0f,30.0f),"");
-		pwdIp2.LocalPosition = new Vector3(80.0f,-50.3f,0.0f);
-		pwdIp2.InputComponent.isPassword = true;
-		pwdIp2.InputComponent.maxChars = 20;
+		pwdAgainIp = new FUIInput(WindowParent,12102315,new Vector3(300.0f,30.0f),"");
+		pwdAgainIp.LocalPosition = new Vector3(80.0f,-50.3f,0.0f);
+		pwdAgainIp.InputComponent.isPassword = true;
+		pwdAgainIp.InputComponent.maxChars = 20;
 				
 					
 						
@@ -105,7 +105,7 @@ public class UIRegister : UISingleton<UIRegister>
 	{			
 		if(!(bool)backArg)
 		{
-			if(pwdIp.text != pwdIp2.text)
+			if(pwdIp.text != pwdAgainIp.text)
 			{
 				LSingleton<UIErrorTips>.Instance.CreateMessageWindow(LSingleton<MCsv>.Instance.Str("error_two_pwd_not_the_same"),true,1.5f);
 				return;
