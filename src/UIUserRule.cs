@@ -49,7 +49,7 @@ public class UIUserRule : TipsSingleton<UIUserRule>
 		m_lbDetail.MaxWidth = 770;
 		
 		// The title sits on the root node, so it stays fixed while the terms scroll beneath it.
-		FUILabel  tmpLabel = new FUILabel(m_rootNode,"利用規約",12102314,new FVector2(0,265));
+		FUILabel  titleLabel = new FUILabel(m_rootNode,"利用規約",12102314,new FVector2(0,265));
 		
 		// Registering the label as scroll content is what lets the group move it. Creating it
 		// under GameObj alone does not.
@@ -69,7 +69,7 @@ public class UIUserRule : TipsSingleton<UIUserRule>
 	/// Press-down only plays the shrink animation. The screen closes on release, so a press that is
 	/// dragged off can still be seen.
 	/// </summary>
-	private void OnClose(object obj,object arg,object isPress)
+	private void OnClose(object sender,object arg,object isPress)
 	{
 		if(!(bool)isPress)
 		{
@@ -79,7 +79,7 @@ public class UIUserRule : TipsSingleton<UIUserRule>
 		}
 		else
 		{
-			FUITool.UIAnimation((obj as FUIButton).transform,(uint)AnimationClip.UITypeSmall);
+			FUITool.UIAnimation((sender as FUIButton).transform,(uint)AnimationClip.UITypeSmall);
 		}
 	}
 	
