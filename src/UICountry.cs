@@ -20,23 +20,23 @@ public class UICountry : UISingleton<UICountry>
         // on, or the lookup fails.
         for (int index = 0; index < (int)AppConf.ConfJson["countryselectCount"]; index++)
         {
-            FUIButton nlisttxt = new FUIButton(Center, 7044, AppConf.ConfJson["country" + index].ToString(), 11101514);
+            FUIButton nCountryBtn = new FUIButton(Center, 7044, AppConf.ConfJson["country" + index].ToString(), 11101514);
             // Rows are spaced 80 apart starting at 120, so index 3 sits at -120.
-            nlisttxt.LocalPosition = new Vector3(0f, 120f - 80*index);
-            nlisttxt.LocalScal = new Vector3(360f, 70f);
-            nlisttxt.AddEvent(FEventType.OnClick, OnSet, index);
+            nCountryBtn.LocalPosition = new Vector3(0f, 120f - 80*index);
+            nCountryBtn.LocalScal = new Vector3(360f, 70f);
+            nCountryBtn.AddEvent(FEventType.OnClick, OnSet, index);
             // Only the region already saved gets the check mark; with no saved key, none is
             // marked.
             if (PlayerPrefs.HasKey("country")&&PlayerPrefs.GetInt("country") == index)
             {
-                FUI.SpriteWithId(nlisttxt.GameObj, 3158, UIWidget.Pivot.CenterRight, new FVector4(50f,50f,114f,0));
+                FUI.SpriteWithId(nCountryBtn.GameObj, 3158, UIWidget.Pivot.CenterRight, new FVector4(50f,50f,114f,0));
             }
 
             
         }
-        string describe11 = LSingleton<MCsv>.Instance.Str("GM_Describe", null);
-        FUILabel label2 = new FUILabel(Center, AppConf.ConfJson["countryselect"].ToString(), 12101610,null, UIWidget.Pivot.Center);
-        label2.LocalPosition = new Vector3(0f, 200f);
+        string describe = LSingleton<MCsv>.Instance.Str("GM_Describe", null);
+        FUILabel titleLabel = new FUILabel(Center, AppConf.ConfJson["countryselect"].ToString(), 12101610,null, UIWidget.Pivot.Center);
+        titleLabel.LocalPosition = new Vector3(0f, 200f);
     }
 
     public void OnSet(object obj, object args, object backargs)
