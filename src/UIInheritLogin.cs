@@ -23,44 +23,44 @@ public class UIInheritLogin : UISingleton<UIInheritLogin>
     protected override void OnCreateUI()
     {
         FUI.SpriteWithId(WindowParent, 7030, UIWidget.Pivot.Center, new FVector4(1000f, 720f, -20f, 0f));
-        GameObject txt = FUITool.AddEmptyObject(WindowParent, "account");
-        GameObject txt1 = FUITool.AddEmptyObject(WindowParent, "password");
+        GameObject accountRoot = FUITool.AddEmptyObject(WindowParent, "account");
+        GameObject passwordRoot = FUITool.AddEmptyObject(WindowParent, "password");
 
         string txtStr = string.Empty;
-        FUISprite nInputBgSp = FUISprite.Create(txt, 7002, new FVector2(-180f, 60f), UIWidget.Pivot.Center);
+        FUISprite nInputBgSp = FUISprite.Create(accountRoot, 7002, new FVector2(-180f, 60f), UIWidget.Pivot.Center);
         nInputBgSp.LocalScal = new Vector3(500, 80, 0);
 
         txtStr = "認証コードを入力してください";
         // The account field holds the verification code and is capped at 15 characters.
-        accountIp = new FUIInput(txt, 12102315, new Vector3(500f, 30), txtStr);
+        accountIp = new FUIInput(accountRoot, 12102315, new Vector3(500f, 30), txtStr);
         accountIp.LocalPosition = new Vector3(-150f, 60f, 0f);
         accountIp.InputComponent.maxChars = 15;
         accountIp.Label.MaxWidth = 500;
 
-        FUISprite nInput1BgSp = FUISprite.Create(txt1, 7002, new FVector2(-180f, -30), UIWidget.Pivot.Center);
+        FUISprite nInput1BgSp = FUISprite.Create(passwordRoot, 7002, new FVector2(-180f, -30), UIWidget.Pivot.Center);
         nInput1BgSp.LocalScal = new Vector3(500, 80, 0);
         
         // In issue mode the second field starts empty; SetFaXingCode later fills it with the
         // issued ID.
         if (isFaxing) txtStr = "";
         else txtStr = "引き継ぎIDを入力してください";
-        pwdIp = new FUIInput(txt1, 12102315, new Vector3(500f, 30), txtStr);
+        pwdIp = new FUIInput(passwordRoot, 12102315, new Vector3(500f, 30), txtStr);
         pwdIp.LocalPosition = new Vector3(-150f, -30f, 0f);
         pwdIp.InputComponent.maxChars = 20;
         pwdIp.Label.MaxWidth = 500;
        if (isFaxing) txtStr = "発行";
         else txtStr = "確認";
-        FUIButton btn = new FUIButton(WindowParent, 7059, txtStr, 12102315);
-        btn.LocalPosition = new Vector3(250f, 20f, 0f);
-        btn.AddEvent(FEventType.OnClick, OnInheritLoginPress);
+        FUIButton confirmBtn = new FUIButton(WindowParent, 7059, txtStr, 12102315);
+        confirmBtn.LocalPosition = new Vector3(250f, 20f, 0f);
+        confirmBtn.AddEvent(FEventType.OnClick, OnInheritLoginPress);
 
-        FUIButton btn2 = new FUIButton(WindowParent, 7059, "キャンセル", 12102315);
-        btn2.LocalPosition = new Vector3(250f, -80f, 0f);
-        btn2.AddEvent(FEventType.OnClick, OnClose);
+        FUIButton cancelBtn = new FUIButton(WindowParent, 7059, "キャンセル", 12102315);
+        cancelBtn.LocalPosition = new Vector3(250f, -80f, 0f);
+        cancelBtn.AddEvent(FEventType.OnClick, OnClose);
 
-        FUIButton btn1 = new FUIButton(WindowParent, 7059, "更新", 12102315);
-        btn1.LocalPosition = new Vector3(250f, 160f, 0f);
-        btn1.AddEvent(FEventType.OnClick, OnRefreshImgPress);
+        FUIButton refreshBtn = new FUIButton(WindowParent, 7059, "更新", 12102315);
+        refreshBtn.LocalPosition = new Vector3(250f, 160f, 0f);
+        refreshBtn.AddEvent(FEventType.OnClick, OnRefreshImgPress);
 
 
         Texture t = AppConf.LogoTexture as Texture;
@@ -70,11 +70,11 @@ public class UIInheritLogin : UISingleton<UIInheritLogin>
         }
         else
         {
-            FUISprite backSpriteImg = FUISprite.Create(WindowParent, t);
-            if (backSpriteImg != null)
+            FUISprite logoSprite = FUISprite.Create(WindowParent, t);
+            if (logoSprite != null)
             {
-                backSpriteImg.LocalScal = new Vector3(400, 200, 1);
-                backSpriteImg.LocalPosition = new Vector3(0f, 290, 0f);
+                logoSprite.LocalScal = new Vector3(400, 200, 1);
+                logoSprite.LocalPosition = new Vector3(0f, 290, 0f);
             }
         }
 
