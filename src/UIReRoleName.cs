@@ -51,9 +51,9 @@ public class UIReRoleName : TipsSingleton<UIReRoleName>
         FUIButton  createNameBtn = FUI.OneSpriteButtonWidthId(inputIp.GameObj, 3064, new FVector4(0, 0, 163, 0));
         createNameBtn.AddEvent(FEventType.OnClick, CreateNameOnClick, 0);
 
-        FUIButton  closeBtn = new FUIButton(WindowParent,3072,LSingleton<MCsv>.Instance.Str("change_sure"),11102315);
-        closeBtn.LocalPosition = new Vector3(0.0f,-100.0f);
-        closeBtn.AddEvent(FEventType.OnPress, OnSureName);
+        FUIButton  sureBtn = new FUIButton(WindowParent,3072,LSingleton<MCsv>.Instance.Str("change_sure"),11102315);
+        sureBtn.LocalPosition = new Vector3(0.0f,-100.0f);
+        sureBtn.AddEvent(FEventType.OnPress, OnSureName);
     }
 
     /// <summary>
@@ -117,8 +117,8 @@ public class UIReRoleName : TipsSingleton<UIReRoleName>
     }
     private void CreateNameOnClick(object ReceiveObj, object Arguments, object backArg)
     {
-        FUIButton anyButton = ReceiveObj as FUIButton;
-        FUITool.UIAnimation(anyButton.transform, (uint)AnimationClip.UITypeRoleSelect);
+        FUIButton createNameBtn = ReceiveObj as FUIButton;
+        FUITool.UIAnimation(createNameBtn.transform, (uint)AnimationClip.UITypeRoleSelect);
         LSingleton<CRole>.Instance.CreateName((uint)mCareer);
     }
 
