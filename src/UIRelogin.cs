@@ -9,9 +9,9 @@ public class UIRelogin : ErrorSingleton<UIRelogin>
 
 	private string mReason;
 
-	public void Relogin(bool b, Why why, string s)
+	public void Relogin(bool b, Why why, string reason)
 	{
-		mReason = string.IsNullOrEmpty(s) ? MCsv.Instance.Str(why.ToString()) : s;
+		mReason = string.IsNullOrEmpty(reason) ? MCsv.Instance.Str(why.ToString()) : reason;
 		CreateUI();
 	}
 
