@@ -59,15 +59,15 @@ public class UISystem : UISingleton<UISystem>
             // Example: VOICE (1) uses 3204 by default; the branches below override this for off
             // states and special items.
             iconId = 3203 + index;
-            if(index == 0)
+            if(index == (int)EN_TYPE.MUSIC)
             {
                 if (!LSingleton<CAudio>.Instance.IsMusicOn()) iconId = 3210;
             }
-            else if (index == 1)
+            else if (index == (int)EN_TYPE.VOICE)
             {
                 if (!LSingleton<CAudio>.Instance.IsVoiceOn()) iconId = 3211;
             }
-            else if (index == 5)
+            else if (index == (int)EN_TYPE.VIEW_LEVEL)
             {
                 if(PlayerPrefs.HasKey("view"))
                 {
@@ -76,25 +76,25 @@ public class UISystem : UISingleton<UISystem>
                     else iconId = 3208;
                 }
             }
-            else if(index == 6)
+            else if(index == (int)EN_TYPE.BUG)
             {
                 iconId = 3202;
             }
-            else if (index == 4)
+            else if (index == (int)EN_TYPE.GRAPHICS)
             {
                 if (PlayerPrefs.HasKey("graphics"))
                 {
-                    int gpure = PlayerPrefs.GetInt("graphics");
-                    if (gpure == 0) iconId = 3212;
-                    else if (gpure == 1) iconId = 3213;
+                    int graphicsLevel = PlayerPrefs.GetInt("graphics");
+                    if (graphicsLevel == 0) iconId = 3212;
+                    else if (graphicsLevel == 1) iconId = 3213;
                 }
             }
-            else if(index == 8)
+            else if(index == (int)EN_TYPE.EXIT)
             {
 
                 iconId = 3209;
             }
-            else if (index ==2)
+            else if (index ==(int)EN_TYPE.INHERITACC)
             {
                    iconId = 3201;
             }
@@ -116,11 +116,11 @@ public class UISystem : UISingleton<UISystem>
             txt = new FUILabel(btn.GameObj, LSingleton<MCsv>.Instance.Str("system" + index), 10101614, new FVector2(0f, - 60f));
             if(SConfig.IsJP())
             {
-                if (index == 8) txt.text = LSingleton<MCsv>.Instance.Str("exit");
+                if (index == (int)EN_TYPE.EXIT) txt.text = LSingleton<MCsv>.Instance.Str("exit");
             }
             if (SConfig.sdktype==103 || SConfig.sdktype==107||SConfig.sdktype ==110 || SConfig.sdktype ==218)
             {
-                if (index == 6) txt.text = Main.ChineseStr["userCenter"].ToString();
+                if (index == (int)EN_TYPE.BUG) txt.text = Main.ChineseStr["userCenter"].ToString();
             }
             LUtil.UseVariable(txt);
         }
@@ -180,10 +180,10 @@ public class UISystem : UISingleton<UISystem>
                 nlevel++;
                 if (nlevel > 2) nlevel = 0;
                 PlayerPrefs.SetInt("graphics",nlevel);
-                int hintid = 3207;
-                if (nlevel == 0) hintid = 3212;
-                else if (nlevel == 1) hintid = 3213;
-                nBtn.MiddleSprite.IconId = hintid;
+                int iconId = 3207;
+                if (nlevel == 0) iconId = 3212;
+                else if (nlevel == 1) iconId = 3213;
+                nBtn.MiddleSprite.IconId = iconId;
                 SConfig.CallOnChangeGraphicQuality(this);
             }
             break;
@@ -192,24 +192,24 @@ public class UISystem : UISingleton<UISystem>
                     // With no saved value the level counts as 1 (others shown), so the first press
                     // hides other players.
                     int nlevel = 1;
-                    int hintid = 3208;
+                    int iconId = 3208;
                     if (PlayerPrefs.HasKey("view")) nlevel = PlayerPrefs.GetInt("view");
                     if(nlevel == 0)
                     {
                         nlevel = 1;
-                        hintid = 3208;
+                        iconId = 3208;
 
                         LSingleton<MScene>.Instance.ShowOtherAcotor(true, LSingleton<MRole>.Instance.eRole);
                     }
                     else
                     {
                         nlevel = 0;
-                        hintid = 3214;
+                        iconId = 3214;
                         LSingleton<MScene>.Instance.ShowOtherAcotor(false, LSingleton<MRole>.Instance.eRole);
                     }
                 PlayerPrefs.SetInt("view", nlevel);
                     
-                    nBtn.MiddleSprite.IconId = hintid;
+                    nBtn.MiddleSprite.IconId = iconId;
             }
             break;
             case EN_TYPE.EXIT:
