@@ -309,8 +309,8 @@ public class UILogin : UISingleton<UILogin>
     /// <param name="backArg"></param>
     public void loginOnPress(object ReceiveObj, object Arguments, object backArg)
     {
-        // The press handler fires on both press and release; backArg true means release, so the
-        // login runs only then, and any non-bool value counts as a press and just plays the button
+        // The press handler fires on both press and release; backArg true means the press, so the
+        // login runs only then, and the release or any non-bool value just plays the button
         // animation.
         bool isPressed = backArg is bool ? (bool)backArg : false;
         if (isPressed)
