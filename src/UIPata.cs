@@ -7,7 +7,7 @@ using LitJson;
 /// </summary>
 public class UIPata : UISingleton<UIPata>
 {
-	private IFUI.FUIButton[] mTabs = new IFUI.FUIButton[4];
+	private IFUI.FUIButton[] mTabs = new IFUI.FUIButton[(int)PATA_PAGE.SIZE];
 
 	/// <summary>
 	/// SIZE means no page is shown yet, so the first SetPage call always takes effect; OnDestoryUI
@@ -15,7 +15,7 @@ public class UIPata : UISingleton<UIPata>
 	/// </summary>
 	private PATA_PAGE mCurPage = PATA_PAGE.SIZE;
 
-	private UIPata_base[] mPages = new UIPata_base[4];
+	private UIPata_base[] mPages = new UIPata_base[(int)PATA_PAGE.SIZE];
 
 	private IFUI.FUILabel mMyRank;
 
@@ -43,7 +43,7 @@ public class UIPata : UISingleton<UIPata>
 			}
 			mBtnLastPage = button;
 			button.BackSprite.IconId = 8011u;
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < (int)PATA_PAGE.SIZE; i++)
 			{
 				UIPata_base pageUI = mPages[i];
 				// Every other page is hidden before the chosen one is shown, so only one page is
@@ -104,7 +104,7 @@ public class UIPata : UISingleton<UIPata>
 		mDayHightest = IFUI.FUI.Label(WindowParent, CPata.MakeLevelDesc(LSingleton<MPata>.Instance.DayHightest), 10102315u, UIWidget.Pivot.Center, new IFUI.FVector2(394f, 246f));
 		// Tabs stand in a column 77 units apart, starting at y 164: tab 0 at 164, tab 3 at -67.
 		// The index is passed as the click argument and cast back to PATA_PAGE in _OnTab.
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < (int)PATA_PAGE.SIZE; i++)
 		{
 			mTabs[i] = new IFUI.FUIButton(WindowParent, 8010u, LSingleton<MCsv>.Instance.Str("pata_tab" + i), 11102315u);
 			IFUI.FUIButton tab = mTabs[i];
